@@ -1,0 +1,42 @@
+using System;
+
+namespace CL.CyvaVio.HyperRenta.Entity
+{
+    /// <summary>
+    /// One row per company with plain Int64 amounts, so a missing value always shows up as zero; it
+    /// has no Serializable attribute, unlike the income records.
+    /// </summary>
+    public class ControlRentasRetiradasDto
+    {
+        public string RutEmp { get; set; }
+        public string NomEmp { get; set; }
+        public Int64 RenAfe { get; set; }
+        public Int64 RenRap { get; set; }
+        public Int64 RenPer { get; set; }
+        public Int64 ExcDis { get; set; }
+        public Int64 UtiAfe { get; set; }
+        public Int64 RenGen { get; set; }
+        public Int64 RenExe { get; set; }
+        public Int64 OtrRen { get; set; }
+        public Int64 IngRen { get; set; }
+        public Int64 Nr19sd { get; set; }
+        public Int64 Nr19cd { get; set; }
+        public Int64 Nr20sd { get; set; }
+        public Int64 Nr20cd { get; set; }
+        public Int64 SuReSd { get; set; }
+        public Int64 SuReCd { get; set; }
+        public Int64 CrIp17 { get; set; }
+        public Int64 Ac16sd { get; set; }
+        public Int64 Ac16cd { get; set; }
+        public Int64 CrIp16 { get; set; }
+        public Int64 CreImp { get; set; }
+        public Int64 SalTot { get; set; }
+
+        /// <summary>
+        /// The only flag on the row; every other member is an amount.
+        /// </summary>
+        public bool Adjudi { get; set; }
+        
+    }
+
+}
