@@ -11,7 +11,7 @@ namespace CL.CyvaVio.HyperRenta.Business
     public static class AutomatizacionBll
     {
 
-        public static FranqDedUtilidadesReinvDto ActualizaDedUtilidadesReinv(int idContrib, int AnnioComercial, bool? RebajaAplicada, bool consultaCalculo)
+        public static FranqDedUtilidadesReinvDto ActualizaDedUtilidadesReinv(int idContrib, int AnnioComercial, bool? RebajaAplicada = null, bool consultaCalculo = false)
         {
             return AutomatizacionDal.ActualizaDedUtilidadesReinv(idContrib, AnnioComercial, RebajaAplicada, consultaCalculo);
         }

@@ -1,6 +1,5 @@
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Entity.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -29,7 +29,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         /// <param name="tipoInd">Tipo de Indicador</param>
         /// <param name="annio">Año de busqueda</param>
         /// <param name="mes">Mes de búsqueda</param>
-        public static List<FactorDto> ObtenerFactor(int tipoInd, int? annio, int? mes)
+        public static List<FactorDto> ObtenerFactor(int tipoInd, int? annio, int? mes = null)
         {
             // A null year or month is passed through as is, so the data layer decides whether a
             // null value filters anything.

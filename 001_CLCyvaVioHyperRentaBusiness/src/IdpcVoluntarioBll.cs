@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 
 namespace CL.CyvaVio.HyperRenta.Business

@@ -36,7 +36,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         /// <param name="annio">Año</param>
         /// <param name="mes">Mes</param>
         /// <returns>Lista de indicadores</returns>
-        public static List<IndicadorDto> ObtenerIndicador(int tipoInd, int? annio, int? mes)
+        public static List<IndicadorDto> ObtenerIndicador(int tipoInd, int? annio, int? mes = null)
         {
             // The fixed false is passed on to the data layer for every query made here.
             return IndicadorDal.ObtenerIndicador(tipoInd, annio, mes, false);

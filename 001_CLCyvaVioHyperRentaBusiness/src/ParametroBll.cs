@@ -14,7 +14,7 @@ namespace CL.CyvaVio.HyperRenta.Business
     /// </summary>
     public static class ParametroBll	
     {
-        public static List<ParametroDto> ObtenerParametro(int? parTabla, int? parRegistro)
+        public static List<ParametroDto> ObtenerParametro(int? parTabla, int? parRegistro = null)
         {
             // The third argument is always false here, so callers cannot choose it.
             return ParametroDal.ObtenerParametro(parTabla, parRegistro, false);

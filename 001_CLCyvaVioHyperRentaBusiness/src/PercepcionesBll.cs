@@ -19,9 +19,17 @@ namespace CL.CyvaVio.HyperRenta.Business
             return PercepcionesDal.ObtenerArbol(anioAnterior);
         }
 
-        public static List<PercepcionDto> ObtenerPercepcion(int? idPercep, int idContrib, int? contabilizacion)
+        public static List<PercepcionDto> ObtenerPercepcion(int? idPercep, int idContrib, int? contabilizacion = null)
         {
             return PercepcionesDal.ObtenerPercepcion(idPercep, idContrib, contabilizacion);
+        }
+
+        /// <summary>
+        /// Every perception of the taxpayer, with no id or accounting filter.
+        /// </summary>
+        public static List<PercepcionDto> ObtenerPercepcion(int contribuyenteId)
+        {
+            return ObtenerPercepcion(null, contribuyenteId);
         }
 
         public static List<PercepcionDto> ObtenerPercepcionAnioAnterior(int? idPercep, int idContrib, int? contabilizacion)

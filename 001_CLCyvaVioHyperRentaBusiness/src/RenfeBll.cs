@@ -34,22 +34,22 @@ namespace CL.CyvaVio.HyperRenta.Business
 
                 // OBTENER LA SUMA DE LOS DOCUMENTOS PRINCIPALES
                 // *Utilidades y Dividendos
-                long sumaTopeCredImpPagExtUnilateralSimpleUti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int) TipoRentaExt.RetDiv && !p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleUti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int) Constantes.TipoRenfe.DivRetUtilidades && !p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
                 // ChkPaisCdti splits the operations into treaty (Bil) and non-treaty (Uni)
                 // countries. Every sum is built per income type and per side, because each group
                 // is prorated on its own.
-                long sumaTopeCredImpPagExtUnilateralSimpleUtiCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)TipoRentaExt.RetDiv && p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleUtiCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.DivRetUtilidades && p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
                 //Estable Permanente
-                long sumaTopeCredImpPagExtUnilateralSimpleEst = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer && !p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleEst = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente && !p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-                long sumaTopeCredImpPagExtUnilateralSimpleEstCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer && p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleEstCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente && p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
                 //Asesoria y marca
-                long sumaTopeCredImpPagExtUnilateralSimpleAse = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar && !p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleAse = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ && !p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-                long sumaTopeCredImpPagExtUnilateralSimpleAseCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar && p.ChkPaisCdti)
+                long sumaTopeCredImpPagExtUnilateralSimpleAseCdti = lFExOperacionesExteriorDto.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ && p.ChkPaisCdti)
                     .Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
                 //------------------------------------------- FIN ------------------------------------------
 
@@ -76,7 +76,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                     // whose group sums to zero is skipped, so CalcProporcion and
                     // TopeCredImpPagExt_Pror keep whatever the DAL loaded, and the division by
                     // zero never runs.
-                    if (item.TipoRenta == (int) TipoRentaExt.RetDiv && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleUti != 0)
+                    if (item.TipoRenta == (int) Constantes.TipoRenfe.DivRetUtilidades && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleUti != 0)
                     {
                         // A null cap counts as 0 both here and in the group sum, so the
                         // proportions within one group always add up to 1.
@@ -90,27 +90,27 @@ namespace CL.CyvaVio.HyperRenta.Business
                     // The six branches match on TipoRenta plus ChkPaisCdti, so at most one of them
                     // applies to a given item. Any TipoRenta outside RetDiv, EstPer and AseMar
                     // gets no proportion at all.
-                    if (item.TipoRenta == (int) TipoRentaExt.RetDiv && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleUtiCdti != 0)
+                    if (item.TipoRenta == (int) Constantes.TipoRenfe.DivRetUtilidades && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleUtiCdti != 0)
                     {
                         item.CalcProporcion = Convert.ToDecimal(item.TopeCredImpPagExt.GetValueOrDefault()) / Convert.ToDecimal(sumaTopeCredImpPagExtUnilateralSimpleUtiCdti);
                         item.TopeCredImpPagExt_Pror = (long)Math.Round(item.CalcProporcion * Convert.ToDecimal(prorrateoBilUti), 0, MidpointRounding.AwayFromZero);
                     }
-                    if (item.TipoRenta == (int) TipoRentaExt.EstPer && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleEst != 0)
+                    if (item.TipoRenta == (int) Constantes.TipoRenfe.EstPermanente && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleEst != 0)
                     {
                         item.CalcProporcion = Convert.ToDecimal(item.TopeCredImpPagExt.GetValueOrDefault()) / Convert.ToDecimal(sumaTopeCredImpPagExtUnilateralSimpleEst);
                         item.TopeCredImpPagExt_Pror = (long)Math.Round(item.CalcProporcion * Convert.ToDecimal(prorrateoUniEst), 0, MidpointRounding.AwayFromZero);
                     }
-                    if (item.TipoRenta == (int) TipoRentaExt.EstPer && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleEstCdti != 0)
+                    if (item.TipoRenta == (int) Constantes.TipoRenfe.EstPermanente && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleEstCdti != 0)
                     {
                         item.CalcProporcion = Convert.ToDecimal(item.TopeCredImpPagExt.GetValueOrDefault()) / Convert.ToDecimal(sumaTopeCredImpPagExtUnilateralSimpleEstCdti);
                         item.TopeCredImpPagExt_Pror = (long)Math.Round(item.CalcProporcion * Convert.ToDecimal(prorrateoBilEst), 0, MidpointRounding.AwayFromZero);
                     }
-                    if (item.TipoRenta == (int)TipoRentaExt.AseMar && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleAse != 0)
+                    if (item.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ && !item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleAse != 0)
                     {
                         item.CalcProporcion = Convert.ToDecimal(item.TopeCredImpPagExt.GetValueOrDefault()) / Convert.ToDecimal(sumaTopeCredImpPagExtUnilateralSimpleAse);
                         item.TopeCredImpPagExt_Pror = (long)Math.Round(item.CalcProporcion * Convert.ToDecimal(prorrateoUniAse), 0, MidpointRounding.AwayFromZero);
                     }
-                    if (item.TipoRenta == (int)TipoRentaExt.AseMar && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleAseCdti != 0)
+                    if (item.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ && item.ChkPaisCdti && sumaTopeCredImpPagExtUnilateralSimpleAseCdti != 0)
                     {
                         item.CalcProporcion = Convert.ToDecimal(item.TopeCredImpPagExt.GetValueOrDefault()) / Convert.ToDecimal(sumaTopeCredImpPagExtUnilateralSimpleAseCdti);
                         item.TopeCredImpPagExt_Pror = (long)Math.Round(item.CalcProporcion * Convert.ToDecimal(prorrateoBilAse), 0, MidpointRounding.AwayFromZero);
@@ -201,26 +201,26 @@ namespace CL.CyvaVio.HyperRenta.Business
             calculoRenfeDto.CredIpe_Uni = lOperacionesExtListadoUni.Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
             calculoRenfeDto.CredIpe_Bil = lOperacionesExtListadoBil.Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
 
-            calculoRenfeDto.RtaFteExt_RetDiv_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.RetDiv).Sum(p => p.RtasExterior.GetValueOrDefault());
-            calculoRenfeDto.RtaFteExt_RetDiv_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.RetDiv).Sum(p => p.RtasExterior.GetValueOrDefault());
-            calculoRenfeDto.RtaFteExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.RtasExterior.GetValueOrDefault());
-            calculoRenfeDto.RtaFteExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.RtasExterior.GetValueOrDefault());
-            calculoRenfeDto.RtaFteExt_AseMar_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar).Sum(p => p.RtasExterior.GetValueOrDefault());
-            calculoRenfeDto.RtaFteExt_AseMar_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_RetDiv_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.DivRetUtilidades).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_RetDiv_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.DivRetUtilidades).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_AseMar_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ).Sum(p => p.RtasExterior.GetValueOrDefault());
+            calculoRenfeDto.RtaFteExt_AseMar_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ).Sum(p => p.RtasExterior.GetValueOrDefault());
             // Losses are broken down by type only for permanent establishments. The _Uni and _Bil
             // loss totals above still include every type.
-            calculoRenfeDto.PerdidaFteExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.PerdidaExterior.GetValueOrDefault());
-            calculoRenfeDto.PerdidaFteExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.PerdidaExterior.GetValueOrDefault());
+            calculoRenfeDto.PerdidaFteExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.PerdidaExterior.GetValueOrDefault());
+            calculoRenfeDto.PerdidaFteExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.PerdidaExterior.GetValueOrDefault());
             calculoRenfeDto.GastoRtaExt_RetDiv_Uni = lDivRetUtilidadesListado.Where(p => p.ChkPaisCdti == false).Sum(p => p.GastosAsociados);
             calculoRenfeDto.GastoRtaExt_RetDiv_Bil = lDivRetUtilidadesListado.Where(p => p.ChkPaisCdti).Sum(p => p.GastosAsociados);
             calculoRenfeDto.GastoRtaExt_AseMar_Uni = lMarcaAsesoriaServListado.Where(p => p.ChkPaisCdti == false).Sum(p => p.GastosAsociados);
             calculoRenfeDto.GastoRtaExt_AseMar_Bil = lMarcaAsesoriaServListado.Where(p => p.ChkPaisCdti).Sum(p => p.GastosAsociados);
-            calculoRenfeDto.InputTopeCredImpPagExt_RetDiv_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.RetDiv).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-            calculoRenfeDto.InputTopeCredImpPagExt_RetDiv_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.RetDiv).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-            calculoRenfeDto.InputTopeCredImpPagExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-            calculoRenfeDto.InputTopeCredImpPagExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.EstPer).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-            calculoRenfeDto.InputTopeCredImpPagExt_AseMar_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
-            calculoRenfeDto.InputTopeCredImpPagExt_AseMar_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)TipoRentaExt.AseMar).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_RetDiv_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.DivRetUtilidades).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_RetDiv_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.DivRetUtilidades).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_EstPer_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_EstPer_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.EstPermanente).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_AseMar_Uni = lOperacionesExtListadoUni.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
+            calculoRenfeDto.InputTopeCredImpPagExt_AseMar_Bil = lOperacionesExtListadoBil.Where(p => p.TipoRenta == (int)Constantes.TipoRenfe.MarcaAsesoriaServ).Sum(p => p.TopeCredImpPagExt.GetValueOrDefault());
 
             var estructuras = new List<EstructuraDto>();
             // The structure type depends on the taxpayer's regime, so the RLI follows the regime

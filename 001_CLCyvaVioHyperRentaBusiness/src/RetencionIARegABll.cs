@@ -2,8 +2,6 @@ using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Util;
 using System.Collections.Generic;
-using CL.CyvaVio.HyperRenta.CrossCutting.Exception;
-using CL.CyvaVio.HyperRenta.CrossCutting.Resources;
 using System;
 using System.Linq;
 

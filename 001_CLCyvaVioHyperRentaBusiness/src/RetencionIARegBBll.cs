@@ -4,6 +4,7 @@ using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Util;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 

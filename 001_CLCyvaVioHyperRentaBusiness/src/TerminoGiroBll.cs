@@ -5,6 +5,7 @@ using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Util;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Business
 {
@@ -264,7 +265,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         {
             TermGiroBDto resulTg = new TermGiroBDto();
             var contribuyente = ContribuyenteBll.ObtenerContribuyente(VarGlobal.IdContribuyente, false);
-            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.TerminoGirorealizado, false);
+            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.EmpTermGiro, false);
             if (_varTG.Flag != null)
                 resulTg.RealizaTerGiro = _varTG.Flag.Value;
 
@@ -284,19 +285,19 @@ namespace CL.CyvaVio.HyperRenta.Business
             // variable is missing.
             if (contribuyente.TipoRegimen.In("14 D3"))
             {
-                var _CapProp = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.capInicial01, false);
+                var _CapProp = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapitalPropTrib, false);
                 if (_CapProp != null)
                 {
                     var valor = _CapProp.ValorMonto ?? 0;
                     resulTg.CapitalPropTrib = Math.Max(valor, 0);
                 }
-                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.capInicial02, false);
+                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapPropTribNegativo, false);
                 if (_CapProp != null)
                 {
                     var valor = _CapProp.ValorMonto ?? 0;
                     resulTg.CapitalPropTribNegativo = Math.Max(valor, 0);
                 }
-                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.saldoInicialAPR, false);
+                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapAportReaj, false);
                 if (_CapProp != null)
                 {
                     var valor = _CapProp.ValorMonto ?? 0;
@@ -403,7 +404,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             // The previous year moves both Fecha and the certificate year back by one.
             if (anioAnterior) anioActual--;
             var contribuyente = ContribuyenteBll.ObtenerContribuyente(VarGlobal.IdContribuyente, anioAnterior);
-            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.TerminoGirorealizado, anioAnterior);
+            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.EmpTermGiro, anioAnterior);
             if (_varTG.Flag != null)
                 resulTg.RealizaTerGiro = _varTG.Flag.Value;
 
@@ -420,13 +421,13 @@ namespace CL.CyvaVio.HyperRenta.Business
             // figures.
             if (contribuyente.TipoRegimen.In("14 D3"))
             {
-                var _CapProp = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.capInicial01, anioAnterior);
+                var _CapProp = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapitalPropTrib, anioAnterior);
                 if (_CapProp != null)
                 {
                     var valor = _CapProp.ValorMonto ?? 0;
                     resulTg.CapitalPropTrib = Math.Max(valor, 0);
                 }
-                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.capInicial02, anioAnterior);
+                _CapProp = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapPropTribNegativo, anioAnterior);
                 if (_CapProp != null)
                 {
                     var valor = _CapProp.ValorMonto ?? 0;
@@ -518,7 +519,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         {
             TermGiro14D8Dto resul = new TermGiro14D8Dto();
 
-            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)TipoVariableContexto.TerminoGirorealizado, false);
+            var _varTG = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.EmpTermGiro, false);
             if (_varTG.Flag != null)
                 resul.RealizaTerGiro = _varTG.Flag.Value;
 

@@ -6,6 +6,7 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Business
 {
@@ -88,7 +89,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                         int concepto = 0;
                         // The partner imputations are fetched for the whole mirror node on every
                         // grid row, then narrowed to the current row by NumFila.
-                        var imputaciones = CompSocietBll.ObtenerImputacionSocioByNodo(nodo.IdEstructuraContribMirror.Value, (int)SocietRelacion.Accionista);
+                        var imputaciones = CompSocietBll.ObtenerImputacionSocioByNodo(nodo.IdEstructuraContribMirror.Value, (int)DrareNor.Constantes.OrigenImpSocio.ItemValor);
                         imputaciones = imputaciones.Where(p => p.NumFila == det.NumFila).ToList(); //Filtar fila especifica
                         if (imputaciones.Any()) // SI HAY IMPUTACION: PN Directos o Indirectos
                         {
@@ -554,19 +555,19 @@ namespace CL.CyvaVio.HyperRenta.Business
                         agregado.Nivel = nodo.Nivel;
                         // Exactly one amount applies per donation, chosen by its group. A group
                         // whose relevant amount is zero or null is skipped entirely.
-                        if (don.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesPsf && don.PsMontoActualizado.GetValueOrDefault() != 0)
+                        if (don.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion && don.PsMontoActualizado.GetValueOrDefault() != 0)
                         {
                             agregado.TipoOrigen = (int)Ddjj1926TipoOrigen.Donaciones;
                             agregado.MontoAjuste = don.PsMontoActualizado.GetValueOrDefault();
                             if (agregado.MontoAjuste != 0) ListDto.Add(agregado);
                         }
-                        else if (don.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesRebaja && don.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
+                        else if (don.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado && don.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
                         {
                             agregado.TipoOrigen = (int)Ddjj1926TipoOrigen.GastoRebaja;
                             agregado.MontoAjuste = don.MontoGastoAceptadoAct.GetValueOrDefault();
                             if (agregado.MontoAjuste != 0) ListDto.Add(agregado);
                         }
-                        else if (don.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesArt21 && don.MontoGastoAfectoAct.GetValueOrDefault() != 0)
+                        else if (don.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto && don.MontoGastoAfectoAct.GetValueOrDefault() != 0)
                         {
                             // With DonacionesPlus set, the imputations come from the full donation
                             // list loaded at the start, matched by IdDonacion. Otherwise they come
@@ -1319,15 +1320,15 @@ namespace CL.CyvaVio.HyperRenta.Business
                 var donacionesList = DonacionBll.ObtenerDonacionDetalleByEstructura(padreDon.Id);
                 foreach (var det in donacionesList)
                 {
-                    if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesPsf && det.PsMontoActualizado.GetValueOrDefault() != 0)
+                    if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion && det.PsMontoActualizado.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.PsMontoActualizado.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesRebaja && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAceptadoAct.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesArt21 && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAfectoAct.GetValueOrDefault(), true));
                     }
@@ -1346,15 +1347,15 @@ namespace CL.CyvaVio.HyperRenta.Business
                 var donacionesList = DonacionBll.ObtenerDonacionDetalleByEstructura(padreDon.Id);
                 foreach (var det in donacionesList)
                 {
-                    if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesPsf && det.PsMontoActualizado.GetValueOrDefault() != 0)
+                    if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion && det.PsMontoActualizado.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.PsMontoActualizado.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesRebaja && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAceptadoAct.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesArt21 && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAfectoAct.GetValueOrDefault(), true));
                     }
@@ -1373,15 +1374,15 @@ namespace CL.CyvaVio.HyperRenta.Business
                 var donacionesList = DonacionBll.ObtenerDonacionDetalleByEstructura(padreDon.Id);
                 foreach (var det in donacionesList)
                 {
-                    if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesPsf && det.PsMontoActualizado.GetValueOrDefault() != 0)
+                    if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion && det.PsMontoActualizado.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.PsMontoActualizado.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesRebaja && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado && det.MontoGastoAceptadoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAceptadoAct.GetValueOrDefault(), true));
                     }
-                    else if (det.TipoGrupoDonacion == (int)HrTipoGrupoDon.DonacionesArt21 && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
+                    else if (det.TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto && det.MontoGastoAfectoAct.GetValueOrDefault() != 0)
                     {
                         lock (listResult) listResult.Add(GenerarDetalleRli(padreDon, det.Fecha, det.PsDescripcion, det.MontoGastoAfectoAct.GetValueOrDefault(), true));
                     }

@@ -20,9 +20,9 @@ namespace CL.CyvaVio.HyperRenta.Business
         /// <summary>
         /// anioAnterior defaults to false. Pass true to read the prior year's variable.
         /// </summary>
-        public static VarContextoDto ObtenerVariableContexto(int id, bool anioAnterior = false)
+        public static VarContextoDto ObtenerVariableContexto(int idVariable, bool anioAnterior = false)
         {
-            return VariableContextoDal.ObtenerVariableContexto(id, anioAnterior);
+            return VariableContextoDal.ObtenerVariableContexto(idVariable, anioAnterior);
         }
 
         public static List<TasaDto> ObtieneTasa()

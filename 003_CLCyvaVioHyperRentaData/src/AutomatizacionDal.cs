@@ -205,7 +205,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         obj.GastosRechazados += listEstructuraCompleto.Where(p => p.Id.In(arrNodos))
                             .Sum(p => p.MontoTotalAcum.GetValueOrDefault());
                         var gastosProvNoAfecto =
-                            GastosProvisionadosDal.ObtenerGastoProvNoAfectoCabecera(contribuyente: idContrib);
+                            GastosProvisionadosDal.ObtenerGastoProvNoAfectoCabecera(null, idContrib);
                         foreach (var item in gastosProvNoAfecto)
                         {
                             // Only headers 1, 3, 4, 5, 7 and 8 count. Any other Id is ignored.
@@ -417,7 +417,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     obj.DeduccionRentaLiquidaImponible = saldoPendiente;
                     // Requires exactly one starting factor for the commercial year.
                     obj.FactorAnioAnterior =
-                        FactorDal.ObtenerFactorInicio(1, annioComercial)
+                        FactorDal.ObtenerFactorInicio(1, annioComercial, 0)
                             .SingleOrDefault()
                             .Valor;
 

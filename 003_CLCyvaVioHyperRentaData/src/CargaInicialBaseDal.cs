@@ -315,7 +315,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             };
         }
 
-        public static List<PersonaDto> ObtienePersona(int? Per_Id)
+        public static List<PersonaDto> ObtienePersona(int? Per_Id = null)
         {
             var lista = new List<PersonaDto>();
             string query = @"

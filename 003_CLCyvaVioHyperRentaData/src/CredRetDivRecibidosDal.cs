@@ -6,6 +6,7 @@ using CL.CyvaVio.HyperRenta.Data.Modelo;
 using CL.CyvaVio.HyperRenta.Entity;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Util;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 using System.Data.Entity;
 
 namespace CL.CyvaVio.HyperRenta.Data

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using CL.CyvaVio.HyperRenta.CrossCutting.BD;
 using System.Data.SqlServerCe;
 
 namespace CL.CyvaVio.HyperRenta.Data
@@ -788,9 +787,9 @@ namespace CL.CyvaVio.HyperRenta.Data
 
         /// <summary>
         /// Builds the attributed-income credit figures from the tree, the control table and the
-        /// perceptions. valor is added to the IPE credit, with null counting as 0.
+        /// perceptions. rliContext is added to the IPE credit, with null counting as 0.
         /// </summary>
-        public static InfoRtaAtribDto ObtenerInfoRentasAtribuidas( int TipoContr,long? valor)
+        public static InfoRtaAtribDto ObtenerInfoRentasAtribuidas( int TipoContr,long? rliContext = null)
         {
             var obj = new InfoRtaAtribDto();
             try
@@ -872,7 +871,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                     obj.Rli_MtoSinDerDev = (rlic2 + rlich2 + rlichf2 + rlichg2);
 
-                    obj.Rli_MtoCredIpe = (rlift + rlifu + valor.GetValueOrDefault());
+                    obj.Rli_MtoCredIpe = (rlift + rlifu + rliContext.GetValueOrDefault());
 
                     // A negative tree total reduces the exempt income, but the result never goes
                     // below 0.

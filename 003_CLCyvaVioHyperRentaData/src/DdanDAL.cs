@@ -5,6 +5,7 @@ using CL.CyvaVio.HyperRenta.Data.Modelo;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Util;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 
 namespace CL.CyvaVio.HyperRenta.Data

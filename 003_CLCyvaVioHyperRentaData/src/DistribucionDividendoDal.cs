@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
-using CL.CyvaVio.HyperRenta.Data.Comun;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {

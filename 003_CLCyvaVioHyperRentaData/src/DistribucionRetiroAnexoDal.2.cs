@@ -8,8 +8,18 @@ namespace CL.CyvaVio.HyperRenta.Data
     using System.Collections.Generic;
     using System.Linq;
 
-    public static class DistribucionRetiroAnexoDal
+    public static partial class DistribucionRetiroAnexoDal
     {
+        /// <summary>
+        /// Numbers the queries below compare with: 0, and -1 as the IdSocio that selects every
+        /// partner.
+        /// </summary>
+        private static class Constantes
+        {
+            public const int CeroEntero = 0;
+            public const int NumeroMenosUno = -1;
+        }
+
         /// <summary>
         /// Returns distribution and withdrawal rows restated by monthly factors, plus the carried
         /// excess balances for the contributor. Each row is joined with the person's tax ID and

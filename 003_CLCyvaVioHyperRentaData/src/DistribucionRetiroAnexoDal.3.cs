@@ -6,7 +6,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-  public static class DistribucionRetiroAnexoDal
+  public static partial class DistribucionRetiroAnexoDal
   {
     /// <summary>
     /// Builds the annex lines of dividends and asset executions for one partner, or for all

@@ -12,7 +12,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// Builds the annex rows from dividend payouts and asset executions, scaled by the monthly
     /// factor of the given tax year.
     /// </summary>
-    public static class DistribucionRetiroAnexoDal
+    public static partial class DistribucionRetiroAnexoDal
     {
         /// <summary>
         /// An IdSocio of -1 selects every shareholder; any other value filters to one person. Both
@@ -66,7 +66,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             int mesIntgracion = item.ShrT_DividendoGeneral.Dvg_Fecha.Month;
                             // The factor is looked up again for each row, so rows dated in the
                             // same month share one factor.
-                            factorMes = FactorDal.ObtenerFactor((short)Aplicacion.Renta, AnnioComercial, mesIntgracion).SingleOrDefault().Valor;
+                            factorMes = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesIntgracion).SingleOrDefault().Valor;
 
                             objDistribucionRetiroAnexoDto.Orden = (int)ordenLinea;
                             objDistribucionRetiroAnexoDto.DtrId = item.Dva_Id;
@@ -137,9 +137,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The two rate values are read again for every dividend row. Every
                             // dividend row carries the same two rates, taken from the context
                             // variables at the time of the call.
-                            objDistribucionRetiroAnexoDto.TasaTefInicial = Data.VariableContextoDal.ObtenerVariableContexto(Convert.ToByte((short)Entity.Enumeraciones.VariablesContexto.TasaTefPeriodoUno)).ValorDecimal;
+                            objDistribucionRetiroAnexoDto.TasaTefInicial = Data.VariableContextoDal.ObtenerVariableContexto(Convert.ToByte((short)Util.DrareNor.Constantes.TablaVariableContexto.TasaTefInicial)).ValorDecimal;
 
-                            objDistribucionRetiroAnexoDto.TasaTefFinal = Data.VariableContextoDal.ObtenerVariableContexto(Convert.ToByte((short)Entity.Enumeraciones.VariablesContexto.TasaTefPeriodoDos)).ValorDecimal;
+                            objDistribucionRetiroAnexoDto.TasaTefFinal = Data.VariableContextoDal.ObtenerVariableContexto(Convert.ToByte((short)Util.DrareNor.Constantes.TablaVariableContexto.TasaTefFinal)).ValorDecimal;
 
                             _listaAgregar.Add(objDistribucionRetiroAnexoDto);
                         }
@@ -166,7 +166,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             // For executions, the month is taken from the execution's own date.
                             int mesIntgracion = item.Ejb_Fecha.Month;
-                            factorMes = FactorDal.ObtenerFactor((short)Aplicacion.Renta, AnnioComercial, mesIntgracion).SingleOrDefault().Valor;
+                            factorMes = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesIntgracion).SingleOrDefault().Valor;
 
                             objDistribucionRetiroAnexoDto.Orden = (int)ordenLinea;
                             // DtrId takes the execution id here and the dividend id above. Ids

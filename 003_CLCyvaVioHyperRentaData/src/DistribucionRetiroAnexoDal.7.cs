@@ -15,7 +15,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// or of all shareholders, for one commercial year. Every call reads the taxpayer, the person
     /// list, the factor table and the context variables again, so nothing is cached between calls.
     /// </summary>
-    public static class DistribucionRetiroAnexoDal
+    public static partial class DistribucionRetiroAnexoDal
     {
         /// <summary>
         /// IdSocio is a person id matched against ShrT_SocioAccionista.Per_Id, and -1 selects every
@@ -24,6 +24,24 @@ namespace CL.CyvaVio.HyperRenta.Data
         /// AnnioComercial whatever year the row is dated.
         /// </summary>
         public static System.Collections.Generic.List<DistribucionRetiroAnexoDto> ObtenerDividendoAccionistaAnexoRegBHist(int IdSocio, int AnnioComercial)
+        {
+            return ObtenerDividendoAccionistaAnexoRegB(IdSocio, AnnioComercial, false);
+        }
+
+        /// <summary>
+        /// The same rows as ObtenerDividendoAccionistaAnexoRegBHist with every amount as stored
+        /// (updated), the way that method copies them under the "14 D3" regime.
+        /// </summary>
+        public static System.Collections.Generic.List<DistribucionRetiroAnexoDto> ObtenerDividendoAccionistaAnexoRegBAct(int IdSocio, int AnnioComercial)
+        {
+            return ObtenerDividendoAccionistaAnexoRegB(IdSocio, AnnioComercial, true);
+        }
+
+        /// <summary>
+        /// With actualizado the amounts are copied as stored; otherwise they follow the regime
+        /// rule below.
+        /// </summary>
+        private static System.Collections.Generic.List<DistribucionRetiroAnexoDto> ObtenerDividendoAccionistaAnexoRegB(int IdSocio, int AnnioComercial, bool actualizado)
         {
             try
             {
@@ -89,7 +107,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Under the "14 D3" regime the amounts are kept as stored. Every other
                             // regime divides them by the month's factor. The check is repeated for
                             // every row, but empresa does not change inside the loop.
-                            if (empresa.TipoRegimen.ToUpper().In("14 D3"))
+                            if (actualizado || empresa.TipoRegimen.ToUpper().In("14 D3"))
                             {
                                 // The (long) cast truncates toward zero and does not round, so
                                 // 12.7 becomes 12 and -12.7 becomes -12. A null amount reaches the
@@ -403,7 +421,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             distribucionAnexoDto.DtrTotal = anx.Ejb_Total;
                             // The same regime rule applies to executions: amounts are kept as
                             // stored under "14 D3" and divided by the factor otherwise.
-                            if (empresa.TipoRegimen.ToUpper().In("14 D3"))
+                            if (actualizado || empresa.TipoRegimen.ToUpper().In("14 D3"))
                             {
                                 distribucionAnexoDto.DtrConCredito01 = (long)Convert.ToDecimal(anx.Ejb_ConCredito01);
                                 distribucionAnexoDto.DtrConCredito31 = (long)Convert.ToDecimal(anx.Ejb_ConCredito31);

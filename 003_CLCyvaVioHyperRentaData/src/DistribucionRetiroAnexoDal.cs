@@ -11,7 +11,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// <summary>
     /// This class is stateless. Every call opens its own units of work and returns a new list.
     /// </summary>
-    public static class DistribucionRetiroAnexoDal
+    public static partial class DistribucionRetiroAnexoDal
     {
         #region ANEXO 3 : Distribución de Retiros y de Exceso de Retiros.
         /// <summary>

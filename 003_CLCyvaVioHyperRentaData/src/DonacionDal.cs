@@ -4,6 +4,7 @@ using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using CL.CyvaVio.HyperRenta.Util;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Data.Entity;
@@ -204,21 +205,21 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Each group node gets a different total. Group A gets the updated
                             // donation total, group B the updated accepted expense, and group C
                             // the updated affected expense.
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoA)
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion)
                             {
                                 ShrT_EstructuraContrib Eco_A;
                                 Eco_A = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
                                 Eco_A.Eco_MonTotAcum = totalDonDetRed;
                                 unitOfWork.Save();
                             }
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoB)
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado)
                             {
                                 ShrT_EstructuraContrib Eco_B;
                                 Eco_B = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
                                 Eco_B.Eco_MonTotAcum = totalGastAcep;
                                 unitOfWork.Save();
                             }
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoC)
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto)
                             {
                                 ShrT_EstructuraContrib Eco_C;
                                 Eco_C = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
@@ -275,7 +276,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // Imputations are only loaded when the node has a positive Eco_Id. Otherwise
                     // the list stays empty.
                     if (idECo > 0)
-                        impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(idECo, (int)TipoEstructura.Estructura);
+                        impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(idECo, (int)Enumerador.enuDDJJEstructura.donacionDetalle);
                     dto.ListaImputacionSocios = impSocDto.ToList();
                 }
                 return dto;
@@ -306,7 +307,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     int idEco = estrBD.ShrT_EstructuraContrib.SingleOrDefault().Eco_Id;
 
                     //Obteniendo lista de imputación al socio
-                    List<CompSocietDto> impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(idEco, (int)TipoEstructura.Estructura);
+                    List<CompSocietDto> impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(idEco, (int)Enumerador.enuDDJJEstructura.donacionDetalle);
 
                     //recorriendo
                     foreach (ShrT_DonacionDetalle itemBD in donDetBD)
@@ -385,7 +386,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // When impSocios is false, every returned donation has an empty imputation
                     // list.
                     if (impSocios)
-                        impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(0, (int)TipoEstructura.Contribuyente);
+                        impSocDto = CompSocietDal.ObtenerImputacionSocioByNodo(0, (int)Enumerador.enuDDJJEstructura.donacion);
 
                     var lstDonBD = unitOfWork.ShrT_Donacion.GetAll();
 
@@ -423,9 +424,9 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                         // Only this benefit carries a worker count. If the context row is missing,
                         // the count is left unset.
-                        if (dto.Id == (int)TipoBeneficio.BeneficioTRAEmpleadosEspeciales)
+                        if (dto.Id == (int)DrareNor.Constantes.TablaDonaciones.DonaLey21015)
                         {
-                            var vCtx = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)TipoFormulaVariable.CantidadDictacionClasesEspeciales).SingleOrDefault();
+                            var vCtx = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)DrareNor.Constantes.TablaVariableContexto.DonPlsCantTrab).SingleOrDefault();
 
                             if (vCtx != null)
                                 dto.CantTrabajadores = vCtx.Vcx_ValorMonto;
@@ -524,7 +525,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     using (DbContextTransaction tranOpcion = unitOfWork.Database().BeginTransaction(IsolationLevel.Serializable))
                     {
                         //Obtenemos variable contexto 3
-                        var vctx3 = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)TipoFormulaVariable.DonacionPlus).SingleOrDefault();
+                        var vctx3 = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)DrareNor.Constantes.TablaVariableContexto.DonacionPlus).SingleOrDefault();
 
                         //Si la configuración pedida es igual a la actual, no hay nada que cambiar
                         bool flg = vctx3.Vcx_Flag.GetValueOrDefault();
@@ -772,11 +773,11 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                         donPadreNow.Dnn_TipoModificador = dtoDonPadre.TipoModificador;
                         //cantidad de trab especial
-                        if (dtoDonPadre.Id == (int)TipoBeneficio.BeneficioTRAEmpleadosEspeciales)
+                        if (dtoDonPadre.Id == (int)DrareNor.Constantes.TablaDonaciones.DonaLey21015)
                         {
                             // The context row for the worker count must exist for this benefit, or
                             // the assignment throws.
-                            var vCtxCant = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)TipoFormulaVariable.CantidadDictacionClasesEspeciales).SingleOrDefault();
+                            var vCtxCant = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)DrareNor.Constantes.TablaVariableContexto.DonPlsCantTrab).SingleOrDefault();
                             vCtxCant.Vcx_ValorMonto = dtoDonPadre.CantTrabajadores;
                             unitOfWork.Save();
                         }
@@ -846,9 +847,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                             unitOfWork.Save();
 
                             //Actualizamos Gasto que afecta a la renta para los beneficios extraordinarios (id en donacion =15) en tabla VariableContexto
-                            if (idx == (int)TipoBeneficio.BeneficioTRAEmpleadosEspeciales)
+                            if (idx == (int)DrareNor.Constantes.TablaDonaciones.DonaLey21015)
                             {
-                                var vCtxCant = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)TipoFormulaVariable.CantidadDictacionClasesEspeciales).SingleOrDefault();
+                                var vCtxCant = unitOfWork.ShrT_VariableContexto.GetAll().Where(p => p.Vcx_Id == (int)DrareNor.Constantes.TablaVariableContexto.DonPlsCantTrab).SingleOrDefault();
                                 vCtxCant.Vcx_ValorMonto = 0;
                                 unitOfWork.Save();
                             }
@@ -984,7 +985,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             foreach (ShrT_DonacionEstructura donEst in listDonEst)
                             {
                                 //actualizar
-                                if (donEst.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoA) //grupo A
+                                if (donEst.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion) //grupo A
                                 {
                                     ShrT_EstructuraContrib Eco_A;
                                     Eco_A = donEst.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
@@ -994,14 +995,14 @@ namespace CL.CyvaVio.HyperRenta.Data
                                     Eco_A.Eco_MonTotAcum = don.Dnn_TotalDonacionAct;
                                     unitOfWork.Save();
                                 }
-                                if (donEst.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoB) //grupo B
+                                if (donEst.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado) //grupo B
                                 {
                                     ShrT_EstructuraContrib Eco_B;
                                     Eco_B = donEst.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
                                     Eco_B.Eco_MonTotAcum = don.Dnn_GastoAceptadoAct;
                                     unitOfWork.Save();
                                 }
-                                if (donEst.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoC) //grupo C
+                                if (donEst.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto) //grupo C
                                 {
                                     ShrT_EstructuraContrib Eco_C;
                                     Eco_C = donEst.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
@@ -1046,21 +1047,21 @@ namespace CL.CyvaVio.HyperRenta.Data
                             long totalGastNoAfecto = LstDonDetBD.Sum(p => p.Dnd_GastoRechazadoAct.GetValueOrDefault());
 
                             //actualizando en opcion impuesto (arbol)
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoA) //grupo A
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.TotalDonacion) //grupo A
                             {
                                 ShrT_EstructuraContrib Eco_A;
                                 Eco_A = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
                                 Eco_A.Eco_MonTotAcum = totalDon;
                                 unitOfWork.Save();
                             }
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoB) //grupo B
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAceptado) //grupo B
                             {
                                 ShrT_EstructuraContrib Eco_B;
                                 Eco_B = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();
                                 Eco_B.Eco_MonTotAcum = totalGastAcep;
                                 unitOfWork.Save();
                             }
-                            if (item.Dne_TipoGrupoDonacion == (int)TipoGrupoDonacion.GrupoC) //grupo C
+                            if (item.Dne_TipoGrupoDonacion == (int)DrareNor.Constantes.TipoGrupoDonacion.GastoAfecto) //grupo C
                             {
                                 ShrT_EstructuraContrib Eco_C;
                                 Eco_C = item.ShrT_Estructura.ShrT_EstructuraContrib.SingleOrDefault();

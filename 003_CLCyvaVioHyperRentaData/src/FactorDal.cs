@@ -9,6 +9,7 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using static CL.CyvaVio.HyperRenta.Util.DrareNor.Constantes;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Data
@@ -648,7 +649,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         /// month. A month of 0 with a year and type 1 instead computes an annual factor from
         /// economic indicators and returns one unsaved DTO with Id 0.
         /// </summary>
-        public static List<FactorDto> ObtenerFactor(int tipoInd, int? annio, int? mes)
+        public static List<FactorDto> ObtenerFactor(int tipoInd, int? annio, int? mes = null)
         {
             try
             {
@@ -673,18 +674,18 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (mesFter == 0)
                         {
                             mesFter = 12;
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                 annio - 1, mesFter, false).SingleOrDefault();
                         }
                         else
                         {
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                                 mesFter, false).SingleOrDefault();
                         }
 
                         // The denominator is always the November indicator of the previous year.
                         var indDic1 =
-                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio - 1, 11, false)
+                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio - 1, 11, false)
                                 .SingleOrDefault();
                         // When either indicator is missing, the neutral factor 1.000 is returned.
                         if (indDic == null || indDic1 == null)
@@ -756,17 +757,17 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (mesFter == 0)
                         {
                             mesFter = 12;
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                 annio - 1, mesFter, false).SingleOrDefault();
                         }
                         else
                         {
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                                 mesFter, false).SingleOrDefault();
                         }
 
                         var indDic1 =
-                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio - 1, 11, false)
+                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio - 1, 11, false)
                                 .SingleOrDefault();
                         if (indDic == null || indDic1 == null)
                         {
@@ -840,17 +841,17 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (mesFter == 0)
                         {
                             mesFter = 12;
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                 annio - 1, mesFter, anioAnterior).SingleOrDefault();
                         }
                         else
                         {
-                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                            indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                                 mesFter, anioAnterior).SingleOrDefault();
                         }
 
                         var indDic1 =
-                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio - 1, 11,
+                            IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio - 1, 11,
                                     anioAnterior)
                                 .SingleOrDefault();
                         // indDic2 is not part of the null check below. A missing start-month
@@ -859,7 +860,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (mesFin == -1)
                         {
                             mesFin = 11;
-                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                 annio - 1, mesFin, anioAnterior).SingleOrDefault();
                         }
                         else
@@ -867,12 +868,12 @@ namespace CL.CyvaVio.HyperRenta.Data
                             if (mesFin == 0)
                             {
                                 mesFin = 12;
-                                indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                                indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                     annio - 1, mesFin, anioAnterior).SingleOrDefault();
                             }
                             else
                             {
-                                indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                                indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                                     mesFin, anioAnterior).SingleOrDefault();
                             }
                         }
@@ -981,23 +982,23 @@ namespace CL.CyvaVio.HyperRenta.Data
                     if (mesFter == 0)
                     {
                         mesFter = 12;
-                        indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                        indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                             annio - 1, mesFter, false).SingleOrDefault();
                     }
                     else
                     {
-                        indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                        indDic = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                             mesFter, false).SingleOrDefault();
                     }
 
                     var indDic1 =
-                        IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio - 1, 11, false)
+                        IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio - 1, 11, false)
                             .SingleOrDefault();
                     IndicadorDto indDic2 = null;
                     if (mesFin == -1)
                     {
                         mesFin = 11;
-                        indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                        indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                             annio - 1, mesFin, false).SingleOrDefault();
                     }
                     else
@@ -1005,12 +1006,12 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (mesFin == 0)
                         {
                             mesFin = 12;
-                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico,
+                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC,
                                 annio - 1, mesFin, false).SingleOrDefault();
                         }
                         else
                         {
-                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IndicadorEconomico, annio,
+                            indDic2 = IndicadorDal.ObtenerIndicador((int) TipoIndicador.IPC, annio,
                                 mesFin, false).SingleOrDefault();
                         }
                     }

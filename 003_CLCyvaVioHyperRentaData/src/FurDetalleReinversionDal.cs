@@ -1006,7 +1006,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
             // The factor is looked up again on every call, with the year fixed at 2022.
             // SingleOrDefault throws if the lookup returns more than one row.
-            decimal factor = FactorDal.ObtenerFactorInicio(TipoConsulta.FactorReajuste, 2022, 0, false).SingleOrDefault().Valor;
+            decimal factor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, 0, false).SingleOrDefault().Valor;
             // The product is decimal, so no precision is lost before the final rounding to a whole
             // amount.
             retorno = Convert.ToInt64((valor * factor) - valor);
@@ -1025,7 +1025,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // This local factor is not used. Each amount gets its factor inside
                 // ReajusteFurInicial.
-                decimal factor = FactorDal.ObtenerFactorInicio(TipoConsulta.FactorReajuste, 2022, 0, false).SingleOrDefault().Valor;
+                decimal factor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, 0, false).SingleOrDefault().Valor;
                 
                 foreach (var detReajuste in entReajuste)
                 {
@@ -1172,7 +1172,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         {
             try
             {
-                decimal factor = FactorDal.ObtenerFactorInicio(TipoConsulta.FactorReajuste, 2022, 0, false).SingleOrDefault().Valor;
+                decimal factor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, 0, false).SingleOrDefault().Valor;
                 Int64 ultimoId = 0;
                 foreach (var detReajuste in entReajuste)
                 {

@@ -11,7 +11,7 @@ using CL.CyvaVio.HyperRenta.Util;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-    public static class FurPrincipalDal
+    public static partial class FurPrincipalDal
     {
         public static void EliminarAccionesEnajenadas(FurEnajenacionesDsoAccDto Dto)
         {

@@ -10,7 +10,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-    public static class FurPrincipalDal
+    public static partial class FurPrincipalDal
     {
         public static void EliminarDSEnajenadas(FurEnajenacionesDsoAccDto Dto)
         {

@@ -13,7 +13,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// UnitOfWork and disposes it before returning. Any failure is passed to the "DAL" exception
     /// policy and then rethrown wrapped in SelnoRixException.
     /// </summary>
-    public static class FurPrincipalDal
+    public static partial class FurPrincipalDal
     {
 
         /// <summary>

@@ -8,7 +8,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using System.Data.Common;
-using CL.CyvaVio.HyperRenta.Entity.CodigoContable;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {

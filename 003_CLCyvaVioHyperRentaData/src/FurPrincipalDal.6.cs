@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Data.Bases;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Data;
 using CL.CyvaVio.HyperRenta.Data.Modelo;

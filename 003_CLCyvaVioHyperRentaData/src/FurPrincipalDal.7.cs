@@ -15,7 +15,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// transaction, so the balances, totals, adjustment and log rows are stored together or not at
     /// all.
     /// </summary>
-    public static class FurPrincipalDal
+    public static partial class FurPrincipalDal
     {
         /// <summary>
         /// Records one sale described by Tot. The three Aux lists carry the per-detail allocations

@@ -8,7 +8,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-    public static class FurPrincipalDal
+    public static partial class FurPrincipalDal
     {
         /// <summary>
         /// Obtener el remanente anterior.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Util.DalHelpers;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using System.Data;
 using System.Data.Entity;
@@ -34,7 +33,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         var listaCompSoc = new List<CompSocietDto>();
                         if (idEstructContrib != null)
-                            listaCompSoc = CompSocietDal.ObtenerImputacionSocioByNodo(idEstructContrib, (int)EntityEnum.ShrT_GastoProvisionado);
+                            listaCompSoc = CompSocietDal.ObtenerImputacionSocioByNodo(idEstructContrib, (int)Enumerador.enuDDJJEstructura.gastoOtras);
 
                         foreach (var item in queryGastoProv)
                         {

@@ -1,4 +1,5 @@
 using System;
+using CL.CyvaVio.HyperRenta.Data;
 
 /// <summary>
 /// Interfaces for all tables, they inherit of IRepositoryRabCc&lt;T&gt; ( all methods are found there )

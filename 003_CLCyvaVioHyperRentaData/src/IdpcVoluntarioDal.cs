@@ -7,7 +7,6 @@ namespace CL.CyvaVio.HyperRenta.Data
     using CL.CyvaVio.HyperRenta.Entity;
     using CL.CyvaVio.HyperRenta.Data.Modelo;
     using CL.CyvaVio.HyperRenta.Util.DrareNor;
-    using CL.CyvaVio.HyperRenta.Util.Calculo;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
     /// <summary>
@@ -62,7 +61,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // The factor is looked up for commercial year 2022.
                                 // SingleOrDefault throws if more than one factor matches, and
                                 // .Valor fails if none does.
-                                decimal factorReajuste = FactorDal.ObtenerFactorInicio((int)TipoFactor.ReajusteIPDCVoluntario, 2022, 0).SingleOrDefault().Valor;
+                                decimal factorReajuste = FactorDal.ObtenerFactorInicio((int)Constantes.TipoFactor.FactorIPC, 2022, 0).SingleOrDefault().Valor;
                                 // Readjustment is the balance times the factor, rounded to whole
                                 // units, minus the balance. Example: balance 1,000,000 and factor
                                 // 1.045 give 1,045,000 - 1,000,000 = 45,000.
@@ -144,7 +143,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             // The factor is fetched for commercial year 2021 from the
                             // previous-year source.
-                            decimal factorReajuste = FactorDal.ObtenerFactorInicio((int)TipoFactor.ReajusteIPDCVoluntario, anioComercial, 0, anioAnterior).SingleOrDefault().Valor;
+                            decimal factorReajuste = FactorDal.ObtenerFactorInicio((int)Constantes.TipoFactor.FactorIPC, anioComercial, 0, anioAnterior).SingleOrDefault().Valor;
                             decimal totalReajuste = (Math.Round(Convert.ToDecimal(detIpdcVoluntario.CivSaldoAcumAnioAnt.Value) * factorReajuste, 0) - Convert.ToDecimal(detIpdcVoluntario.CivSaldoAcumAnioAnt.Value));
                             detIpdcVoluntario.CivReajusteAnual = (long)totalReajuste;
                         }

@@ -82,7 +82,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         /// <param name="mes">Mes</param>
         /// <param name="anioAnterior">Indica si se consulta la base de datos del año anterior</param>
         /// <returns>Indicador con el valor obtenido</returns>
-        public static List<IndicadorDto> ObtenerIndicador(int tipoInd, int? annio, int? mes, bool anioAnterior = false)
+        public static List<IndicadorDto> ObtenerIndicador(int tipoInd, int? annio, int? mes = null, bool anioAnterior = false)
         {
             List<IndicadorDto> result;
             try

@@ -18,7 +18,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         /// Passing null for parTabla or parRegistro drops that condition. When both are null, the
         /// whole table is returned. With anioAnterior the previous year's database is read instead.
         /// </summary>
-        public static List<ParametroDto> ObtenerParametro(int? parTabla, int? parRegistro, bool anioAnterior = false)
+        public static List<ParametroDto> ObtenerParametro(int? parTabla, int? parRegistro = null, bool anioAnterior = false)
         {
             try
             {

@@ -18,7 +18,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         /// Consultar Operaciones en el Exterior
         /// </summary>
         /// <returns></returns>
-        public static List<FExOperacionesExteriorDto> ObtenerOperacionesExterior(int? tipoRenta,List<TransversalGenDto> lstOpe)
+        public static List<FExOperacionesExteriorDto> ObtenerOperacionesExterior(int? tipoRenta = null,List<TransversalGenDto> lstOpe = null)
         {
             
             // The country list is loaded once, before the loop, and matched in memory for each
@@ -62,7 +62,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Each record falls into at most one of the three income types. A
                             // record whose type matches none of them is still listed, but it keeps
                             // the default amounts.
-                            if (item.TipoRenta == (int) enumTipoRenfe.Dividendos)
+                            if (item.TipoRenta == (int) Constantes.TipoRenfe.DivRetUtilidades)
                             {
                                 item.RtasExterior = rne.Rne_DruMontoMonChileno.GetValueOrDefault();
                                 item.ImpRemesa = rne.Rne_DruImpRetencion.GetValueOrDefault();
@@ -80,7 +80,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                                       rne.Rne_DruLimite2_2.GetValueOrDefault());
                             }
 
-                            if (item.TipoRenta == (int) enumTipoRenfe.EstablePermanente)
+                            if (item.TipoRenta == (int) Constantes.TipoRenfe.EstPermanente)
                             {
                                 // The establishment's RLI is split by sign. A positive value is
                                 // reported as foreign income and a negative one as a loss. For
@@ -101,7 +101,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                                   rne.Rne_EspFactorIdpcRliEp.GetValueOrDefault());
                             }
 
-                            if (item.TipoRenta == (int) enumTipoRenfe.MarcasAsesorias)
+                            if (item.TipoRenta == (int) Constantes.TipoRenfe.MarcaAsesoriaServ)
                             {
                                 item.RtasExterior = rne.Rne_RmaMontoMonChileno.GetValueOrDefault();
                                 item.ImpRemesa = rne.Rne_RmaImpPagRet.GetValueOrDefault();
@@ -145,7 +145,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 {
                     var lst =
                         unitOfWork.ShrT_RentaExtranjera.GetAll().Where(
-                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) enumTipoRenfe.Dividendos);
+                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) Constantes.TipoRenfe.DivRetUtilidades);
                     if (!lst.Any())
                         return data;
 
@@ -211,7 +211,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 {
                     var lst =
                         unitOfWork.ShrT_RentaExtranjera.GetAll().Where(
-                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) enumTipoRenfe.EstablePermanente);
+                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) Constantes.TipoRenfe.EstPermanente);
 
                     if (!lst.Any())
                         return data;
@@ -278,7 +278,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 {
                     var lst =
                         unitOfWork.ShrT_RentaExtranjera.GetAll().Where(
-                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) enumTipoRenfe.MarcasAsesorias);
+                            p => (p.Rne_Id == id || !id.HasValue) && p.Rne_TipoRenta == (int) Constantes.TipoRenfe.MarcaAsesoriaServ);
 
                     if (!lst.Any())
                         return data;
@@ -421,7 +421,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                         // The income type is set only on insert. An update keeps whatever type the
                         // row already has.
-                        entity.Rne_TipoRenta = (int)enumTipoRenfe.Dividendos;
+                        entity.Rne_TipoRenta = (int)Constantes.TipoRenfe.DivRetUtilidades;
 
                         entity.Rne_DruFechaRenta = dto.FechaRenta;
                         entity.Rne_DruIdMoneda = dto.IdMoneda;
@@ -517,7 +517,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         entity.Rne_IdOperacion = dto.IdOperacion;
 
 
-                        entity.Rne_TipoRenta = (int) enumTipoRenfe.EstablePermanente;
+                        entity.Rne_TipoRenta = (int) Constantes.TipoRenfe.EstPermanente;
 
                         entity.Rne_EspIngPercDev = dto.IngPercDev;
                         entity.Rne_EspCostGastPagAde = dto.CostGastPagAde;
@@ -602,7 +602,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         entity.Rne_MontoInversion = dto.MontoInversion;
                         entity.Rne_IdOperacion = dto.IdOperacion;
 
-                        entity.Rne_TipoRenta = (int)enumTipoRenfe.MarcasAsesorias;
+                        entity.Rne_TipoRenta = (int)Constantes.TipoRenfe.MarcaAsesoriaServ;
                         entity.Rne_RmaFechaRenta = dto.FechaRenta;
                         entity.Rne_RmaIdMoneda = dto.IdMoneda;
                         entity.Rne_RmaTipoCambio = dto.TipoCambio;

@@ -472,14 +472,14 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                 // Both context variables are read before the table. A missing variable leaves its
                 // rate null and does not stop the read.
-                var tasa = VariableContextoDal.ObtenerVariableContexto((int)Constantes.VariablesContexto.TasaEfectivaInicial, false);
+                var tasa = VariableContextoDal.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.TasaTefInicial, false);
 
                 if (tasa != null)
                 {
                     tasaEfInicial = tasa.ValorDecimal;
                 }
 
-                var tasaF = VariableContextoDal.ObtenerVariableContexto((int)Constantes.VariablesContexto.TasaEfectivaFinal, false);
+                var tasaF = VariableContextoDal.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.TasaTefFinal, false);
 
                 if (tasaF != null)
                 {

@@ -15,7 +15,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// <summary>
     /// Clase para manejar la información del traspasoDdjj
     /// </summary>
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         #region métodos públicos
         /// <summary>

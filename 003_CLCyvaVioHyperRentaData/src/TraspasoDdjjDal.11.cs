@@ -13,7 +13,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// Builds the withdrawal and distribution rows for the annual 1948 return. The first part
     /// covers withdrawals, the second adds rows from excess-withdrawal balances.
     /// </summary>
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         /// <summary>
         /// Returns withdrawal rows joined to their partner, followed by excess-balance rows. Only

@@ -16,7 +16,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// Data access for the partner and shareholder lists of the 1941 and 1948 sworn declarations.
     /// Every method reads only the most recent corporate composition of one taxpayer.
     /// </summary>
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         /// <summary>
         /// Returns an empty list when the taxpayer has no composition. Any failure is passed to the

@@ -29,7 +29,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // The IPE credit comes from a context variable rather than from the taxpayer's
                 // tables. A null ValorMonto is read as zero further down, where it feeds
                 // Rli_MtoCredIpe.
-                VarContextoDto variable = VariableContextoDal.ObtenerVariableContexto((int)VarContexto.CreditoIpe);
+                VarContextoDto variable = VariableContextoDal.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.CredIpeNoAbsPt);
                 long? MontoIPE = variable.ValorMonto;
 
 
@@ -1150,7 +1150,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // Rejected expenses assigned to partners are totalled across all partners and
                     // written as one row with the same concept as the unassigned total above, so
                     // that concept can appear twice.
-                    List<CompSocietDto> lstCs = CompSocietDal.ObtenerSocioAccionistasByFiltro(VarGlobal.IdContribuyente);
+                    List<CompSocietDto> lstCs = CompSocietDal.ObtenerSocioAccionistasByFiltro(VarGlobal.IdContribuyente, 0);
                     if (lstCs.Any())
                     {
                         long sumaGRAll = 0;
@@ -1202,7 +1202,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                     // CIDto is dereferenced without a null check, so this call must return an
                     // object. If it does not, the catch block wraps the resulting error.
-                    CreditoImpuestoDto CIDto = CreditoImpuestoDal.ObtenerInfoRentasAtribuidas(TipoContrSoc);
+                    InfoRtaAtribDto CIDto = CreditoImpuestoDal.ObtenerInfoRentasAtribuidas(TipoContrSoc);
 
                     List<InfoRtaAtribDto> lstDetalle = new List<InfoRtaAtribDto>();
                     long ConDerechosDevolucion = 0;
@@ -1276,7 +1276,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // This takes the running total of column a so far, not just the current
                         // row's amount. For example, rows of 40 and then a foreign-regime 60 give
                         // 100. It applies only to collective companies with shares.
-                        if (TipoContrSoc == (int)Constantes.Contribuyente.SoccolecAccion && item.TipoRegimen == (int)Constantes.RegimenTributario.TransRtaAtribDelExterior) RtaAtribAccionistaExterior = RtaAtrib_a;
+                        if (TipoContrSoc == (int)Util.DrareNor.Constantes.TablaTipoContribuyente.SocComanditaAccion && item.TipoRegimen == (int)RegimenTributario.TransRtaAtribDelExterior) RtaAtribAccionistaExterior = RtaAtrib_a;
                     }
 
 

@@ -5,11 +5,10 @@ using CL.CyvaVio.HyperRenta.Entity;
 using System.Collections.Generic;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using System.Linq;
-using CL.CyvaVio.HyperRenta.Data.Crud;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         /// <summary>
         /// Builds the rows for the annual declaration. First it takes every stored withdrawal and

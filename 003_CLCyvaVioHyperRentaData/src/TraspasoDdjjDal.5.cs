@@ -51,7 +51,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                         var mes = div.ShrT_DividendoGeneral.Dvg_Fecha.Month;
 
                                         // Recuperar el factor
-                                        var factorRetiro = FactorDal.ObtenerFactor((int)TipoFactor.Actualizacion, AnnioComercial,mes).SingleOrDefault();
+                                        var factorRetiro = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial,mes).SingleOrDefault();
                                         // Every amount below is divided by this factor. The
                                         // division is in decimal, so a factor of zero throws
                                         // DivideByZeroException.
@@ -109,7 +109,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                         var mes = ejecucionBien.Ejb_Fecha.Month;
 
                                         // Recuperar el factor
-                                        var factorRetiro = FactorDal.ObtenerFactor((int)TipoFactor.Actualizacion, AnnioComercial,mes).SingleOrDefault();
+                                        var factorRetiro = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial,mes).SingleOrDefault();
                                         factorActualizacion = factorRetiro.Valor;
 
                                         ddjj.FechaRetiro = ejecucionBien.Ejb_Fecha;

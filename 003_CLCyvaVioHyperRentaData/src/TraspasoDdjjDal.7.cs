@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace CL.CyvaVio.HyperRenta.Data
 {
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         /// <summary>
         /// Builds the annual declaration rows for AnnioComercial from dividend rows and

@@ -13,7 +13,7 @@ namespace CL.CyvaVio.HyperRenta.Data
     /// Data access that assembles the withdrawal return from distribution and excess-balance
     /// tables.
     /// </summary>
-    public class TraspasoDdjjDal
+    public partial class TraspasoDdjjDal
     {
         /// <summary>
         /// Builds the withdrawal return records: one per distribution that matches a known person,
@@ -30,7 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // is used only for the join on distributions.
                 List<Entity.PersonaDto> ListaPersona = PersonaDal.ObtenerPersona(new Entity.FiltroDto(), false);
                 decimal Factor = 0;
-                using (Data.UnitOfWork uOW = new Data.UnitOfWork())
+                using (UnitOfWork uOW = new UnitOfWork())
                 {
                     IEnumerable<Modelo.ShrT_DistribucionRetiro> rowRetiro = null;
                     IEnumerable<Modelo.ShrT_SaldoExcesoRetiro> rowExceso = null;
@@ -47,7 +47,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // SingleOrDefault throws if more than one factor exists for the month.
                             // If none exists it returns null, and reading Valor then throws.
                             // Either error is wrapped by the catch below.
-                            Entity.FactorDto factorRetiro = FactorDal.ObtenerFactor(CatalogoFactor.IPC, AnnioComercial, Mes).SingleOrDefault();
+                            Entity.FactorDto factorRetiro = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, Mes).SingleOrDefault();
                             // Every amount below is divided by this value, so a zero factor raises
                             // DivideByZeroException on the first decimal division.
                             Factor = factorRetiro.Valor;
@@ -147,7 +147,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Month 0 requests the factor for the commercial year rather than for
                             // a single month. A missing or duplicated row fails the same way as
                             // the monthly lookup.
-                            Entity.FactorDto factorExceso = FactorDal.ObtenerFactor(CatalogoFactor.IPC, AnnioComercial, 0).SingleOrDefault();
+                            Entity.FactorDto factorExceso = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                             Factor = factorExceso.Valor;
                         }
 

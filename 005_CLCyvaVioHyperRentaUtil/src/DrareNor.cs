@@ -6,10 +6,10 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 namespace CL.CyvaVio.HyperRenta.Util
 {
     /// <summary>
-    /// Static holder for the regime code lists, fixed rates, report texts and lookups that turn the
+    /// Holder of the regime code lists, fixed rates, report texts and lookups that turn the
     /// taxpayer's regime ("14 A", "14 D3", "14 D8", "14 G") into node and structure numbers.
     /// </summary>
-    public static class DrareNor
+    namespace DrareNor
     {
         /// <summary>
         /// Nested enums and static members shared by all regimes. The static string fields read
@@ -733,6 +733,17 @@ namespace CL.CyvaVio.HyperRenta.Util
                 OSFL = 13
             }
             /// <summary>
+            /// Taxpayer types that change the menu. Professional companies are the second-category
+            /// companies and the individual company is the natural person's; agricultural companies
+            /// have no type in TablaTipoContribuyente, so they take the next code.
+            /// </summary>
+            public enum TipoContribuyente
+            {
+                SociedadProfesional = TablaTipoContribuyente.SocSegundaCategoria,
+                EmpresaIndividual = TablaTipoContribuyente.EmpIndPersonaNatural,
+                SociedadAgrivola = 14
+            }
+            /// <summary>
             /// Computation types. AsignableSocios is 999, not the next number in order, so ranges
             /// over this enum cannot assume contiguous values.
             /// </summary>
@@ -949,6 +960,10 @@ namespace CL.CyvaVio.HyperRenta.Util
                 CapAportReaj = 19
             }
             /// <summary>
+            /// Context variable holding the opening tax equity (capital propio tributario).
+            /// </summary>
+            public const int CP02_CAPITAL_PROPIO_TRIBUTARIO_INICIO = (int)TablaVariableContexto.CapitalPropTrib;
+            /// <summary>
             /// Result-per-balance node numbers. Most lie in 1657–1671, but RsbGastoAdqSuperNegocios
             /// = 969 and RsbArriendo..RsbtxtGastosClienteUsuario = 1140–1142 fall outside that
             /// range.
@@ -1129,78 +1144,93 @@ namespace CL.CyvaVio.HyperRenta.Util
             }
 
             /// <summary>
-            /// Values run from 0 in declaration order up to Recuadro12. TermGiroBDetalle then jumps
-            /// to 70, so TermGiro14D8 is 71 and ControlRentasRetiradas is 74. Inserting a member
+            /// Values run from 0 in declaration order up to ImpRecuadro12. CantidadesDistribuidas then
+            /// jumps to 70, so ImpRecuadro9FUR is 73 and ControlRentasRetiradas is 74. Inserting a member
             /// before 70 shifts the earlier values.
             /// </summary>
             public enum TipoImpresion
             {
                 Varios,
                 TermGiroA,
-                TermGiroB,
+                CantidadesAcumuladasTerminoGiroB,
                 Ppua,
-                IdpcVol,
-                CredImp,
+                DeterminacionIdpcVoluntario,
+                CreditosContraImpuestoPrimeraCategoria,
                 Ddjj1926,
-                RentExt,
-                CalRenfe,
-                DedUtilidadesReinv,
+                RentaGlosa,
+                Renfe,
+                AhorroUtilidadesReinvertidas,
                 DonCalculo,
-                DonAjuste,
-                ImpDonSitTrib,
-                RemamenteSig,
-                RemamenteAnt,
-                DonIngreso,
-                SaldoInicialA,
-                SaldoInicialB,
-                RaiFinal,
-                DetIdpcVol,
-                RliDetalleA,
-                RliDetalleB,
-                CalcRevBen,
-                Percepciones,
-                CanInc2Art21,
-                CreGasRecNoGraArt21,
-                NoAfeArt21RegA,
-                NoAfeArt21RegB,
-                SaldoraiTran,
-                CPTCaptotalformalizado,
-                CPTBaseImponibles,
-                CPTRentasPercibidas,
-                CPTDisminuCapital,
-                CPTPartiInc2,
-                CPTRetirosDivid,
-                CPTResumen,
-                SaldoSemiIntegrado,
-                SaldoRentaAtribuida,
-                Saldo14Transitorio,
-                SaldoRegimenTrans,
-                CPTResumenManual,
-                CPTMasAjustes,
-                CPTMenosAjustes,
-                Recuadro17,
-                Recuadro22,
-                DetIdpcVol_14D,
-                DedUtilidadesReinv_14D,
+                AjusteDonaciones,
+                SituacionTributariaDonaciones,
+                FurRemanenteSigAnno,
+                FurRemanenteAnnioAnt,
+                ImpDetDon,
+                ImpSaldoInicialRegA,
+                ImpSaldoInicialRegBGruposI,
+                CalculoRaiFinal,
+                IdpcVoluntarioSfl,
+                RliDetallada,
+                RliResumida,
+                ImpCalcRevBeneficio,
+                ImpPercepciones,
+                CantidadesArt21DelAnno,
+                CantidadesGastosRechazados,
+                CantidadesArt21Transitorias,
+                CantidadesArt21TransitoriasDeclaradaAntes17PagadaAhora,
+                ImpSaldoInicialRaiTransicion,
+                ImpCaptotalformalizado,
+                ImpBasesImponibles,
+                ImpRentasPercibidas,
+                ImpDisminucionesCapital,
+                ImpPartidasIncisoDosArtVeintiUno,
+                ImpRetirosDividRepartidos,
+                ImpcapitalPropioTributarioSimplificadoProPyme,
+                ImpSaldosSemiIntegrado,
+                ImpSaldosRentaAtribuida,
+                ImpSaldoRegimenTransitorio,
+                ImpCpt14NPU,
+                ImpCapitalPropioTributarioVariacionAnual,
+                ImpMasOtrosAjustes,
+                ImpMenosOtrosAjustes,
+                ImpRecuadro17ProPyme,
+                ImpRecuadro22RegTrans,
+                IdpcVoluntarioSflGeneral,
+                AhorroUtilidadesReinvertidasGeneral,
                 RentasAfectasImpuestosFinales,
-                Recuadro14,
-                Recuadro13,
-                Recuadro18,
-                Recuadro7,
-                Recuadro19,
-                Recuadro23,
-                Recuadro15,
-                Recuadro16,
-                Recuadro20,
-                Recuadro21,
-                Recuadro8,
-                Recuadro10,
-                Recuadro12,
-                TermGiroBDetalle = 70,
-                TermGiro14D8,
-                TermGiro14D8Detalle,
-                Recuadro9,
-                ControlRentasRetiradas
+                ImpRecuadro14,
+                ImpRecuadro13,
+                ImpRecuadro18,
+                ImpRecuadro7,
+                ImpRecuadro19ProPyme,
+                ImpRecuadro23RegTrans,
+                ImpRecuadro15,
+                ImpRecuadro16,
+                ImpRecuadro20,
+                ImpRecuadro21,
+                ImpRecuadro8,
+                ImpRecuadro10,
+                ImpRecuadro12,
+                CantidadesDistribuidas = 70,
+                CantidadesRetiradasTerminoGiro14D8,
+                CantidadesDistribuidasDetalle,
+                ImpRecuadro9FUR,
+                ControlRentasRetiradas,
+                // Reports opened by other screens and the generic viewer.
+                TerminoGiro, NotaCreditoTributario, ViewReport, RenovacionUsuario, ImpSaldo14DTransitorio, A, C,
+                // Draft reports read by FrmImpresionGenerica.CargarBorrador.
+                DetalleCalculoPagosPropUtilidadesAbsorbidas, AnexoDeclaracionJada1926SecB, Donaciones,
+                // Official reports read by FrmImpresionGenerica.CargarOficial.
+                Cap, Tg2, Idpc, Rfcia, ImpRentFuentes, ImpCalculoREnFe, ImpDedUtilidadesRetInv, Donac, DonMiTemp,
+                ImpRatoTrib, ImpRATANTERIORES, ImpDetDonac, ImpSaldoIni, ImpSaldoIniT,
+                CptDividendosRetirosANT2022, CptPartidaInciso2Ant2022, CptDisminucionCapitalANT2022,
+                CptRentasPercibidasParticipacionesANT2022, CptBaseImponiblePorAnoANT2022,
+                ImpCPTTotFormalizado, OtrosIngresosYRentasExentas, ImpCPTMasAjustes, ImpCPTMenosAjustes,
+                ImpRE14D3, ImpRE14D8, ImpRE14A, ImpRE14D3DetalleRAI, ImpCPTSimpliRE14D3, ImpCPTSimpliRE14D8, ImpRE14GA3,
+                ImpSaldoInicialRaiTran, ImpSaldoSemiIntegrado, ImpSaldoRentaAtribuida, ImpSaldo14TransitorioAgricola,
+                ImpSaldoRegimenTransp, ImpRaiFinal, ImpIdpc, ImpRli, ImpRtgC, ImpRevBeneficio,
+                ImpRE14A614D3, ImpRE14A614D8, ImpRE14D314D3, ImpRE14D316D3, DescDistribRegT2, ImpRE14D8ANNERV,
+                ImpD8Anexo1, ImpRea14D3
             }
 
             /// <summary>
@@ -1218,7 +1248,19 @@ namespace CL.CyvaVio.HyperRenta.Util
                 Anexo14A = 1,
                 Anexo14D3 = 2,
                 Anexo14D8 = 3,
-                Anexo14G = 7
+                Anexo14G = 7,
+                /// <summary>
+                /// The general regime whose income is not attributed: 14 A.
+                /// </summary>
+                General_No_Atribuido = Anexo14A
+            }
+
+            /// <summary>
+            /// Kind of row in the rate table; the first-category rate of each regime is Tasa.
+            /// </summary>
+            public enum TipoLimiteTasa
+            {
+                Tasa = 1
             }
             /// <summary>
             /// Every member is 2, so Enum.GetName on this enum cannot tell which regime a value
@@ -1241,6 +1283,24 @@ namespace CL.CyvaVio.HyperRenta.Util
                 Rli14D3 = 4,
                 Rli14D8 = 5,
                 Rli14G = 6
+            }
+
+            /// <summary>
+            /// Structure (annex) type returned by GetTipoAnexoSegunTipoRegimen; the business
+            /// structure is the TablaTipoAnexo value of every regime.
+            /// </summary>
+            public enum TipoEstructura
+            {
+                EMPRESARIAL = 2
+            }
+
+            /// <summary>
+            /// Option kept in context variable 15 (CPTSimplificado) under 14 D8: 0, stored by
+            /// default, leaves box 23 out of the F22 and EmpresaRetiroProp brings it in.
+            /// </summary>
+            public enum EmpresaRetiro
+            {
+                EmpresaRetiroProp = 1
             }
 
             /// <summary>
@@ -1810,7 +1870,8 @@ namespace CL.CyvaVio.HyperRenta.Util
                 CPT=10,
                 ISFUT=11,
                 MOVRRE = 12,
-                CONTROLRENRET = 13
+                CONTROLRENRET = 13,
+                Atributiva = 14
             }
             /// <summary>
             /// PAR_UTMWS and RLI_CAPITALPROPIOTRIB share the value 55, so the two are aliases for
@@ -1910,7 +1971,8 @@ namespace CL.CyvaVio.HyperRenta.Util
                 CARGA_CPT_DESDEARCHIVOCONTA = 74,
                 ConfCalculoTEF=75,
                 MOVRRE = 76,
-                CONTROLRENRET = 77
+                CONTROLRENRET = 77,
+                ProcesoRecalculo = 78
             }
             public enum CodigosAnexo3
             {
@@ -1936,7 +1998,8 @@ namespace CL.CyvaVio.HyperRenta.Util
             {
                 Ingresar = 1,
                 Modificar = 2,
-                Eliminar = 3
+                Eliminar = 3,
+                Recálculo = 4
             }
             /// <summary>
             /// Fills the label lists. Each module entry is followed by the functionalities listed
@@ -1954,6 +2017,7 @@ namespace CL.CyvaVio.HyperRenta.Util
                 ListTipoAccion.Add(new DrareNor.ParVal(1, "Ingresar"));
                 ListTipoAccion.Add(new DrareNor.ParVal(2, "Modificar"));
                 ListTipoAccion.Add(new DrareNor.ParVal(3, "Eliminar"));
+                ListTipoAccion.Add(new DrareNor.ParVal(4, "Recálculo"));
 
                 ListTipoModulo.Add(new DrareNor.ParVal(1, "Renta Líquida Imponible"));
                 ListTipoFuncionalidad.Add(new DrareNor.ParVal(1, "AGA-NR-NASIG (AGREGADOS ADEUDADOS, NO REAJUSTABLES, NO ASIGNABLES)"));
@@ -2065,6 +2129,9 @@ namespace CL.CyvaVio.HyperRenta.Util
 
                 ListTipoModulo.Add(new DrareNor.ParVal(13, "CONTROL RENTAS RETIRADAS"));
                 ListTipoFuncionalidad.Add(new DrareNor.ParVal(77, "CONTROL RENTAS RETIRADAS"));
+
+                ListTipoModulo.Add(new DrareNor.ParVal(14, "ATRIBUTIVA"));
+                ListTipoFuncionalidad.Add(new DrareNor.ParVal(78, "PROCESO RECÁLCULO"));
 
             }
         }

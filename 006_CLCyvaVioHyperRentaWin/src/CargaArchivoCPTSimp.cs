@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Win
 {
@@ -148,9 +149,9 @@ namespace CL.CyvaVio.HyperRenta.Win
 
                     AuditoriaDto auditoriaObj = new AuditoriaDto
                     {
-                        TipoModulo = (int)TipoModulo.RentaLiquida,
-                        TipoFuncionalidad = (int)TipoFuncionalidad.CargarArchivoCPTSimp,
-                        TipoAccion = (int)TipoAccion.Guardar,
+                        TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI,
+                        TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.CARGA_CPT_DESDEARCHIVOCONTA,
+                        TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar,
                         IdUsuario = Program.UsrConectado.UsrIdUsuario,
                         Usuario = Program.UsrConectado.UsrLogin,
                         NodoDescripcion = null

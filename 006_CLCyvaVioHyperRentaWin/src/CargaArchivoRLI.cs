@@ -153,7 +153,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 7, Valor = i.Fecha.ToString() });
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 8, Valor = i.Desc.ToString() });
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 10, Valor = i.Monto.ToString() });
-                            lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 18, Valor = i.Fecha.MontoActualizadoIPC(i.Monto).ToString(), ItemPrincipalFrm = true });
+                            lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 18, Valor = FuncionesFormulario.MontoActualizadoIPC(i.Fecha, i.Monto).ToString(), ItemPrincipalFrm = true });
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 19, Valor = "false" });
                         }
                         else if (i.Cod.In(CodsRLI.B1, CodsRLI.B2, CodsRLI.B3, CodsRLI.B4, CodsRLI.B6, CodsRLI.B7, CodsRLI.B8, CodsRLI.B9, CodsRLI.C1, CodsRLI.C2, CodsRLI.D4))
@@ -162,7 +162,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 20, Valor = i.Fecha.ToString() });
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 21, Valor = i.Desc.ToString() });
                             lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 22, Valor = i.Monto.ToString() });
-                            lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 23, Valor = i.Fecha.MontoActualizadoIPC(i.Monto).ToString(), ItemPrincipalFrm = true });
+                            lstItem.Add(new ItemPlantillaDto { Fila = CountDup, Id = 23, Valor = FuncionesFormulario.MontoActualizadoIPC(i.Fecha, i.Monto).ToString(), ItemPrincipalFrm = true });
                         }
                         else if (i.Cod.In(CodsRLI.D1, CodsRLI.D2, CodsRLI.E1))
                         {
@@ -210,7 +210,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                     // An existing Ddan record is reused if there is one, so only DepFinanciera
                     // changes.
                     var d = new DdanDto { IdContrib = Program.Contribuyente.Id };
-                    var dtmp = DdanBll.ObtenerDdan(Contribuyente: Program.Contribuyente.Id);
+                    var dtmp = DdanBll.ObtenerDdan(null, Program.Contribuyente.Id);
                     if (dtmp != null) d = dtmp;
 
                     // DepFinanciera is overwritten, not added to. For example, J1 amounts 1000 and
@@ -223,9 +223,9 @@ namespace CL.CyvaVio.HyperRenta.Win
 
                     var auditoriaDd = new AuditoriaDto
                     {
-                        TipoModulo = TipoModuloAud.Rli,
-                        TipoFuncionalidad = TipoFuncionalidadAud.CargaVinculoRLI_2022,
-                        TipoAccion = TipoAccionAud.Ninguna,
+                        TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI,
+                        TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.RLI_CARGADESDEARCHIVO,
+                        TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar,
                         IdUsuario = Program.UsrConectado.UsrIdUsuario,
                         Usuario = Program.UsrConectado.UsrLogin,
                         NodoDescripcion = null

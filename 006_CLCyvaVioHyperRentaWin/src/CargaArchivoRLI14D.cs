@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Win
 {
@@ -123,9 +124,9 @@ namespace CL.CyvaVio.HyperRenta.Win
                     }
                     AuditoriaDto auditoriaObj = new AuditoriaDto
                     {
-                        TipoModulo = (int)TipoModulo.RentaLiquida,
-                        TipoFuncionalidad = (int)TipoFuncionalidad.CargarArchivoRLI14D,
-                        TipoAccion = (int)TipoAccion.Guardar,
+                        TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI,
+                        TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.CARGA_BI_DESDEARCHIVOCONTA,
+                        TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar,
                         IdUsuario = Program.UsrConectado.UsrIdUsuario,
                         Usuario = Program.UsrConectado.UsrLogin,
                         NodoDescripcion = null

@@ -1258,9 +1258,9 @@ namespace CL.CyvaVio.HyperRenta.Win
                 // Procesar la auditoria.
                 AuditoriaDto auditoria = new AuditoriaDto
                 {
-                    TipoModulo = (int)Constantes.TipoModulo.Atributiva,
-                    TipoFuncionalidad = (int)Constantes.TipoFuncionalidad.ProcesoRecalculo,
-                    TipoAccion = (int)Constantes.TipoAccion.Recálculo,
+                    TipoModulo = (int)ConstantesAuditoria.TipoModulo.Atributiva,
+                    TipoFuncionalidad = (int)ConstantesAuditoria.TipoFuncionalidad.ProcesoRecalculo,
+                    TipoAccion = (int)ConstantesAuditoria.TipoAccion.Recálculo,
                     IdUsuario = Program.UsrConectado.UsrIdUsuario,
                     Usuario = Program.UsrConectado.UsrLogin,
                     NodoDescripcion = null
@@ -1912,7 +1912,7 @@ namespace CL.CyvaVio.HyperRenta.Win
             Program.FormMenu.FormImpresionGenericaInitialize();
             // All these reports share one print form class. If one is already open, no new
             // instance is built, and TipoImpresion is set on the instance that is already open.
-            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.ResumenRli;
+            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.RliResumida;
             Program.FormMenu.FormImpresionGenerica.BringToFront();
             Program.FormMenu.FormImpresionGenerica.Show();
         }
@@ -2013,7 +2013,7 @@ namespace CL.CyvaVio.HyperRenta.Win
             // Uses the same shared print screen as tsmRliDetalleCompleto_Click, but this path
             // skips the shareholding check.
             Program.FormMenu.FormImpresionGenericaInitialize();
-            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.CantInc2Art21;
+            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.CantidadesArt21DelAnno;
             Program.FormMenu.FormImpresionGenerica.BringToFront();
             Program.FormMenu.FormImpresionGenerica.Show();
         }
@@ -2021,7 +2021,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         private void tsmCreditosGastosRechazadosNoGravadosConTributacionArt21_Click(object sender, EventArgs e)
         {
             Program.FormMenu.FormImpresionGenericaInitialize();
-            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.CreditosgastosRechazadosNoGravadosConTributacionArt21;
+            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.CantidadesGastosRechazados;
             Program.FormMenu.FormImpresionGenerica.BringToFront();
             Program.FormMenu.FormImpresionGenerica.Show();
         }
@@ -2029,7 +2029,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         private void tsmGRNoAfectosAlArt21ProvisionadosAntesDel2017YPagadosEsteAño_Click(object sender, EventArgs e)
         {
             Program.FormMenu.FormImpresionGenericaInitialize();
-            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.GrNoAfectosAlArt21ProvisionadosAntesDel2017YPagadosEsteAño;
+            Program.FormMenu.FormImpresionGenerica.TipoImpresion = Constantes.TipoImpresion.CantidadesArt21TransitoriasDeclaradaAntes17PagadaAhora;
             Program.FormMenu.FormImpresionGenerica.BringToFront();
             Program.FormMenu.FormImpresionGenerica.Show();
         }

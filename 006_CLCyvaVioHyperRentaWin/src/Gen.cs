@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Win
 {

@@ -94,7 +94,7 @@ namespace CL.CyvaVio.HyperRenta.Win
 
             /* now start looping thru the processes that were returned. */
 
-            string ownwer = GetProcessOwner(System.Diagnostics.Process.GetCurrentProcess().Id);
+            string ownwer = null;
             int id = System.Diagnostics.Process.GetCurrentProcess().Id;
             foreach (System.Diagnostics.Process singleProcess in myProcesses)
             {
@@ -102,6 +102,9 @@ namespace CL.CyvaVio.HyperRenta.Win
                 // name.
                 if (singleProcess.Id == id)
                     continue;
+                // The owner (WMI) is asked only when another process has the same name.
+                if (ownwer == null)
+                    ownwer = GetProcessOwner(id);
                 string owner = GetProcessOwner(singleProcess.Id);
                 if (singleProcess.SessionId == sessionId && owner.Equals(ownwer))
                     return true;

@@ -554,7 +554,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
             return monto;
         }
 
-        private static long GetMontoTablaRecuadro14(int codigo)
+        private static long GetMontoTablaRecuadro14(long codigo)
         {
             // The code is an int, so the text built into the query is always a number. When no row
             // matches, the method returns 0.

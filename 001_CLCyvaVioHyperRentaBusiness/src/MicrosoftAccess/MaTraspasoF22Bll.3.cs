@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Data.MicrosoftAccess;
-using CL.CyvaVio.HyperRenta.CrossCutting.Library;
 
 namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
 {

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using CL.CyvaVio.HyperRenta.CrossCutting.Common;
-using CL.CyvaVio.HyperRenta.CrossCutting.Common.Servicios;
-using CL.CyvaVio.HyperRenta.CrossCutting.Enums;
 using CL.CyvaVio.HyperRenta.Data.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;

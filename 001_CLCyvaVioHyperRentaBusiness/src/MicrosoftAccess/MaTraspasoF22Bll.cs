@@ -99,7 +99,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
             List<DetIdpcVolDto> ldetidpc = new List<DetIdpcVolDto>();
             ldetidpc = DeterminaImpuestoVoluntarioRetirosF22(TipoRegimen);
 
-            IdpcVolDto idpcRli = IdpcVoluntarioBll.ObtenerIdpcVol(false);
+            DetIdpcVolDto idpcRli = IdpcVoluntarioBll.ObtenerIdpcVol(false);
 
             F22Dto remida = null;
             List<F22Dto> lremida = new List<F22Dto>();

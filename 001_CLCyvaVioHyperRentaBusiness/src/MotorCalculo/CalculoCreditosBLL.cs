@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Entity.EF2016;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Util.Enum;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {

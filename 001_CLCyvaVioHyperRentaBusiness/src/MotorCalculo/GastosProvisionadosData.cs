@@ -4,7 +4,6 @@ using System.Linq;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Util.Enum;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {

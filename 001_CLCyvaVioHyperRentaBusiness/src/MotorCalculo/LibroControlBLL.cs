@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Util.Enum;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
@@ -17,7 +16,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             ListaLibroDto = new List<LibroDto>();
         }
 
-        public override void AgregarValor(string orden, long? monto, bool subtotal)
+        public override void AgregarValor(string orden, long? monto, bool subtotal = false)
         {
             LibroDto dto = new LibroDto
                                {
@@ -37,7 +36,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// Use this overload when the book will be collapsed by date. Entries added without a date
         /// all share a null Fecha and merge together.
         /// </summary>
-        public void AgregarValor(string orden, long? monto, bool subtotal, DateTime? fecha)
+        public void AgregarValor(string orden, long? monto, bool subtotal = false, DateTime? fecha = null)
         {
             LibroDto dto = new LibroDto
             {

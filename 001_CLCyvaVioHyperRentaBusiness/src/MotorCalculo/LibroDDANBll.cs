@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Util.Enum;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
@@ -23,7 +22,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             ListaLibroDto = new List<LibroDto>();
         }
 
-        public override void AgregarValor(string orden, long? monto, bool subtotal)
+        public override void AgregarValor(string orden, long? monto, bool subtotal = false)
         {
             LibroDto dto = new LibroDto
                                {
@@ -85,6 +84,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         public List<LibroDto> ListaLibroDto;
         public List<LibroDetalleDto> LibroDetalle;
 
-        public abstract void AgregarValor(string orden, long? monto, bool subTotal);
+        public abstract void AgregarValor(string orden, long? monto, bool subTotal = false);
     }
 }

@@ -18,7 +18,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             ListaLibroDto = new List<LibroDto>();
         }
 
-        public override void AgregarValor(string orden, long? monto, bool subtotal)
+        public override void AgregarValor(string orden, long? monto, bool subtotal = false)
         {
             var item = new LibroDto { Orden = orden, Monto = monto, SubTotal = subtotal };
             ListaLibroDto.Add(item);
@@ -28,7 +28,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             Saldo = !subtotal ? Saldo + (monto ?? 0) : Saldo;
         }
 
-        public void AgregarValor(string orden, long? monto, bool subtotal, DateTime? fecha)
+        public void AgregarValor(string orden, long? monto, bool subtotal = false, DateTime? fecha = null)
         {
             var item = new LibroDto { Orden = orden, Monto = monto, SubTotal = subtotal, Fecha = fecha };
             ListaLibroDto.Add(item);

@@ -43,7 +43,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// <param name="orden"></param>
         /// <param name="monto"></param>
         /// <param name="subtotal"></param>
-        public override void AgregarValor(string orden, long? monto, bool subtotal)
+        public override void AgregarValor(string orden, long? monto, bool subtotal = false)
         {
             var libroDto = new LibroDto()
                                {

@@ -93,7 +93,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// <param name="orden"></param>
         /// <param name="dto"></param>
         /// <param name="subTotal"></param>
-        public void AgregarValorRex(string orden, RexDto dto,bool subTotal)
+        public void AgregarValorRex(string orden, RexDto dto,bool subTotal = false)
         {
             // Copies each category from dto into a new entry, with the given orden and subTotal
             // taking the place of the caller's values. Later changes to dto therefore do not
@@ -172,7 +172,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// This book takes amounts for several categories at once, so a single amount cannot be
         /// stored. Callers must use AgregarValorRex, and this method always throws.
         /// </summary>
-        public override void AgregarValor(string orden, long? monto, bool subTotal)
+        public override void AgregarValor(string orden, long? monto, bool subTotal = false)
         {
             throw new NotSupportedException();
         }

@@ -187,7 +187,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// not counted twice. For example, adding 100 and 50 as normal rows and then 150 as a
         /// subtotal leaves the balance at 150, not 300.
         /// </summary>
-        public void AgregarValorSac(string orden, SacDto dto, bool subtotal)
+        public void AgregarValorSac(string orden, SacDto dto, bool subtotal = false)
         {
             // Copying instead of storing dto means later changes to the caller's object do not
             // alter the ledger entry.
@@ -251,7 +251,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// This ledger takes whole dtos only; the single-amount entry point from Libro is rejected
         /// so no balance can be updated from one bare number.
         /// </summary>
-        public override void AgregarValor(string orden, long? monto, bool subTotal)
+        public override void AgregarValor(string orden, long? monto, bool subTotal = false)
         {
             throw new NotSupportedException();
         }

@@ -23,7 +23,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// -30, so Saldo never goes below zero through this path. A result of zero, including a
         /// null monto, is not recorded.
         /// </summary>
-        public override void AgregarValor(string orden, long? monto, bool subtotal)
+        public override void AgregarValor(string orden, long? monto, bool subtotal = false)
         {
             if (Saldo + monto.GetValueOrDefault() < 0)
                 monto = Saldo*-1;
@@ -50,7 +50,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// Same cap and zero skip as the two-argument version, and also stores the date so
         /// AplanaLibro can group by it.
         /// </summary>
-        public void AgregarValor(string orden, long? monto, bool subtotal, DateTime? fecha)
+        public void AgregarValor(string orden, long? monto, bool subtotal = false, DateTime? fecha = null)
         {
             if (Saldo + monto.GetValueOrDefault() < 0)
                 monto = Saldo*-1;

@@ -5,8 +5,6 @@ using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Data;
-using CL.CyvaVio.HyperRenta.CrossCutting.Constants;
-using CL.CyvaVio.HyperRenta.CrossCutting.Extensions;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {

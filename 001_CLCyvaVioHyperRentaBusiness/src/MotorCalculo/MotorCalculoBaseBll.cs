@@ -217,7 +217,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
             // Sums every matching rate row for the regime and commercial year, so duplicate rows
             // add together. If no row matches, the rate is 0 and every IDPC factor below is 0.
-            varTasaSacNuevoIDPC = listTasa.Where(x => (x.TipoRegimen == tipoRegimen && x.Tipo == (int)TipoCreditoSACEnum.TASA_IDPC && x.AnnioComercial == anioComercial)).Sum(x => x.Tasa.GetValueOrDefault());
+            varTasaSacNuevoIDPC = listTasa.Where(x => (x.TipoRegimen == tipoRegimen && x.Tipo == (int)Nemonicos.Tasa.IDPC && x.AnnioComercial == anioComercial)).Sum(x => x.Tasa.GetValueOrDefault());
 
             // Credit factor from the tax rate as t / (1 - t), truncated (not rounded) to six
             // decimals. For example, t = 0.27 gives 0.27 / 0.73 = 0.3698630..., stored as
@@ -225,7 +225,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             TasaVigente = (varTasaSacNuevoIDPC / (1m - varTasaSacNuevoIDPC)).Truncate(6);
 
             // This regime uses fixed IPE rates instead of table rates.
-            if (tipoRegimen == (int)tipoRegimenEnum.REGIMEN_SEGUNDO)
+            if (tipoRegimen == (int)Nemonicos.TipoRegimen.Parcial)
             {
                 varTasaSacNuevoIPE = 0.250000m;
                 varTasaSacAntiguoIPE = 0.250000m;
@@ -234,7 +234,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             {
                 // For other regimes the IPE rate is read from rows with no regime, summed across
                 // all years, so several such rows add together.
-                varTasaSacNuevoIPE = listTasa.Where(x => (x.TipoRegimen == null && x.Tipo == (int)TipoCreditoSACEnum.TASA_IPE)).Sum(x => x.Tasa.GetValueOrDefault());
+                varTasaSacNuevoIPE = listTasa.Where(x => (x.TipoRegimen == null && x.Tipo == (int)Nemonicos.Tasa.IPE)).Sum(x => x.Tasa.GetValueOrDefault());
                 varTasaSacAntiguoIPE = 0.080000m;
             }
 

@@ -1,8 +1,5 @@
-using CL.CyvaVio.HyperRenta.Business.Shared;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Entity.MotorCalculo.DDAN;
-using CL.CyvaVio.HyperRenta.Util.Constants.MotorCalculo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,9 +2,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     using System;
 
-    using CL.CyvaVio.HyperRenta.Business.DatosEspecificos;
-    using CL.CyvaVio.HyperRenta.Business.General.Historia;
-    using CL.CyvaVio.HyperRenta.Business.Parametro;
     using CL.CyvaVio.HyperRenta.Data;
     using CL.CyvaVio.HyperRenta.Entity;
     using CL.CyvaVio.HyperRenta.Util;

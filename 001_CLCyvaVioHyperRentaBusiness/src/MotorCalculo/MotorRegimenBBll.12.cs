@@ -1,7 +1,5 @@
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Util.Diccionarios;
-using CL.CyvaVio.HyperRenta.Util.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

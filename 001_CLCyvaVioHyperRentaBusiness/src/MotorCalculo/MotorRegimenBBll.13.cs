@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using System.Linq;
 using System;
-using CL.CyvaVio.HyperRenta.Data.ContribuyenteConfiguracion;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Business.DeterminacionImpuesto;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
+using EjecucionBienesDto = CL.CyvaVio.HyperRenta.Entity.MotorCalculo.EjecucionBienesDto;
 #endregion
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
@@ -19,7 +18,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
     public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
         bool disposed = false;
-        public DateTime fechaCorte;
 		public bool PrimerCiclo = true;
 
         /// <summary>

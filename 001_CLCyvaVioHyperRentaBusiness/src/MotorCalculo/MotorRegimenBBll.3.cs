@@ -13,10 +13,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
-        public DateTime FechaInicio;
-        public DateTime FechaFinal;
-        public List<DateTime> listFechasCorte;
-
         /// <summary>
         /// valida que los saldos no sean negativos e indica que cuentas lo son
         /// </summary>

@@ -567,7 +567,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     libroDdanBll.AgregarValor(correlativo, libroDdanBll.Saldo, true, fechaCorte);
 
-                    RexDto rex = new RexDto
+                    rex = new RexDto
                                      {
                                          Orden = correlativo,
                                          RentasExentas = libroRexBll.SaldoRentasExentas,
@@ -583,7 +583,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     libroRexBll.AgregarValorRex(correlativo, rex, true);
 
-                    SacDto sac = new SacDto
+                    sac = new SacDto
                                      {
                                          Orden = correlativo,
                                          Acum01NoRestSinDerechoDev = libroSacBll.SaldoAcum01NoRestSinDerechoDev,
@@ -847,7 +847,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     libroDdanBll.AgregarValor(correlativo, libroDdanBll.Saldo, true, fechaCorte);
 
-                    RexDto rex = new RexDto
+                    rex = new RexDto
                                      {
                                          Orden = correlativo,
                                          RentasExentas = libroRexBll.SaldoRentasExentas,
@@ -863,7 +863,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     libroRexBll.AgregarValorRex(correlativo, rex, true);
 
-                    SacDto sac = new SacDto
+                    sac = new SacDto
                                      {
                                          Orden = correlativo,
                                          Acum01NoRestSinDerechoDev = libroSacBll.SaldoAcum01NoRestSinDerechoDev,

@@ -2,32 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using CL.CyvaVio.HyperRenta.Business.SAC;
-using CL.CyvaVio.HyperRenta.Business.UDM;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.CrossCutting.Dictionaries;
-using CL.CyvaVio.HyperRenta.CrossCutting.Enumerados.Comun;
-using CL.CyvaVio.HyperRenta.CrossCutting.Enumerados.MotorCalculo;
-using CL.CyvaVio.HyperRenta.CrossCutting.Exceptions;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Entity.UDM;
 using CL.CyvaVio.HyperRenta.Util;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
-        #region Variables
-        public Int32 CorrelativoId;
-        public DateTime FechaFinal;
-        public DateTime fechaCorte;
-        public DateTime fechaInicioCorte;
-        public List<DateTime> listFechasCorte;
-        public List<DividendoDto> DividendosProvisorios;
-        #endregion
 
 
 
@@ -446,7 +431,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// Row count for the same source MontosMovReorGanizacion reads with the same tipo and
         /// concepto, so a caller can skip the summing when nothing exists.
         /// </summary>
-        private Boolean ExistenMovReorGanizacion(string concepto, int tipo)
+        private Boolean ExistenMovReorGanizacion(string concepto, int tipo = 0)
         {//0 Fusion
             //1 division
             string sql;
@@ -470,7 +455,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// deduction column from ShrT_IsfutGeneral chosen by op; 303 takes rebajarexsumarli with
         /// its sign inverted. Any other concepto returns 0.
         /// </summary>
-        private long MontosLineasNuevas(int concepto, int tiporegimen, int op)
+        private long MontosLineasNuevas(int concepto, int tiporegimen, int op = 0)
         {
             long monto = 0;
             int estructura = 0;
@@ -675,7 +660,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// <summary>
         /// Dispatches on OrigenDistribucion; any other value does nothing.
         /// </summary>
-        public void DeterminaComposicionRetDiv(DateTime fechaCorte, bool anio, decimal variacionIpc)
+        public void DeterminaComposicionRetDiv(DateTime fechaCorte, bool anio = false, decimal variacionIpc = 1)
         {
             if (OrigenDistribucion == "RETIROS")
                 DeterminaComposicionRetirosRegimenB(fechaCorte, anio, variacionIpc);

@@ -1,26 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CL.CyvaVio.HyperRenta.Entity.Enums;
-using CL.CyvaVio.HyperRenta.Data.Enums;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CrossCutting = CL.CyvaVio.HyperRenta.CrossCutting;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
-    public class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
+    public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
-        public int CorrelativoId;
-        public DateTime FechaFinal;
-        public DateTime fechaCorte;
         /// <summary>
         /// Imputar Glosa 28  y 29 (Producto de la provisión de gastos no aceptados y Otros no afectos al art. 21 pag prog gna)
         /// <param name="orden">Orden secuencia</param>
         /// <param name="secuenciaFija">Es secuencia fija?</param>
         /// <param name="rebajaSacAnio">Debe rebajar sac del año</param>
         /// </summary>
-        void ImputarGastosProvisionados(List<GastosNoAfectosProvisionadosDto> listGastos, long impoRenta, DateTime fechaCorte, string orden, bool secuenciaFija, bool rebajaSacAnio, string tiporegimen, bool GRAcumulado)
+        void ImputarGastosProvisionados(List<GastosNoAfectosProvisionadosDto> listGastos, long impoRenta, DateTime fechaCorte, string orden, bool secuenciaFija, bool rebajaSacAnio, string tiporegimen, bool GRAcumulado = false)
         {
             // These locals start as copies of the ledger balances and are run down in memory. The
             // ledgers themselves are written only once, after the loop.

@@ -14,7 +14,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// DDAN and non-imputed balance are all processed without that check. Every ledger total is
         /// added with +=, so libroSacBll keeps whatever it held before this call.
         /// </summary>
-        public void CalculaCreditosRmteInicial( DateTime? fechaCorteCredito, bool anio, string secOrden )
+        public void CalculaCreditosRmteInicial( DateTime? fechaCorteCredito, bool anio = false, string secOrden = null )
         {
             // These two locals go by ref into every overload call in both branches, so each call
             // sees what the earlier calls left in them. Reordering the calls can change the final

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.Data.Comun;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using System.Dynamic;
@@ -11,9 +10,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
-        public int CorrelativoId;
-        public DateTime fechaCorte;
-
         #region minmin_gastos_rechazados_imp
         /// <summary>
         /// Applies the rate-tiered credit to a distributed amount, tier 1 first, then 2, then 3. It

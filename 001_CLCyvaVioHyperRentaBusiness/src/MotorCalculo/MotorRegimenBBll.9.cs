@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.CrossCutting.Logging;
-using CL.CyvaVio.HyperRenta.CrossCutting.Logging.Factory;
-using CL.CyvaVio.HyperRenta.Entity.MotorCalculo.Result;
-using CL.CyvaVio.HyperRenta.Entity.MotorCalculo.Formulario1948;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
-using EntityConstantes = CL.CyvaVio.HyperRenta.Entity.MotorCalculo.Constantes;
 
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo

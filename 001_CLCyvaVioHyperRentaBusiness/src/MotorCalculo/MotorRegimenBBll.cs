@@ -8,8 +8,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
     public partial class MotorRegimenBBll : MotorCalculoBaseBll, IDisposable
     {
 
-        public int CorrelativoId;
-
         public long ImpoRenta;
 
         public DateTime FechaInicio;

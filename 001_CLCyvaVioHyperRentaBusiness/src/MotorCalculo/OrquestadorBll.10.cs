@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.CrossCutting.Monitoreo.ArchivoPlano;
 
 using CL.CyvaVio.HyperRenta.Entity;
 

@@ -1,7 +1,6 @@
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-    using CL.CyvaVio.HyperRenta.Util.MotorCalculo;
     using System;
     using System.Collections.Generic;
     using System.Linq;

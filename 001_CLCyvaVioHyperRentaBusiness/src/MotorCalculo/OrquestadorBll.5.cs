@@ -1,13 +1,7 @@
-using CL.CyvaVio.HyperRenta.CrossCutting.Debugger;
-using CL.CyvaVio.HyperRenta.CrossCutting.EF;
-using CL.CyvaVio.HyperRenta.CrossCutting.Exceptions;
 using CL.CyvaVio.HyperRenta.Data;
-using CL.CyvaVio.HyperRenta.Data.MasterMotorCalculoCifrasControlDal;
-using CL.CyvaVio.HyperRenta.Data.MasterMotorCalculoCifrasControlRebajaArt14Dal;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.Util.EF;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using CL.CyvaVio.HyperRenta.CrossCutting.Service;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;

@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Data.MotorCalculoDao;
-using CL.CyvaVio.HyperRenta.CrossCutting.Helper;
 using System.Data;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Entity.Historico;
-using CL.CyvaVio.HyperRenta.Data.Historico;
-using CL.CyvaVio.HyperRenta.Business.Helper;
-using CL.CyvaVio.HyperRenta.CrossCutting.Constant;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {

@@ -1,11 +1,6 @@
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Data.Parametros;
-using CL.CyvaVio.HyperRenta.Entity.CapitalPropioFinal;
-using CL.CyvaVio.HyperRenta.Entity.BasesImpuestosDiferidos;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Entity.Parametros;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.Util.Tool;
 using System;
 using System.Collections.Generic;
 using System.Linq;

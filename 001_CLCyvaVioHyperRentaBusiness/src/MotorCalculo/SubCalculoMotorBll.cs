@@ -6,7 +6,6 @@ using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.Entity.Parametro;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.CrossCutting.SelnoRixProperties;
 using CL.CyvaVio.HyperRenta.Data.Modelo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
@@ -130,7 +129,7 @@ namespace CL.CyvaVio.HyperRenta.Data.Dbf
             // than throwing.
             var getField = new SaldoInicialDto
             {
-                Concepto = Convert.ToInt16(Cons.TablaConceptoSaldoInicial.TablaSaldoRetiro),
+                Concepto = Convert.ToInt16(Cons.TablaConceptoSaldoInicial.FutPositivo),
                 ConceptoCodigo = "FUT Positivo",
                 OrigenCodigo = salida.GetField<string>("TIPO_UTI", string.Empty),
                 UtilidadCredito = salida.GetField<Int64>("MONNETINI", 0L),

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Text;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.CrossCutting.Extension;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Data.GlobalResources;
 using CL.CyvaVio.HyperRenta.Entity;

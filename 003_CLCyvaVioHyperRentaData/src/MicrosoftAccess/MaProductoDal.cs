@@ -1,5 +1,4 @@
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.CrossCutting.Extension;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
 using System.Data.OleDb;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using CL.CyvaVio.HyperRenta.CrossCutting.Extension;
 using CL.CyvaVio.HyperRenta.Entity;
 
 namespace CL.CyvaVio.HyperRenta.Data.MicrosoftAccess

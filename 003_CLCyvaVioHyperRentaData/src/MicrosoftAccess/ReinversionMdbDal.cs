@@ -29,7 +29,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MicrosoftAccess
         {
             try
             {
-                return BaseDatosMdbFur.Instancia;
+                return BaseDatosMdbFutPar.Instancia;
 
             }
             catch (Exception ex)

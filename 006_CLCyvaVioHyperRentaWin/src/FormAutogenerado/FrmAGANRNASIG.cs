@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using CL.CyvaVio.HyperRenta.Win.Modal;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.CrossCutting.Enums;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.Win.Extension;
@@ -606,9 +604,9 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                 GlbDto = ItemBll.GuardarItemsGrilla(GlbDto, this.ContextoFrm.EstructuraContrib_Id, _idFilasEliminadas);
                                 
                 var auditoriaDto = new AuditoriaDto();
-                auditoriaDto.TipoModulo = (TipoModulo)ModuloType.Rendiciones;
-                auditoriaDto.TipoFuncionalidad = (TipoFuncionalidad)FuncionalidadType.RLI;
-                auditoriaDto.TipoAccion = (TipoAccion)AccionType.Guardar;
+                auditoriaDto.TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI;
+                auditoriaDto.TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.AGA_NR_NASIG;
+                auditoriaDto.TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;                
                 auditoriaDto.NodoDescripcion = this.ContextoFrm.NombreNodo;

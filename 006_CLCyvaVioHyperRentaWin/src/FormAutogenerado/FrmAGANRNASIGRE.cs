@@ -627,9 +627,9 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
 
                 //Guardar Auditoria
                 AuditoriaDto auditoriaDto = new AuditoriaDto();
-                auditoriaDto.TipoModulo = (int)ContextoRli.TipoModulo.RLI;
-                auditoriaDto.TipoFuncionalidad = (int)ContextoRli.TipoFuncionalidad.RLI_DATOS;
-                auditoriaDto.TipoAccion = (int)ContextoRli.ETipoAccion.Modificar;
+                auditoriaDto.TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI;
+                auditoriaDto.TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.AGA_NR_NASIG_RE;
+                auditoriaDto.TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
                 auditoriaDto.NodoDescripcion = this.ContextoFrm.NombreNodo;

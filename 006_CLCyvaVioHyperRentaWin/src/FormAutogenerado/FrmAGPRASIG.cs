@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Entity.Enums;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Extension;
 using CL.CyvaVio.HyperRenta.Win.Formulario.General;
@@ -743,7 +742,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                         {
                             // Only split entries for natural persons, non-domiciled persons and
                             // IPenSocConDomExt count toward Inc3.
-                            if (item.TipoPersona.In((int)TipoPersona.Natural, (int)TipoPersona.NoDomiciliada, (int)TipoPersona.IPenSocConDomExt))
+                            if (item.TipoPersona.In((int)Constantes.TablaTipoPersona.PerNaturalNacional, (int)Constantes.TablaTipoPersona.PerNaturalExt, (int)Constantes.TablaTipoPersona.PerJuridicaExt))
                                 acumInc3 += item.MontoHistorico;
                         }            
                         #endregion
@@ -761,9 +760,9 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                 #region Auditoria
                 AuditoriaDto auditoria = new AuditoriaDto
                     {
-                        TipoModulo = (int)enumTipoModulo.Renta,
-                        TipoFuncionalidad = (int)enumTipoFuncionalidad.Formularios,
-                        TipoAccion = (int)enumTipoAccion.GrabarInformacion,
+                        TipoModulo = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoModulo.RLI,
+                        TipoFuncionalidad = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.AGP_R_ASIG,
+                        TipoAccion = (int)CL.CyvaVio.HyperRenta.Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar,
                         IdUsuario = Program.UsrConectado.UsrIdUsuario,
                         Usuario = Program.UsrConectado.UsrLogin,
                         NodoDescripcion = ContextoFrm.NombreNodo

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
 {
     public partial class FrmReajustePPM : Form

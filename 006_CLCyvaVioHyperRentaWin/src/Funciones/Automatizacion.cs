@@ -3,12 +3,10 @@ using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util;
-using CL.CyvaVio.HyperRenta.Win.Modulo;
-using CL.CyvaVio.HyperRenta.Win.Modulo.Clasificaciones;
-using CL.CyvaVio.HyperRenta.Win.UserControls;
 using System.Collections.Generic;
 using System.Linq;
 using CL.CyvaVio.HyperRenta.Data;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Win.Funciones
 {
@@ -117,7 +115,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
 			// =========================================================================== //
 			if (VarGlobal.TipoRegimenContribuyente == "14 D8")
 			{
-				var percepciones = PercepcionesBll.ObtenerPercepcion(contribuyenteId: VarGlobal.IdContribuyente);
+				var percepciones = PercepcionesBll.ObtenerPercepcion(null, VarGlobal.IdContribuyente);
 				// Only 14 D8 carries perceived income into the statement; the updated node result
 				// goes to the program-wide refresh.
 				Program.ActualizarNodoRLI_Programa(FuncionesDB.ActualizarPercepcionesRLI(percepciones));

@@ -9,19 +9,13 @@ using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Mnt.IHR.Herramientas;
-using CL.CyvaVio.HyperRenta.Util.DrareNor.Constantes;
-using CL.CyvaVio.HyperRenta.Win.Configuracion.Constantes;
+using static CL.CyvaVio.HyperRenta.Util.DrareNor.Constantes;
 using CL.CyvaVio.HyperRenta.Win.Extension;
 using CL.CyvaVio.HyperRenta.Win.Extension.ObjectListView;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Boardsheet;
 using CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos;
-using CL.CyvaVio.HyperRenta.Win.Formulario.HerramientasDeApoyo.InfoContr;
-using CL.CyvaVio.HyperRenta.Win.Formulario.W;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Business;
-using Gen = CL.CyvaVio.HyperRenta.Win.Extension.Genericos;
-using BlResguardo = CL.CyvaVio.HyperRenta.Business.BlResguardo;
+using Gen = CL.CyvaVio.HyperRenta.Win.Gen;
 using Microsoft.Reporting.WinForms;
 using ReportDataSource = Microsoft.Reporting.WinForms.ReportDataSource;
 using ReportParameter = Microsoft.Reporting.WinForms.ReportParameter;
@@ -36,43 +30,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
     /// </summary>
     public partial class FrmCompIngreso : FormBase
     {
-        private List<DgvColVal> lstValDgvCert51;
-
-        private bool tabSavedIngPropios;
-        private bool tabSavedIngRelacionados;
-        private bool tabSavedC51;
-
-        private Label lblTotPesoIngGiroAt3;
-        private Label lblTotPesoIngGiroAt1;
-        private Label lblTotPesoIngGiroAt2;
-
-        protected string PropIngPropRutEmp { get; set; }
-        protected int PropATIngreso { get; set; }
-
-        private DataGridView dgvIngRelacionadoDetalle;
-        private TableLayoutPanel tblLayPanelIngRelTotDetalle;
-
-        private Label lblTotIngSumaAt3;
-        private Label lblTotIngSumaAt2;
-        private Label lblMsg1IngRelacionado;
-        private Label lblMsg2IngRelacionado;
-        private Label lblUper8500UF;
-        private Label lblUper7500UF;
-        private Label lblIngPromedioRelacionados;
-        private DataGridView dgvIngPropiosResumen;
-        private Label lblUFDicIngGiroAt3;
-        private Label lblUFDicIngGiroAt2;
-        private Label lblUFDicIngGiroAt1;
-        private Panel panelIngRelacionadosDown;
-        private DataGridView dgvIngRelacionadosResumen;
-        private Label lblTotIngSumaAt1;
-        private ComboBox cmbAnosIngDetalle;
-        private DataGridView dgvCert51;
-        private Button btnCertC51;
-        private TextBox txtCiudadC51;
-        private DateTimePicker txtFechaC51;
-        private Button btnDestino;
-
         /// <summary>
         /// Accion de actualizar totales de tab(Resumen)
         /// </summary>

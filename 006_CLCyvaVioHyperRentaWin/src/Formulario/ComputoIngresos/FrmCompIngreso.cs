@@ -9,7 +9,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
     using CL.CyvaVio.HyperRenta.Win;
     using CL.CyvaVio.HyperRenta.Data;
     using CL.CyvaVio.HyperRenta.Entity;
-    using CL.CyvaVio.HyperRenta.Util.EnumTablas;
     using CL.CyvaVio.HyperRenta.Util.DrareNor;
     using CL.CyvaVio.HyperRenta.Util.SelnoRixMessageBox;
     using CL.CyvaVio.HyperRenta.Win.Extension;

@@ -1006,11 +1006,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 data = DistribucionDividendoBll.GuardarDistribucionDividendo(Program.Contribuyente.Id, data, _idFilasEliminadas);
 
                 var auditoriaDto = new AuditoriaDto();
-                int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
+                int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
                 auditoriaDto.TipoModulo = tipoModulo;
-                int tipoFuncionalidad = (int)Enumerador.FuncionalidadSistema.DividendoDistribuidoDuranteElAño;
+                int tipoFuncionalidad = (int)Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.RETDIV_Dividendo;
                 auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                int tipoAccion = esInsert ? (int)Enumerador.Accion.Agregar : (int)Enumerador.Accion.Modificar;
+                int tipoAccion = esInsert ? (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar : (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
                 auditoriaDto.TipoAccion = tipoAccion;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -1203,12 +1203,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 distAcc.CantAcciones = (long)item.NumAcciones;
                 distAcc.MontoAccion = dtoSelected.MontoAcciones;
 
-                var varContexto = VariableContextoBll.ObtenerVariableContexto((int)Enumerador.VariableContexto.CalculAproxiDistrProp, false);
+                var varContexto = VariableContextoBll.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.DistribucionDividendos, false);
 
                 // The context variable picks the basis. Acciones splits by each holding over the
                 // dividend's total shares. Capital splits by each shareholder's percentage. Any
                 // other value leaves MontoHist and MontoAct unset on the row.
-                if (varContexto.Contexto == (int)Enumerador.CalculAproxiDistrProp.Acciones)
+                if (varContexto.Contexto == (int)CalculAproxiDistrProp.Acciones)
                 {
                     // Worked example with Acciones: 3 shareholders holding 1 share each out of 3,
                     // with a global historic amount of 100, get 0.3333 each. Each row is rounded
@@ -1222,7 +1222,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 }
                 else
                 {
-                    if (varContexto.Contexto == (int)Enumerador.CalculAproxiDistrProp.Capital)
+                    if (varContexto.Contexto == (int)CalculAproxiDistrProp.Capital)
                     {
                         // Porcentaje is a percentage, so 25 becomes 0.25. With a global historic
                         // amount of 1,000,000 that row gets 250,000.
@@ -2039,7 +2039,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
 
             try
             {
-                var parRegistro = (int)Enumerador.Parametro.ConceptEjecBienes;
+                var parRegistro = (int)Util.DrareNor.Constantes.TablaParametros.TipoConceptoRetiroDist;
 
                 var parametros = ParametroBll.ObtenerParametro(parRegistro);
 
@@ -2168,13 +2168,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 data = DistribucionDividendoBll.GuardarEjecucionesBienes(data, _idFilasEliminadasBienes);
 
                 var auditoriaDto = new AuditoriaDto();
-                int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
+                int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
                 auditoriaDto.TipoModulo = tipoModulo;
                 // Fixed functionality code for this section's audit entries, also used when the
                 // section is cleared.
                 int tipoFuncionalidad = 15;
                 auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                int tipoAccion = esInsert ? (int)Enumerador.Accion.Agregar : (int)Enumerador.Accion.Modificar;
+                int tipoAccion = esInsert ? (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar : (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
                 auditoriaDto.TipoAccion = tipoAccion;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -2260,11 +2260,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                         DistribucionDividendoBll.GuardarEjecucionesBienes(new List<EjecucionBienesDto>(), _idFilasEliminadasBienes);
 
                         var auditoriaDto = new AuditoriaDto();
-                        int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
+                        int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
                         auditoriaDto.TipoModulo = tipoModulo;
                         int tipoFuncionalidad = 15;
                         auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                        int tipoAccion = (int)Enumerador.Accion.Eliminar;
+                        int tipoAccion = (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Eliminar;
                         auditoriaDto.TipoAccion = tipoAccion;
                         auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                         auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -2578,12 +2578,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                             var data = _dsDistDividendo.ToList();
                             data = DistribucionDividendoBll.GuardarDistribucionDividendo(Program.Contribuyente.Id, data, _idFilasEliminadas);
                             var auditoriaDto = new AuditoriaDto();
-                            int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
+                            int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
                             auditoriaDto.TipoModulo = tipoModulo;
-                            int tipoFuncionalidad = (int)Enumerador.FuncionalidadSistema.DividendoDistribuidoDuranteElAño;
+                            int tipoFuncionalidad = (int)Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.RETDIV_Dividendo;
                             auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
                             // The import is always audited as Agregar.
-                            int tipoAccion = (int)Enumerador.Accion.Agregar;
+                            int tipoAccion = (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar;
                             auditoriaDto.TipoAccion = tipoAccion;
                             auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                             auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;

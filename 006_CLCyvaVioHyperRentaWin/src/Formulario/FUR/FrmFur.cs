@@ -116,7 +116,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.FUR
             FurPrincipalBll.EliminaTablaIPCAnnio(DateTime.Now.Year);
 
 
-            List<IndicadorDto> lstValoresIPC = IndicadorBll.ObtenerIndicador(TipoIndicadorContable.IpcRentasRegistro, DateTime.Now.Year, null);
+            List<IndicadorDto> lstValoresIPC = IndicadorBll.ObtenerIndicador((int)Util.DrareNor.Constantes.TipoIndicador.IPC, DateTime.Now.Year, null);
 
             if (lstValoresIPC.Any())
             {
@@ -274,7 +274,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.FUR
 
         private void MensajeWarning()
         {
-            VarContextoDto oEntity = VariableContextoBll.ObtenerVariableContexto(VariableContexto.hyTerminoGiroAdv, false);
+            VarContextoDto oEntity = VariableContextoBll.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.EmpTermGiro, false);
             // The termination warning is shown only when the context flag is true. A null flag
             // counts as false.
             lblTerminoGiroAdv.Visible = oEntity.Flag.GetValueOrDefault();

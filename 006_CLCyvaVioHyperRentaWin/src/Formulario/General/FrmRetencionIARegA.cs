@@ -10,8 +10,6 @@ using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
-using CL.CyvaVio.HyperRenta.CrossCutting.LogManager;
-using CL.CyvaVio.HyperRenta.CrossCutting.ExceptionManager;
 using CL.CyvaVio.HyperRenta.Win.Extension;
 using Constantes = CL.CyvaVio.HyperRenta.Util.DrareNor.Constantes;
 

@@ -1,20 +1,14 @@
 using CL.CyvaVio.HyperRenta.Business;
-using CL.CyvaVio.HyperRenta.Business.Interface;
 using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Data.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Entity.Catastro;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Extension;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Catastro;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Consultas;
-using CL.CyvaVio.HyperRenta.Win.Formulario.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Reportes;
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Collections.Generic;
@@ -50,8 +44,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         }
         public void CargarBorradorRetF50()
         {
-            VarContextoDto tef1 = VariableContextoBll.ObtenerVariableContexto((int)UtilEnum.VarContexto.TasaTef1, false);
-            VarContextoDto tef2 = VariableContextoBll.ObtenerVariableContexto((int)UtilEnum.VarContexto.TasaTef2, false);
+            VarContextoDto tef1 = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefInicial, false);
+            VarContextoDto tef2 = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefFinal, false);
             var tasas = TasaDal.ObtieneTasa();
 
 
@@ -347,8 +341,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         /// </summary>
         private void CargarBorradorDiferenciaIA()
         {
-            VarContextoDto tef1 = VariableContextoBll.ObtenerVariableContexto((int)UtilEnum.VarContexto.TasaTef1, false);
-            VarContextoDto tef2 = VariableContextoBll.ObtenerVariableContexto((int)UtilEnum.VarContexto.TasaTef2, false);
+            VarContextoDto tef1 = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefInicial, false);
+            VarContextoDto tef2 = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefFinal, false);
             var tasas = TasaDal.ObtieneTasa();
 
             var regimen = Util.Gen.TipoRegimenInt(VarGlobal.TipoRegimenContribuyente);

@@ -11,12 +11,95 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Tablas;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
 {
     public partial class FrmTerminoGiroB : FormBase
     {
+        #region Propiedades
+
+        /// <summary>Closing-of-activity balances of the taxpayer (TerminoGiroBll.ObtenerTerGirB).</summary>
+        public TermGiroBDto GlbDto { get; set; }
+        /// <summary>Income attributed to each partner, one grid row each.</summary>
+        public List<RentasAtribuidasTerGiroDto> GlbLista { get; set; }
+        /// <summary>Tax summary worked out from GlbDto and GlbLista.</summary>
+        public RentasAtribuidasTerGiroResumenDto GlbResumen { get; set; }
+
+        #endregion
+
+        #region Constructor
+
+        public FrmTerminoGiroB()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Reads the balances, shows the capital amounts and builds the partners' grid.
+        /// </summary>
+        private void FrmTerminoGiroB_Load(object sender, EventArgs e)
+        {
+            GlbDto = TerminoGiroBll.ObtenerTerGirB();
+            SetEntityForm(false);
+            CargarBorrador();
+        }
+
+        #endregion
+
+        #region Entidad
+
+        /// <summary>
+        /// With guardar false, shows GlbDto's capital amounts in their boxes (their change events
+        /// held back). With guardar true, stores them in the context variables ObtenerTerGirB reads
+        /// them from and works the summary out again.
+        /// </summary>
+        private void SetEntityForm(bool guardar)
+        {
+            if (!guardar)
+            {
+                txtCPT.TextChanged -= txtCPT_TextChanged;
+                txtCPTNegativo.TextChanged -= txtCPTNegativo_TextChanged;
+                txtCAR.TextChanged -= txtCAR_TextChanged;
+                txtCPT.Value = GlbDto.CapitalPropTrib;
+                txtCPTNegativo.Value = GlbDto.CapitalPropTribNegativo;
+                txtCAR.Value = GlbDto.CapAportReaj;
+                txtCPT.TextChanged += txtCPT_TextChanged;
+                txtCPTNegativo.TextChanged += txtCPTNegativo_TextChanged;
+                txtCAR.TextChanged += txtCAR_TextChanged;
+                return;
+            }
+
+            GuardarMonto(Constantes.TablaVariableContexto.CapitalPropTrib, GlbDto.CapitalPropTrib);
+            GuardarMonto(Constantes.TablaVariableContexto.CapPropTribNegativo, GlbDto.CapitalPropTribNegativo);
+            GuardarMonto(Constantes.TablaVariableContexto.CapAportReaj, GlbDto.CapAportReaj);
+            if (GlbLista != null) Recalcular(GlbLista);
+        }
+
+        private static void GuardarMonto(Constantes.TablaVariableContexto variable, long monto)
+        {
+            var dto = VariableContextoBll.ObtenerVariableContexto((int)variable, false) ?? new VarContextoDto { Id = (int)variable };
+            dto.ValorMonto = monto;
+            VariableContextoBll.GuardarVariableContexto(dto);
+        }
+
+        /// <summary>
+        /// Loads the official report of the amounts distributed (partners and summary) and opens
+        /// its print dialog.
+        /// </summary>
+        private void CargarOficial()
+        {
+            rvOficial.LocalReport.DataSources.Clear();
+            rvOficial.LocalReport.DisplayName = "ImpDistribuidaTerGiroB";
+            rvOficial.LocalReport.ReportEmbeddedResource = "CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones.ImpDistribuidaTerGiroB.rdlc";
+            rvOficial.LocalReport.DataSources.Add(new ReportDataSource("dsInforme", GlbLista));
+            rvOficial.LocalReport.DataSources.Add(new ReportDataSource("dsInforme2", new List<RentasAtribuidasTerGiroResumenDto> { GlbResumen }));
+            rvOficial.LocalReport.SetParameters(new ReportParameter("EsOficial", "true"));
+            rvOficial.RefreshReport();
+            rvOficial.PrintDialog();
+        }
+
+        #endregion
+
         #region Metodos
         
         public void CargarBorrador()

@@ -5,7 +5,6 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.Data;
-using CL.CyvaVio.HyperRenta.Win.Event;
 using CL.CyvaVio.HyperRenta.Win.Extension;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using System.Windows.Forms;

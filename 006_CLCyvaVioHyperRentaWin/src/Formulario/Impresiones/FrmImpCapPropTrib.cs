@@ -94,7 +94,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                 parametros[7] = new ReportParameter("EsOficial", "false");
 
                 var rsuno = CompSocietBll.ExisteCompSocietVigente(VarGlobal.IdContribuyente);
-                GlbLista = CompSocietBll.ObtenerSocioAccionista(idComplementaria: rsuno, esConsolidado: false);
+                GlbLista = CompSocietBll.ObtenerSocioAccionista(rsuno, false);
 
                 rvBorrador.LocalReport.DataSources.Clear();
                 var rdsBorrador = new ReportDataSource("dsInforme", GlbLista);

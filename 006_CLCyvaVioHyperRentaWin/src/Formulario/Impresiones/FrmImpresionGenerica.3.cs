@@ -276,7 +276,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     // Data for the CPT detail reports is fetched at print time, chosen by box
                     // number from the business layer, rather than taken from a field loaded
                     // earlier.
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.RecuadroDividendosRetiros);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.HIRetirosDividendos);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -288,7 +288,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     lstParametros.Add(new ReportParameter("Titulo", TituloInforme));
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.RecuadroPartidaArt21);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.HIGastospagadosnogravadosart21LIR);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -300,7 +300,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     lstParametros.Add(new ReportParameter("Titulo", TituloInforme));
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.RecuadroDisminucionCapital);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.HIDisminucionesCapital);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -313,7 +313,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     lstParametros.Add(new ReportParameter("Titulo", TituloInforme));
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.RecuadroRentasPercibidas);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.HIRentasPercibidasparticipaciones);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -325,7 +325,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     lstParametros.Add(new ReportParameter("Titulo", TituloInforme));
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.RecuadroBasesImponiblesPorAno);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.HIBasesImponibles);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -342,7 +342,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                     rvOficial.LocalReport.DataSources.Clear();
 
                     var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado(
-                        (int)CptSimplificadoNumRecuadro.RecuadroCapitalTotalizado);
+                        (int)Constantes.CPTMetodoItem.HICapitalAportado);
                     // The data set name here differs from the "dsCPTGenerico" name used by the
                     // other CPT detail reports. It must match the name the report definition
                     // declares, or the report finds no data.
@@ -355,7 +355,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
                 {
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplificado = CPTImpSimplificadoBll.ObtenerCPTSimplificado((int)CptSimplificadoNumRecuadroSimpli.CptSimpli);
+                    var lstCptSimplificado = CPTImpSimplificadoBll.ObtenerCPTSimplificado((int)Constantes.CPTMetodo.CPTMetodoVariacioManual);
                     var rds = new ReportDataSource("dsCPTSImplicado", lstCptSimplificado);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplificado;
@@ -368,7 +368,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
 
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.CptImpOtrosAjustesMas);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.MAMasotrosajustes);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;
@@ -383,7 +383,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
 
                     rvOficial.LocalReport.DataSources.Clear();
 
-                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)CptSimplificadoNumRecuadro.CptImpOtrosAjustesMenos);
+                    var lstCptSimplDetalle = CPTImpSimplificadoDetalladoBll.ObtenerCPTSimplificadoDetallado((int)Constantes.CPTMetodoItem.MAMenosotrosajustes);
                     var rds = new ReportDataSource("dsCPTGenerico", lstCptSimplDetalle);
                     rvOficial.LocalReport.DataSources.Add(rds);
                     rds.Value = lstCptSimplDetalle;

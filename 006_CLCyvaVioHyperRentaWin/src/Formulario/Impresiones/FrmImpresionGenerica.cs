@@ -9,6 +9,7 @@ using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using BrightIdeasSoftware;
+using DrareNor = CL.CyvaVio.HyperRenta.Util.DrareNor;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones
 {

@@ -6,6 +6,7 @@ using BrightIdeasSoftware;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win.Extension;
+using CL.CyvaVio.HyperRenta.Win.Extension.ObjectListView;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;

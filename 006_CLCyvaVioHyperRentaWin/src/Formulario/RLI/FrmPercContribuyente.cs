@@ -349,8 +349,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
                 }
 
                 // A context variable with no value gives a rate of 0.
-                tasaEfecCredImpInicial = VariableContextoBll.ObtenerVariableContexto(Enums.VariableContexto.CreditoImpTasaEx21, false).ValorDecimal.GetValueOrDefault();
-                tasaEfecCredImpFinal = VariableContextoBll.ObtenerVariableContexto(Enums.VariableContexto.CreditoImpTasaEx22, false).ValorDecimal.GetValueOrDefault();
+                tasaEfecCredImpInicial = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefInicial, false).ValorDecimal.GetValueOrDefault();
+                tasaEfecCredImpFinal = VariableContextoBll.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.TasaTefFinal, false).ValorDecimal.GetValueOrDefault();
             }
             finally
             {

@@ -1,10 +1,5 @@
 using System;
-using CL.CyvaVio.HyperRenta.Data.Repository;
-using CL.CyvaVio.HyperRenta.Entity.Models.MotorCalculo;
-using CL.CyvaVio.HyperRenta.Entity.Models.MotorCalculo.AjusteInflacionario;
-using CL.CyvaVio.HyperRenta.Util.Helpers;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-using CL.CyvaVio.HyperRenta.Entity.Models.MotorCalculo.ProrrateoGastosIncorporacion;
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
+using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
+using Xunit;
+
+namespace HyperRenta.Tests
+{
+    /// <summary>
+    /// Calculation engine jobs that run from the registers alone: charging withdrawals (ISFUT and
+    /// ordinary) against the registers, the IPE credit caps and the credit rates.
+    /// </summary>
+    public class MotorCalculoDistribucionTests
+    {
+        private static readonly DateTime Corte = new DateTime(2022, 6, 30);
+
+        /// <summary>
+        /// Engine with empty registers, REX holding RtaIsFut 300 and G31121983 200, RAI 1000.
+        /// </summary>
+        private static MotorCalculoBaseBll Motor()
+        {
+            var motor = new MotorCalculoBaseBll
+            {
+                libroRexBll = new LibroREXBll(),
+                libroRaiBll = new LibroRAIBll(),
+                libroDdanBll = new LibroDDANBll(),
+                libroControlBll = new LibroControlBll(),
+                listSecuenciaDto = new List<SecuenciaDto>(),
+                FechaFinalBase = new DateTime(2022, 12, 31)
+            };
+            motor.libroRexBll.AgregarValorRex("B_1.1.1.1", new RexDto { RtaIsFut = 300, RegBRentasG31121983 = 200 });
+            motor.libroRaiBll.AgregarValor("B_1.1.1.1", 1000);
+            return motor;
+        }
+
+        [Fact]
+        public void DistribuirIsFut_ConsumeLosRegistrosEnSuOrden()
+        {
+            var motor = Motor();
+
+            motor.DistribuirIsFut(400, 1, Corte, false);
+
+            Assert.Equal(0, motor.libroRexBll.SaldoRtaIsFut);
+            Assert.Equal(100, motor.libroRexBll.SaldoRegBRentasG31121983);
+            Assert.Equal(1000, motor.libroRaiBll.Saldo);
+            Assert.Equal(-400, motor.libroControlBll.Saldo);
+            Assert.Equal(300, motor.libroRexBll.TotalMontoImputadoRtaIsFut);
+            Assert.Equal("B_2.2.1.1", Assert.Single(motor.listSecuenciaDto).Orden);
+        }
+
+        [Theory]
+        [InlineData(false, 2000, 500)]
+        [InlineData(true, 400, 400)]
+        public void DistribuirIsFut_LoQueNoCubrenLosRegistrosQuedaSinImputar(bool saldoInicial, long retiro, long sinImputar)
+        {
+            var motor = Motor();
+
+            motor.DistribuirIsFut(retiro, 1, Corte, saldoInicial);
+
+            Assert.Equal(sinImputar, motor.saldoRetDivIsFutNoImp);
+            Assert.Equal(saldoInicial ? 0 : -1500, motor.libroControlBll.Saldo);
+        }
+
+        [Fact]
+        public void DistribuirNormales_SumaElRemanenteIsFutYRebajaElRaiAntesQueLaRentaIsFut()
+        {
+            var motor = Motor();
+            motor.saldoRetDivIsFutNoImp = 70;
+
+            motor.DistribuirNormales(1130, 1, Corte, false);
+
+            Assert.Equal(0, motor.libroRaiBll.Saldo);
+            Assert.Equal(100, motor.libroRexBll.SaldoRtaIsFut);
+            Assert.Equal(200, motor.libroRexBll.SaldoRegBRentasG31121983);
+            Assert.Equal(0, motor.saldoRetDivImpNormalNoImp);
+        }
+
+        [Theory]
+        [InlineData(200, 200)]
+        [InlineData(1000, 327)]
+        public void CalculaCreditoIpeTopes01_ElTopeEsElMenorEntreCreditoYSaldo(long saldoSac, long tope1)
+        {
+            var motor = new MotorCalculoBaseBll
+            {
+                libroSacBll = new LibroSACBll(),
+                TasaCreditoIpeV1 = new TasaCreditoIPE { FactorSacNuevoIDPCIPE = 0.538461m, TasaSacNuevoIDPC = 0.212598m },
+                TasaCreditoIpeV2 = new TasaCreditoIPE { FactorSacNuevoIPE = 0.1m }
+            };
+            // A negative column does not lower the available credit.
+            motor.libroSacBll.AgregarValorSac("B_1.1.1.1", new SacDto { Acum01NoRestSinDerechoDev = saldoSac, Acum01RestConDerechoDev = -50, Credito01Ipe = 80 });
+
+            motor.CalculaCreditoIpeTopes01(1000);
+
+            Assert.Equal(tope1, motor.TasaCreditoIpeV1.Tope1);
+            Assert.Equal(80, motor.TasaCreditoIpeV1.Tope2);
+        }
+
+        [Fact]
+        public void CalculoCreditoIpe_DeriveLasTasasDesdeLaTasaEfectiva()
+        {
+            var motor = new MotorCalculoBaseBll
+            {
+                TasaEfectiva = 0.27m,
+                TasaCreditoIpeV1 = new TasaCreditoIPE { TasaSacAntiguoIPE = 0.08m },
+                TasaCreditoIpeV2 = new TasaCreditoIPE()
+            };
+
+            motor.CalculoCreditoIpe();
+
+            Assert.Equal(0.212598m, motor.TasaCreditoIpeV1.TasaSacAntiguoIDPC);
+            Assert.Equal(0.413623m, motor.TasaCreditoIpeV1.FactorSacAntiguoIDPCIPE);
+            Assert.Equal(0.300534m, motor.TasaCreditoIpeV2.FactorSacAntiguoIDPC);
+            Assert.Equal(0.11308984m, motor.TasaCreditoIpeV2.FactorSacAntiguoIPE);
+        }
+    }
+}

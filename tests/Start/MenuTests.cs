@@ -1,0 +1,71 @@
+using System.Linq;
+using System.Windows.Forms;
+using CL.CyvaVio.HyperRenta.CrossCutting;
+using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Win;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Certificados;
+using CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion;
+using CL.CyvaVio.HyperRenta.Win.Formulario.General;
+using CL.CyvaVio.HyperRenta.Win.Formulario.RLI;
+using Xunit;
+
+namespace HyperRenta.Tests
+{
+    [Collection("WinForms")]
+    public class MenuTests
+    {
+        [Fact]
+        public void Menu_UnaOpcionDeCadaMenuLlegaASuPantalla()
+        {
+            // What Main has set once a taxpayer of regime 14 A is chosen. The taxpayer's server
+            // database is not on this machine: the screens' reads stop at that host call.
+            InicioPrograma.DetrasDeLicencia();
+            Program.UsrConectado = new UsuarioDto { UsrIdUsuario = 1, UsrLogin = "usuario" };
+            Program.Contribuyente = new ContribuyenteDto { Id = 1, Rut = 76123456, RutDv = "0", NombreCorto = "EMPRESA", TipoRegimen = "14 A", IdTipoContrib_Aux = 1, MesTerminoActividad = 12 };
+            Program.ContextoSocAcc = "Socio";
+            VarGlobal.IdContribuyente = 1;
+            VarGlobal.RutContribuyente = "76123456";
+            VarGlobal.TipoRegimenContribuyente = "14 A";
+            VarGlobal.Hr14BdEntitiesConection = "Data Source=localhost;initial catalog=HrRabBd_76123456_22;user id=sa;password=;Connection Timeout=1";
+            VarGlobal.HrRabCcBdEntitiesConection = "Data Source=localhost;initial catalog=HrRabCcBd_22;user id=sa;password=;Connection Timeout=1";
+
+            var menu = Program.FormMenu = new FrmMenu();
+            menu.Show();
+            var barra = (MenuStrip)menu.Controls.Find("BarraMenu", true)[0];
+
+            // Configuración and Ayuda open dialogs: each one is noted and closed once it is up.
+            var dialogos = new System.Collections.Generic.List<Form>();
+            using (var cerrar = new Timer { Interval = 300 })
+            {
+                cerrar.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is FrmCargando)).ToList())
+                    {
+                        dialogos.Add(f);
+                        f.Close();
+                    }
+                };
+                cerrar.Start();
+                barra.Items.Find("tsmConfigPercepciones", true)[0].PerformClick();
+                barra.Items.Find("tsmAcercaDeHr", true)[0].PerformClick();
+            }
+            Assert.IsType<FrmConfigPercep>(dialogos[0]);
+            Assert.IsType<FrmAcerca>(dialogos[1]);
+
+            // The other menus open their screen as a window of the menu.
+            foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmComputoDeIngresos", "tsmOpeExterior", "tsmGastosRechazadosAsignados" })
+                barra.Items.Find(opcion, true)[0].PerformClick();
+            Assert.IsType<FrmParametros>(menu.FormParametros);
+            Assert.IsType<FrmPercepciones>(menu.FormPercepciones);
+            Assert.IsType<FrmCompIngreso>(menu.FrmCompIngreso);
+            Assert.IsType<FrmOpeExterior>(menu.FormOpeExterior);
+            Assert.IsType<FrmGastosRechazados>(menu.FormGastosRechazados);
+            Assert.All(new Form[] { menu.FormParametros, menu.FormPercepciones, menu.FrmCompIngreso, menu.FormOpeExterior, menu.FormGastosRechazados },
+                f => Assert.Same(menu, f.MdiParent));
+
+            if (menu.FormCargando != null)
+                menu.FormCargando.CancelCargando();
+        }
+    }
+}
