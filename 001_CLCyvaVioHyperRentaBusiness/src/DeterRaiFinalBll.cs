@@ -11,7 +11,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         {
             // keepChanges is false and idContribRela is 0, so this always reads the contributor's
             // own stored figures.
-            return Data.DeterRaiFinalDal.ObtenerRaiFinal(tiporegimen: tiporegimen, keepChanges: false, idContribRela: 0);
+            return Data.DeterRaiFinalDal.ObtenerRaiFinal(tiporegimen, false, 0);
         }
 
         public static void GuardarRaiFinal(DeterRaiFinalDto dto)

@@ -18,7 +18,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         public static List<DividendoGeneralDto> ObtenerDistribucionDividendo(Int32 idContrib)
         {
             // keepChanges is false, so this reads the stored values for the given contributor.
-            return Data.DistribucionDividendoDal.ObtenerDistribucionDividendo(idContrib: idContrib, keepChanges: false);
+            return Data.DistribucionDividendoDal.ObtenerDistribucionDividendo(idContrib, false);
         }
 
         public static List<DividendoGeneralDto> GuardarDistribucionDividendo(Int32 idContrib, List<DividendoGeneralDto> listDto, List<Int32> listaEliminados)

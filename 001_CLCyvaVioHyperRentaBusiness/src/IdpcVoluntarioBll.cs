@@ -12,7 +12,7 @@ namespace CL.CyvaVio.HyperRenta.Business
     {
         public static DetIdpcVolDto ObtenerIdpcVol(Boolean anioAnterior=false)
         {
-            return Data.IdpcVoluntarioDal.ObtenerIdpcVol(anio_anterior: anioAnterior);
+            return Data.IdpcVoluntarioDal.ObtenerIdpcVol(anioAnterior);
         }
 
         public static DetIdpcVolDto GuardarIdpcVol(DetIdpcVolDto dto)

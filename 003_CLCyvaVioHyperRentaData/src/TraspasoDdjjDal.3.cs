@@ -1,6 +1,4 @@
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Entity.Entity;
-using CL.CyvaVio.HyperRenta.Entity.Entity.Especial;
 using CL.CyvaVio.HyperRenta.Util;
 
 namespace CL.CyvaVio.HyperRenta.Data

@@ -405,7 +405,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// <summary>
         /// Obtiene el string desde una variable object. Si es null retorna ""
         /// </summary>
-        public static string GetStr(object val)
+        public static string GetStr(this object val)
         {
             if (val == null) return "";
             else return val.ToString().Trim();
@@ -414,7 +414,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// <summary>
         /// Obtiene el número desde una variable object.
         /// </summary>
-        public static long GetNum(object o)
+        public static long GetNum(this object o)
         {
             // Null, empty, text that is not a number or overflowing text all yield 0, so a bad
             // value looks the same as a real zero.
@@ -426,7 +426,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// <summary>
         /// Obtiene el decimal desde una variable object.
         /// </summary>
-        public static decimal GetDec(object o)
+        public static decimal GetDec(this object o)
         {
             // Uses the same separator rules as Format with "decimal"; text that fails to parse
             // gives 0.

@@ -4,7 +4,8 @@
 // (Program.SetTraceLogPath): the "loggingConfiguration" section, its listeners by name and the
 // rolling flat-file listener's file name, read from and saved to the executable's config file.
 // Attributes and elements of the real block's configuration that these types do not know are
-// skipped, so an existing config file still loads.
+// skipped, so an existing config file still loads; saving the section writes back only what these
+// types hold.
 using System.Configuration;
 using System.Xml;
 

@@ -46,8 +46,22 @@ namespace Microsoft.Reporting.WinForms
         }
     }
 
+    /// <summary>What every report has: its parameters and a refresh.</summary>
+    public abstract class Report
+    {
+        public abstract void SetParameters(IEnumerable<ReportParameter> parameters);
+
+        public abstract void Refresh();
+    }
+
+    /// <summary>A note the renderer leaves about a render.</summary>
+    public class Warning
+    {
+        public string Message { get; set; }
+    }
+
     /// <summary>A report processed on this machine from an embedded definition.</summary>
-    public class LocalReport
+    public class LocalReport : Report
     {
         private readonly List<ReportParameter> parametros = new List<ReportParameter>();
 
@@ -63,7 +77,7 @@ namespace Microsoft.Reporting.WinForms
         /// <summary>Parameters set so far, the last value of each name kept.</summary>
         public IList<ReportParameter> Parameters { get { return parametros; } }
 
-        public void SetParameters(IEnumerable<ReportParameter> parameters)
+        public override void SetParameters(IEnumerable<ReportParameter> parameters)
         {
             foreach (var p in parameters) SetParameters(p);
         }
@@ -76,7 +90,22 @@ namespace Microsoft.Reporting.WinForms
 
         public void SetBasePermissionsForSandboxAppDomain(System.Security.PermissionSet permissions) { }
 
-        public void Refresh() { }
+        public override void Refresh() { }
+
+        /// <summary>
+        /// Would render the report in the given format (e.g. "PDF"); nothing is rendered here, so
+        /// the result is empty and there are no warnings.
+        /// </summary>
+        public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding,
+            out string fileNameExtension, out string[] streams, out Warning[] warnings)
+        {
+            mimeType = string.Empty;
+            encoding = string.Empty;
+            fileNameExtension = string.Empty;
+            streams = new string[0];
+            warnings = new Warning[0];
+            return new byte[0];
+        }
     }
 
     /// <summary>A report held on a report server; only its access token is kept.</summary>

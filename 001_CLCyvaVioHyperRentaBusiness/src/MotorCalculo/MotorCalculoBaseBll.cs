@@ -222,7 +222,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             // Credit factor from the tax rate as t / (1 - t), truncated (not rounded) to six
             // decimals. For example, t = 0.27 gives 0.27 / 0.73 = 0.3698630..., stored as
             // 0.369863. If the rows sum to 1 this divides by zero.
-            TasaVigente = (varTasaSacNuevoIDPC / (1m - varTasaSacNuevoIDPC)).Truncate(6);
+            TasaVigente = Funciones.Truncate(varTasaSacNuevoIDPC / (1m - varTasaSacNuevoIDPC), 6);
 
             // This regime uses fixed IPE rates instead of table rates.
             if (tipoRegimen == (int)Nemonicos.TipoRegimen.Parcial)

@@ -42,12 +42,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                 // The "Créditos Incobrables" row is stored with the fixed id 13 and the text
                 // "CreditosIncobrables" instead of its cell value. Other rows keep the id and text
                 // held in the principal column.
-                if (row.Cells[GetNCVal(IngPropiosDgvColumns.colTablaPrincipal)].Value.ToString() != "Créditos Incobrables")
+                if (row.Cells[GetNCVal(IngPropiosDgvColumns.detalle)].Value.ToString() != "Créditos Incobrables")
                 {
                     // The (int) cast requires the principal cell of every other row to hold a
                     // boxed int; any other type throws here.
-                    SqlZ.AddPar("IngPropIDdetalle", Gen.GetNum((int)row.Cells[GetNCVal(IngPropiosDgvColumns.colTablaPrincipal)].Value));
-                    SqlZ.AddPar("IngPropDetalle", Gen.GetStr(row.Cells[GetNCVal(IngPropiosDgvColumns.colTablaPrincipal)].Value));
+                    SqlZ.AddPar("IngPropIDdetalle", Gen.GetNum((int)row.Cells[GetNCVal(IngPropiosDgvColumns.detalle)].Value));
+                    SqlZ.AddPar("IngPropDetalle", Gen.GetStr(row.Cells[GetNCVal(IngPropiosDgvColumns.detalle)].Value));
                 }
                 else
                 {
@@ -57,12 +57,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
 
                 // Each commercial year keeps two amounts. Giro comes from the colATn column and
                 // Renta comes from the matching colATnoriginal column.
-                SqlZ.AddPar("IngPropAT1IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT1)].Value));
-                SqlZ.AddPar("IngPropAT1IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT1original)].Value));
-                SqlZ.AddPar("IngPropAT2IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT2)].Value));
-                SqlZ.AddPar("IngPropAT2IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT2original)].Value));
-                SqlZ.AddPar("IngPropAT3IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT3)].Value));
-                SqlZ.AddPar("IngPropAT3IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.colAT3original)].Value));
+                SqlZ.AddPar("IngPropAT1IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at1IngGiro)].Value));
+                SqlZ.AddPar("IngPropAT1IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at1IngRenta)].Value));
+                SqlZ.AddPar("IngPropAT2IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at2IngGiro)].Value));
+                SqlZ.AddPar("IngPropAT2IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at2IngRenta)].Value));
+                SqlZ.AddPar("IngPropAT3IngGiro", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at3IngGiro)].Value));
+                SqlZ.AddPar("IngPropAT3IngRenta", Gen.GetNum(row.Cells[GetNCVal(IngPropiosDgvColumns.at3IngRenta)].Value));
                 Insert("ShrT_MovimientosIngresosPropios");
 
                 // This is set only when at least one row was inserted, so an empty grid leaves the
@@ -207,21 +207,21 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             // DETALLE
             #region Ingresos Relacionados - DETALLE
             dgvIngRelacionadoDetalle.Columns.AddRange(
-                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.colNombre), false, Gen.GetStyle("left")),
-                    Gen.DgvTxtCol(95, null, GetNCVal(IngRelacionadosDgvColumns.colRut), new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
-                    Gen.DgvCbbCol(103, null, GetNCVal(IngRelacionadosDgvColumns.colNorma), false, "ValueStr", "Text", Gen.LstNormaRelacion(), Gen.GetStyle("center")),
-                    Gen.DgvTxtCol(95, null, GetNCVal(IngRelacionadosDgvColumns.colAT1IniciaExploracion), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.colAT1IngGiroSelect), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(101, null, GetNCVal(IngRelacionadosDgvColumns.colAT1IngRentaNormalSelect), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(107, null, GetNCVal(IngRelacionadosDgvColumns.colAT2IngGiroSelect), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.colAT2IngRentaNomSelect), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(101, null, GetNCVal(IngRelacionadosDgvColumns.colAT3IngGiroSelect), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(105, null, GetNCVal(IngRelacionadosDgvColumns.colAT1PorcPartic), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(105, null, GetNCVal(IngRelacionadosDgvColumns.colAT2PorcPartic), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(110, null, GetNCVal(IngRelacionadosDgvColumns.colAT3PorcPartic), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(111, null, GetNCVal(IngRelacionadosDgvColumns.colAT1Suma), new DgvTxtColTag("numero"), true, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(106, null, GetNCVal(IngRelacionadosDgvColumns.colAT2Suma), new DgvTxtColTag("numero"), true, Gen.GetStyle("right")),
-                    Gen.DgvTxtCol(100, null, GetNCVal(IngRelacionadosDgvColumns.colAT3Suma), new DgvTxtColTag("numero"), true, Gen.GetStyle("right"))
+                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.ingRelNomEmp), false, Gen.GetStyle("left")),
+                    Gen.DgvTxtCol(95, null, GetNCVal(IngRelacionadosDgvColumns.ingRelRutEmp), new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
+                    Gen.DgvCbbCol(103, null, GetNCVal(IngRelacionadosDgvColumns.ingRelNorma), false, "ValueStr", "Text", Gen.LstNormaRelacion(), Gen.GetStyle("center")),
+                    Gen.DgvTxtCol(95, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT1IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT1IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(101, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT2IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(107, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT2IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(103, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT3IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(101, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT3IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(105, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT1PorcPar), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(105, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT2PorcPar), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(110, null, GetNCVal(IngRelacionadosDgvColumns.ingRelAT3PorcPar), new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(111, null, GetNCVal(IngRelacionadosDgvColumns.ingRelResAt1), new DgvTxtColTag("numero"), true, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(106, null, GetNCVal(IngRelacionadosDgvColumns.ingRelResAt2), new DgvTxtColTag("numero"), true, Gen.GetStyle("right")),
+                    Gen.DgvTxtCol(100, null, GetNCVal(IngRelacionadosDgvColumns.ingRelResAt3), new DgvTxtColTag("numero"), true, Gen.GetStyle("right"))
                 );
 
             #region DGV Validaciones
@@ -229,15 +229,15 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             // "", so that both a zero and a blank are reported.
             lstValDgvIngRelacionados = new List<DgvColVal>
             {
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colNombre), "", "Debe ingresar nombre Empresa"),
-                new DgvColVal(DgvColVal.TipoReq.rut, GetNCVal(IngRelacionadosDgvColumns.colRut), "El Rut ingresado no es válido"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colNorma), "Seleccione", "Debe ingresar tipo Norma"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT1PorcPartic), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT1PorcPartic), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT2PorcPartic), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT2PorcPartic), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT3PorcPartic), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
-                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.colAT3PorcPartic), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelNomEmp), "", "Debe ingresar nombre Empresa"),
+                new DgvColVal(DgvColVal.TipoReq.rut, GetNCVal(IngRelacionadosDgvColumns.ingRelRutEmp), "El Rut ingresado no es válido"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelNorma), "Seleccione", "Debe ingresar tipo Norma"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT1PorcPar), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT1PorcPar), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT2PorcPar), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT2PorcPar), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT3PorcPar), "0", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
+                new DgvColVal(DgvColVal.TipoReq.req, GetNCVal(IngRelacionadosDgvColumns.ingRelAT3PorcPar), "", "El monto de participacion Directa/Indirecta ingresado" + Environment.NewLine + "debe ser mayor a 0"),
             };
             #endregion
 
@@ -429,9 +429,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             // cannot convert changes the result according to that conversion.
             foreach (DataGridViewRow row in dgvIngRelacionadoDetalle.Rows)
             {
-                totGiroAt1 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.colAT1Suma)].Value.ToLong();
-                totGiroAt2 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.colAT2Suma)].Value.ToLong();
-                totGiroAt3 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.colAT3Suma)].Value.ToLong();
+                totGiroAt1 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelResAt1)].Value.ToLong();
+                totGiroAt2 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelResAt2)].Value.ToLong();
+                totGiroAt3 += row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelResAt3)].Value.ToLong();
             }
 
             // "N0" formats the totals with group separators and no decimals.

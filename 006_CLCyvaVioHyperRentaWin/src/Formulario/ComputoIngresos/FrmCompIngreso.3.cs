@@ -246,7 +246,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
         {
             // A null row gives an empty norm.
             if (row == null) return "";
-            return row.Cells[GetNCVal(IngRelacionadosDgvColumns.norma)].Value
+            return row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelNorma)].Value
                 .ToString();
         }
 
@@ -266,18 +266,18 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                 // Parameters are added anew for each row before each Insert.
                 SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp);
                 SqlZ.AddPar("IngRelATIngreso", PropATIngreso);
-                SqlZ.AddPar("IngRelRutEmp", row.Cells[GetNCVal(IngRelacionadosDgvColumns.rut)].Value.GetStr());
-                SqlZ.AddPar("IngRelNomEmp", row.Cells[GetNCVal(IngRelacionadosDgvColumns.nombre)].Value.GetStr());
+                SqlZ.AddPar("IngRelRutEmp", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelRutEmp)].Value.GetStr());
+                SqlZ.AddPar("IngRelNomEmp", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelNomEmp)].Value.GetStr());
                 SqlZ.AddPar("IngRelNorma", GetNormaFromGridRow(row));
-                SqlZ.AddPar("IngRelAT1IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at1ingGiro)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT1IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at1ingRenta)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT2IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at2ingGiro)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT2IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at2ingRenta)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT3IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at3ingGiro)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT3IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at3ingRenta)].Value.GetNum());
-                SqlZ.AddPar("IngRelAT1PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at1porcPart)].Value.GetDec());
-                SqlZ.AddPar("IngRelAT2PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at2porcPart)].Value.GetDec());
-                SqlZ.AddPar("IngRelAT3PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.at3porcPart)].Value.GetDec());
+                SqlZ.AddPar("IngRelAT1IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT1IngGiro)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT1IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT1IngRenta)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT2IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT2IngGiro)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT2IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT2IngRenta)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT3IngGiro", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT3IngGiro)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT3IngRenta", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT3IngRenta)].Value.GetNum());
+                SqlZ.AddPar("IngRelAT1PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT1PorcPar)].Value.GetDec());
+                SqlZ.AddPar("IngRelAT2PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT2PorcPar)].Value.GetDec());
+                SqlZ.AddPar("IngRelAT3PorcPar", row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelAT3PorcPar)].Value.GetDec());
                 SqlZ.Insert("ShrT_MovimientosIngresosRelacionados");
                 savedAny = true;
             }
@@ -412,7 +412,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
         /// </summary>
         private void RenderGridViewsAndOthersTabCertC51()
         {
-            this.dgvCert51.Columns.AddRange(new[]
+            this.dgvCert51.Columns.AddRange(new DataGridViewColumn[]
                                              {
                                                  Gen.DgvTxtCol(240, null, "0", new DgvTxtColTag("Text"), true,
                                                                Gen.GetStyle("center", true, false)),
@@ -440,9 +440,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             dgvCert51.Rows.Clear();
             foreach (DataGridViewRow row in dgvIngRelacionadoDetalle.Rows)
             {
-                var nomEmp = row.Cells[GetNCVal(IngRelacionadosDgvColumns.nombre)].Value.ToString();
-                var rutEmp = row.Cells[GetNCVal(IngRelacionadosDgvColumns.rut)].Value.ToString();
-                var norma = row.Cells[GetNCVal(IngRelacionadosDgvColumns.norma)].Value.ToString();
+                var nomEmp = row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelNomEmp)].Value.ToString();
+                var rutEmp = row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelRutEmp)].Value.ToString();
+                var norma = row.Cells[GetNCVal(IngRelacionadosDgvColumns.ingRelNorma)].Value.ToString();
 
                 // Rows whose rut contains "55.555.555" and rows with norm "d" get no certificate.
                 // The check box starts unchecked.
@@ -561,6 +561,58 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                 txtFechaC51.Value = DateTime.Now;
                 txtCiudadC51.Text = dir.Ciudad;
             }
+        }
+
+        /// <summary>
+        /// Reads the settings of the certificate tab (years considered, date and city) stored for
+        /// the company. The current year's record is used as stored; otherwise the previous year's
+        /// is carried forward to the current year and preSave is raised so the caller stores it.
+        /// </summary>
+        private List<MovIngGenericosDto> GetIngGenericos(out bool preSave)
+        {
+            preSave = false;
+            SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp ?? string.Empty);
+            var filas = SqlZ.ExcQry("SELECT * FROM ShrT_MovimientosIngresosGenericos WHERE IngPropRutEmp = @IngPropRutEmp");
+            var lst = new List<MovIngGenericosDto>();
+            foreach (SqlRow fila in filas)
+                lst.Add(new MovIngGenericosDto
+                {
+                    IngPropRutEmp = fila.GetStr("IngPropRutEmp"),
+                    IngGenATIngreso = fila.GetInt("IngGenATIngreso"),
+                    IngGenAnosConsidera = fila.GetInt("IngGenAnosConsidera"),
+                    IngGenCiudad = fila.GetStr("IngGenCiudad"),
+                    IngGenFecha = fila.GetStr("IngGenFecha")
+                });
+
+            var actual = lst.Where(o => o.IngGenATIngreso == PropATIngreso).ToList();
+            if (actual.Count > 0) return actual;
+
+            var anterior = lst.Where(o => o.IngGenATIngreso == PropATIngreso - 1).ToList();
+            foreach (var item in anterior) item.IngGenATIngreso = PropATIngreso;
+            preSave = anterior.Count > 0;
+            return anterior;
+        }
+
+        /// <summary>
+        /// Stores the settings of the certificate tab for the company and year, replacing the
+        /// ones stored before.
+        /// </summary>
+        private bool SaveIngGenericos()
+        {
+            SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp ?? string.Empty);
+            SqlZ.AddPar("IngGenATIngreso", PropATIngreso);
+            SqlZ.ExcQry("DELETE FROM ShrT_MovimientosIngresosGenericos WHERE IngPropRutEmp = @IngPropRutEmp AND IngGenATIngreso = @IngGenATIngreso");
+
+            SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp ?? string.Empty);
+            SqlZ.AddPar("IngGenATIngreso", PropATIngreso);
+            // The combo lists 1 to 3 years in that order.
+            SqlZ.AddPar("IngGenAnosConsidera", cmbAnosIngDetalle.SelectedIndex + 1);
+            SqlZ.AddPar("IngGenCiudad", txtCiudadC51.Text.Trim());
+            SqlZ.AddPar("IngGenFecha", txtFechaC51.Value.ToString("dd/MM/yyyy"));
+            SqlZ.Insert("ShrT_MovimientosIngresosGenericos");
+
+            tabSavedC51 = true;
+            return true;
         }
 
         /// <summary>

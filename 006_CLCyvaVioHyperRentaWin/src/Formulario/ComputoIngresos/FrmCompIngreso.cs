@@ -13,6 +13,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
     using CL.CyvaVio.HyperRenta.Util.SelnoRixMessageBox;
     using CL.CyvaVio.HyperRenta.Win.Extension;
     using CL.CyvaVio.HyperRenta.Util;
+    using Gen = CL.CyvaVio.HyperRenta.Win.Gen;
     using System.IO;
     using System.Security.Policy;
     using Microsoft.Reporting.WinForms;
@@ -232,12 +233,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             // The same year-end UF value is shown separately for the Giro and Renta columns of
             // each year. The totals methods parse these labels back as divisors. Formatting with
             // N0 drops any decimals from the UF value.
-            lblUFDicIngGiroAt1.Text = (base.GetUFMesUltimo(PropATIngreso - 1)).ToString("N0");
-            lblUFDicIngRentaAt1.Text = (base.GetUFMesUltimo(PropATIngreso - 1)).ToString("N0");
-            lblUFDicIngGiroAt2.Text = (base.GetUFMesUltimo(PropATIngreso - 2)).ToString("N0");
-            lblUFDicIngRentaAt2.Text = (base.GetUFMesUltimo(PropATIngreso - 2)).ToString("N0");
-            lblUFDicIngGiroAt3.Text = (base.GetUFMesUltimo(PropATIngreso - 3)).ToString("N0");
-            lblUFDicIngRentaAt3.Text = (base.GetUFMesUltimo(PropATIngreso - 3)).ToString("N0");
+            lblUFDicIngGiroAt1.Text = (GetUFMesUltimo(PropATIngreso - 1)).ToString("N0");
+            lblUFDicIngRentaAt1.Text = (GetUFMesUltimo(PropATIngreso - 1)).ToString("N0");
+            lblUFDicIngGiroAt2.Text = (GetUFMesUltimo(PropATIngreso - 2)).ToString("N0");
+            lblUFDicIngRentaAt2.Text = (GetUFMesUltimo(PropATIngreso - 2)).ToString("N0");
+            lblUFDicIngGiroAt3.Text = (GetUFMesUltimo(PropATIngreso - 3)).ToString("N0");
+            lblUFDicIngRentaAt3.Text = (GetUFMesUltimo(PropATIngreso - 3)).ToString("N0");
 
             //Columnas
             dgvIngPropiosSimbols.Columns.Add(Gen.DgvTxtCol(15, null, string.Empty, new DgvTxtColTag("Text"), true, null));
@@ -248,13 +249,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             Gen.SetDisableSelection(dgvIngPropiosSimbols);
 
             dgvIngPropiosDetalle.Columns.AddRange(new DataGridViewColumn[] {
-                Gen.DgvTxtCol(135, null, GetNCVal(Constantes.IngPropiosDgvColumns.Detalle), new DgvTxtColTag("Text"), true, Gen.GetStyle("center", true, false)),
-                Gen.DgvTxtCol(110, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
-                Gen.DgvTxtCol(115, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
-                Gen.DgvTxtCol(108, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
-                Gen.DgvTxtCol(120, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
-                Gen.DgvTxtCol(122, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
-                Gen.DgvTxtCol(120, null, GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false))
+                Gen.DgvTxtCol(135, null, GetNCVal(Constantes.IngPropiosDgvColumns.detalle), new DgvTxtColTag("Text"), true, Gen.GetStyle("center", true, false)),
+                Gen.DgvTxtCol(110, null, GetNCVal(Constantes.IngPropiosDgvColumns.at1IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
+                Gen.DgvTxtCol(115, null, GetNCVal(Constantes.IngPropiosDgvColumns.at1IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
+                Gen.DgvTxtCol(108, null, GetNCVal(Constantes.IngPropiosDgvColumns.at2IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
+                Gen.DgvTxtCol(120, null, GetNCVal(Constantes.IngPropiosDgvColumns.at2IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
+                Gen.DgvTxtCol(122, null, GetNCVal(Constantes.IngPropiosDgvColumns.at3IngGiro), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false)),
+                Gen.DgvTxtCol(120, null, GetNCVal(Constantes.IngPropiosDgvColumns.at3IngRenta), new DgvTxtColTag("numero"), false, Gen.GetStyle("right", false, false))
             });
             Program.EventosComunes.DataGridView_SetEventosGenericos(dgvIngPropiosDetalle);
             this.dgvIngPropiosDetalle.CellLeave += (sender, e) => DgvIngPropiosDetalle_CellLeave(sender, e);
@@ -440,21 +441,21 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                 // of subtracted.
                 if (row.Cells[0].Value.ToString() != "Créditos Incobrables")
                 {
-                    totAt1giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngGiro)].Value.ToLong();
-                    totAt1renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngRenta)].Value.ToLong();
-                    totAt2giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngGiro)].Value.ToLong();
-                    totAt2renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngRenta)].Value.ToLong();
-                    totAt3giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngGiro)].Value.ToLong();
-                    totAt3renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngRenta)].Value.ToLong();
+                    totAt1giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at1IngGiro)].Value.ToLong();
+                    totAt1renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at1IngRenta)].Value.ToLong();
+                    totAt2giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at2IngGiro)].Value.ToLong();
+                    totAt2renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at2IngRenta)].Value.ToLong();
+                    totAt3giro += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at3IngGiro)].Value.ToLong();
+                    totAt3renta += row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at3IngRenta)].Value.ToLong();
                 }
                 else //Restar valores de creditos incobrables
                 {
-                    totAt1giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngGiro)].Value.ToLong();
-                    totAt1renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT1IngRenta)].Value.ToLong();
-                    totAt2giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngGiro)].Value.ToLong();
-                    totAt2renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT2IngRenta)].Value.ToLong();
-                    totAt3giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngGiro)].Value.ToLong();
-                    totAt3renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.AT3IngRenta)].Value.ToLong();
+                    totAt1giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at1IngGiro)].Value.ToLong();
+                    totAt1renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at1IngRenta)].Value.ToLong();
+                    totAt2giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at2IngGiro)].Value.ToLong();
+                    totAt2renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at2IngRenta)].Value.ToLong();
+                    totAt3giro -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at3IngGiro)].Value.ToLong();
+                    totAt3renta -= row.Cells[GetNCVal(Constantes.IngPropiosDgvColumns.at3IngRenta)].Value.ToLong();
                 }
             }
             // A negative total, for example bad debts larger than income, is shown as "0", never

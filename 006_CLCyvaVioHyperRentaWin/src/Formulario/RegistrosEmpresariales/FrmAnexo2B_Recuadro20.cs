@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
+using CL.CyvaVio.HyperRenta.CrossCutting;
+using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Win.GlobalResources;
+using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+
+namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
+{
+    /// <summary>
+    /// Form 22, box 20 (business income register, regime 14 D N° 3), as it will be transferred: one row per code in the order of
+    /// the box, with the part of each amount that comes from the reorganization movements
+    /// (special codes). The figures come from the registers, so the screen only shows them.
+    /// </summary>
+    public partial class FrmAnexo2B_Recuadro20 : FormBase
+    {
+        public FrmAnexo2B_Recuadro20()
+        {
+            InitializeComponent();
+            dgvRecuadro.Columns.AddRange(
+                Gen.DgvTxtCol(80, "Código", "Codigo", true, Gen.GetStyle("center")),
+                Gen.DgvTxtCol(140, "Monto", "Monto", true, Gen.GetStyle("right")),
+                Gen.DgvTxtCol(150, "Por reorganizaciones", "Especial", true, Gen.GetStyle("right")));
+        }
+
+        private void FrmAnexo2B_Recuadro20_Load(object sender, EventArgs e)
+        {
+            Ejecutar(() => MostrarRecuadro(MaTraspasoF22Bll.Recuadro2014D3(), MaTraspasoF22Bll.CodEspecialesR20()));
+        }
+
+        private void btnCerrar_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Lists every CODnnnn property of the box.
+        /// </summary>
+        private void MostrarRecuadro(Recuadro2014D3Dto recuadro, Recuadro2014D3Dto especiales)
+        {
+            dgvRecuadro.Rows.Clear();
+            foreach (var prop in typeof(Recuadro2014D3Dto).GetProperties().Where(p => p.Name.StartsWith("COD") && p.PropertyType == typeof(long)))
+            {
+                long especial = (long)prop.GetValue(especiales);
+                dgvRecuadro.Rows.Add(prop.Name.Substring(3), ((long)prop.GetValue(recuadro)).ToString("N0"), especial == 0 ? "" : especial.ToString("N0"));
+            }
+        }
+
+        /// <summary>
+        /// Runs a data step with the screens' usual error handling.
+        /// </summary>
+        private static void Ejecutar(Action accion)
+        {
+            try
+            {
+                accion();
+            }
+            catch (SelnoRixException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                ExceptionPolicy.HandleException(ex, "WIN");
+                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
+            }
+        }
+    }
+}

@@ -1,0 +1,108 @@
+namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
+{
+    partial class FrmAnexo2B_Recuadro21
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            lblTitulo = new System.Windows.Forms.Label();
+            dgvRecuadro = new System.Windows.Forms.DataGridView();
+            btnCerrar = new System.Windows.Forms.Button();
+            errorProvider = new System.Windows.Forms.ErrorProvider(components);
+            ((System.ComponentModel.ISupportInitialize)dgvRecuadro).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
+            SuspendLayout();
+            // 
+            // lblTitulo
+            // 
+            lblTitulo.Dock = System.Windows.Forms.DockStyle.Top;
+            lblTitulo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
+            lblTitulo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            lblTitulo.Size = new System.Drawing.Size(440, 29);
+            lblTitulo.Text = "Recuadro N° 21: Saldos de rentas empresariales régimen Pro Pyme (F22)";
+            lblTitulo.Name = "lblTitulo";
+            lblTitulo.TabIndex = 0;
+            // 
+            // dgvRecuadro
+            // 
+            dgvRecuadro.AllowUserToAddRows = false;
+            dgvRecuadro.AllowUserToDeleteRows = false;
+            dgvRecuadro.AllowUserToResizeRows = false;
+            dgvRecuadro.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvRecuadro.RowHeadersWidth = 25;
+            dgvRecuadro.ReadOnly = true;
+            dgvRecuadro.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            dgvRecuadro.Location = new System.Drawing.Point(12, 36);
+            dgvRecuadro.Size = new System.Drawing.Size(416, 400);
+            dgvRecuadro.Name = "dgvRecuadro";
+            dgvRecuadro.TabIndex = 1;
+            // 
+            // btnCerrar
+            // 
+            btnCerrar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            btnCerrar.Location = new System.Drawing.Point(353, 445);
+            btnCerrar.Size = new System.Drawing.Size(75, 23);
+            btnCerrar.Text = "Cerrar";
+            btnCerrar.UseVisualStyleBackColor = true;
+            btnCerrar.Click += btnCerrar_Click;
+            btnCerrar.Name = "btnCerrar";
+            btnCerrar.TabIndex = 2;
+            // 
+            // errorProvider
+            // 
+            errorProvider.ContainerControl = this;
+            // 
+            // FrmAnexo2B_Recuadro21
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(440, 480);
+            Controls.Add(btnCerrar);
+            Controls.Add(dgvRecuadro);
+            Controls.Add(lblTitulo);
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            CancelButton = btnCerrar;
+            Name = "FrmAnexo2B_Recuadro21";
+            Text = "Recuadro N° 21 - F22";
+            Load += FrmAnexo2B_Recuadro21_Load;
+            ((System.ComponentModel.ISupportInitialize)dgvRecuadro).EndInit();
+            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblTitulo;
+        private System.Windows.Forms.DataGridView dgvRecuadro;
+        private System.Windows.Forms.Button btnCerrar;
+        private System.Windows.Forms.ErrorProvider errorProvider;
+    }
+}

@@ -1,0 +1,117 @@
+namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
+{
+    partial class FrmDetRaiFinal
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            lblTitulo = new System.Windows.Forms.Label();
+            dgv = new System.Windows.Forms.DataGridView();
+            btnGuardar = new System.Windows.Forms.Button();
+            btnCerrar = new System.Windows.Forms.Button();
+            errorProvider = new System.Windows.Forms.ErrorProvider(components);
+            ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
+            SuspendLayout();
+            // 
+            // lblTitulo
+            // 
+            lblTitulo.Dock = System.Windows.Forms.DockStyle.Top;
+            lblTitulo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
+            lblTitulo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            lblTitulo.Size = new System.Drawing.Size(620, 29);
+            lblTitulo.Text = "Determinación de las rentas afectas a impuestos (RAI) al término del ejercicio";
+            lblTitulo.Name = "lblTitulo";
+            lblTitulo.TabIndex = 0;
+            // 
+            // dgv
+            // 
+            dgv.AllowUserToAddRows = false;
+            dgv.AllowUserToDeleteRows = false;
+            dgv.AllowUserToResizeRows = false;
+            dgv.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgv.RowHeadersWidth = 25;
+            dgv.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            dgv.Location = new System.Drawing.Point(12, 36);
+            dgv.Size = new System.Drawing.Size(596, 340);
+            dgv.Name = "dgv";
+            dgv.TabIndex = 1;
+            // 
+            // btnGuardar
+            // 
+            btnGuardar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            btnGuardar.Location = new System.Drawing.Point(445, 387);
+            btnGuardar.Size = new System.Drawing.Size(75, 23);
+            btnGuardar.Text = "Guardar";
+            btnGuardar.UseVisualStyleBackColor = true;
+            btnGuardar.Click += btnGuardar_Click;
+            btnGuardar.Name = "btnGuardar";
+            btnGuardar.TabIndex = 2;
+            // 
+            // btnCerrar
+            // 
+            btnCerrar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            btnCerrar.Location = new System.Drawing.Point(533, 387);
+            btnCerrar.Size = new System.Drawing.Size(75, 23);
+            btnCerrar.Text = "Cerrar";
+            btnCerrar.UseVisualStyleBackColor = true;
+            btnCerrar.Click += btnCerrar_Click;
+            btnCerrar.Name = "btnCerrar";
+            btnCerrar.TabIndex = 3;
+            // 
+            // errorProvider
+            // 
+            errorProvider.ContainerControl = this;
+            // 
+            // FrmDetRaiFinal
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(620, 420);
+            Controls.Add(btnCerrar);
+            Controls.Add(btnGuardar);
+            Controls.Add(dgv);
+            Controls.Add(lblTitulo);
+            Name = "FrmDetRaiFinal";
+            Tag = "HR-RAB";
+            Text = "Determinación de RAI al término del ejercicio";
+            FormClosed += FrmDetRaiFinal_FormClosed;
+            Load += FrmDetRaiFinal_Load;
+            ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
+            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblTitulo;
+        private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnGuardar;
+        private System.Windows.Forms.Button btnCerrar;
+        private System.Windows.Forms.ErrorProvider errorProvider;
+    }
+}
