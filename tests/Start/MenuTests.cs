@@ -4,7 +4,6 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Certificados;
-using CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion;
 using CL.CyvaVio.HyperRenta.Win.Formulario.General;
 using CL.CyvaVio.HyperRenta.Win.Formulario.RLI;
@@ -54,14 +53,14 @@ namespace HyperRenta.Tests
             Assert.IsType<FrmAcerca>(dialogos[1]);
 
             // The other menus open their screen as a window of the menu.
-            foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmComputoDeIngresos", "tsmOpeExterior", "tsmGastosRechazadosAsignados" })
+            foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmRtaExterna", "tsmOpeExterior", "tsmGastosRechazadosAsignados" })
                 barra.Items.Find(opcion, true)[0].PerformClick();
             Assert.IsType<FrmParametros>(menu.FormParametros);
             Assert.IsType<FrmPercepciones>(menu.FormPercepciones);
-            Assert.IsType<FrmCompIngreso>(menu.FrmCompIngreso);
+            Assert.IsType<FrmRentasFuenteExtranjera>(menu.FormRentasFuenteExtranjera);
             Assert.IsType<FrmOpeExterior>(menu.FormOpeExterior);
             Assert.IsType<FrmGastosRechazados>(menu.FormGastosRechazados);
-            Assert.All(new Form[] { menu.FormParametros, menu.FormPercepciones, menu.FrmCompIngreso, menu.FormOpeExterior, menu.FormGastosRechazados },
+            Assert.All(new Form[] { menu.FormParametros, menu.FormPercepciones, menu.FormRentasFuenteExtranjera, menu.FormOpeExterior, menu.FormGastosRechazados },
                 f => Assert.Same(menu, f.MdiParent));
 
             if (menu.FormCargando != null)

@@ -28,7 +28,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.CPTSImplificado
         {
             InitializeComponent();
             dgvResumen.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvTxtCol(520, "Concepto", "Nombre", true),
                 Gen.DgvTxtCol(150, "Monto", "Monto", true, Gen.GetStyle("right")));
             dgvResumen.Columns["Id"].Visible = false;

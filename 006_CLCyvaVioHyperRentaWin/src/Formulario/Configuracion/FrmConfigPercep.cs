@@ -96,7 +96,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
 
         private void Guardar()
         {
-            if (!Validar()) return;
+            if (config == null || !Validar()) return;
             if (MessageBox.Show(this, ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 return;
 

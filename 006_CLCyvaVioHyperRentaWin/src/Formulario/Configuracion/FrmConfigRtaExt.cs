@@ -65,6 +65,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
 
         private void Guardar()
         {
+            if (config == null) return;
             if (MessageBox.Show(this, ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 return;
 

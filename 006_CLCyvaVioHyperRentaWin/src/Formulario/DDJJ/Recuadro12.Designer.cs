@@ -30,6 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgvRecuadro = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvRecuadro).BeginInit();
@@ -60,6 +61,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             dgvRecuadro.Name = "dgvRecuadro";
             dgvRecuadro.TabIndex = 1;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 525);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 2;
+            // 
             // btnCerrar
             // 
             btnCerrar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -69,7 +81,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 2;
+            btnCerrar.TabIndex = 3;
             // 
             // errorProvider
             // 
@@ -81,6 +93,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(440, 560);
             Controls.Add(btnCerrar);
+            Controls.Add(btnImprimir);
             Controls.Add(dgvRecuadro);
             Controls.Add(lblTitulo);
             Name = "Recuadro12";
@@ -98,6 +111,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
 
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRecuadro;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
         private System.Windows.Forms.ErrorProvider errorProvider;
     }

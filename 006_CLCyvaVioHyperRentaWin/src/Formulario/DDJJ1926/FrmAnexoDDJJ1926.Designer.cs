@@ -30,6 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnRestablecer = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
@@ -61,16 +62,27 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             dgv.Name = "dgv";
             dgv.TabIndex = 1;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 525);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 2;
+            // 
             // btnRestablecer
             // 
             btnRestablecer.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            btnRestablecer.Location = new System.Drawing.Point(12, 525);
+            btnRestablecer.Location = new System.Drawing.Point(95, 525);
             btnRestablecer.Size = new System.Drawing.Size(120, 23);
             btnRestablecer.Text = "Restablecer cuentas";
             btnRestablecer.UseVisualStyleBackColor = true;
             btnRestablecer.Click += btnRestablecer_Click;
             btnRestablecer.Name = "btnRestablecer";
-            btnRestablecer.TabIndex = 2;
+            btnRestablecer.TabIndex = 3;
             // 
             // btnGuardar
             // 
@@ -81,7 +93,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             btnGuardar.UseVisualStyleBackColor = true;
             btnGuardar.Click += btnGuardar_Click;
             btnGuardar.Name = "btnGuardar";
-            btnGuardar.TabIndex = 3;
+            btnGuardar.TabIndex = 4;
             // 
             // btnCerrar
             // 
@@ -92,7 +104,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 4;
+            btnCerrar.TabIndex = 5;
             // 
             // errorProvider
             // 
@@ -106,6 +118,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             Controls.Add(btnCerrar);
             Controls.Add(btnGuardar);
             Controls.Add(btnRestablecer);
+            Controls.Add(btnImprimir);
             Controls.Add(dgv);
             Controls.Add(lblTitulo);
             Name = "FrmAnexoDDJJ1926";
@@ -123,6 +136,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
 
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnRestablecer;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;

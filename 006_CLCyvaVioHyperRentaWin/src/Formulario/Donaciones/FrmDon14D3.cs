@@ -34,7 +34,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         {
             InitializeComponent();
             dgvDonaciones.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvTxtCol(90, "Fecha", "Fecha", false, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(120, "Gasto Aceptado", "Aceptado", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(120, "Gasto Afecto", "Afecto", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),

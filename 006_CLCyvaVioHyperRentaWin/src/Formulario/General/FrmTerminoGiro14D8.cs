@@ -37,7 +37,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
                 Gen.DgvTxtCol(80, "% Participación", "Por", true, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(130, "Renta Afecta", "Renta", true, Gen.GetStyle("right")));
             dgvCreditos.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvTxtCol(90, "Fecha", "Fecha", false, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(100, "RUT", "Rut", new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(220, "Nombre", "Nombre", false, Gen.GetStyle()),
@@ -200,7 +200,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             try
             {
                 LeerActivos();
-                int idVariable = (int)TipoVariableContexto.TerminoGirorealizado;
+                int idVariable = (int)Constantes.TablaVariableContexto.EmpTermGiro;
                 var variable = VariableContextoBll.ObtenerVariableContexto(idVariable, false) ?? new VarContextoDto { Id = idVariable };
                 variable.Flag = chkRealizaTerGiro.Checked;
                 VariableContextoBll.GuardarVariableContexto(variable);

@@ -31,6 +31,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             lblTitulo = new System.Windows.Forms.Label();
             dgvResumen = new System.Windows.Forms.DataGridView();
             dgv = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvResumen).BeginInit();
@@ -75,6 +76,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             dgv.Name = "dgv";
             dgv.TabIndex = 2;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 565);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 3;
+            // 
             // btnCerrar
             // 
             btnCerrar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -84,7 +96,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 3;
+            btnCerrar.TabIndex = 4;
             // 
             // errorProvider
             // 
@@ -96,6 +108,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(900, 600);
             Controls.Add(btnCerrar);
+            Controls.Add(btnImprimir);
             Controls.Add(dgv);
             Controls.Add(dgvResumen);
             Controls.Add(lblTitulo);
@@ -116,6 +129,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvResumen;
         private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
         private System.Windows.Forms.ErrorProvider errorProvider;
     }

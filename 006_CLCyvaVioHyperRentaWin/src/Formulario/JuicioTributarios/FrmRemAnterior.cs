@@ -35,7 +35,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         {
             InitializeComponent();
             dgvRemanente.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvTxtCol(110, "Empresa Fuente", "EmpresaFuente", true, Gen.GetStyle(true)),
                 Gen.DgvTxtCol(140, "Modalidad", "Modalidad", true, Gen.GetStyle(true)),
                 Gen.DgvTxtCol(140, "Concepto", "Concepto", true, Gen.GetStyle(true)),

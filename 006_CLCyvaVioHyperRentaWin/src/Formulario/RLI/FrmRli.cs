@@ -31,6 +31,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         public FrmRli()
         {
             InitializeComponent();
+            pnlMonto.Visible = false;
             ucTreeViewMenu1.NodoSeleccionado += MostrarDetalle;
         }
 
@@ -40,7 +41,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         {
             lblTitulo.Text = "Determinación RLI - Régimen " + VarGlobal.TipoRegimenContribuyente;
             ucTreeViewMenu1.RefreshMontoArbol(Constantes.GetTipoEstructura());
-            pnlMonto.Visible = false;
         }
 
         private void FrmRli_FormClosed(object sender, FormClosedEventArgs e)

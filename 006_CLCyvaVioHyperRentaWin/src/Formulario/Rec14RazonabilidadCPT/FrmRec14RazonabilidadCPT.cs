@@ -36,7 +36,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
         {
             InitializeComponent();
             dgvRecuadro.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Propiedad", "Propiedad", true),
+                Gen.DgvTxtCol(5, "Propiedad", "Propiedad", true),
                 Gen.DgvTxtCol(90, "Código", "Codigo", true, Gen.GetStyle("center", true)),
                 Gen.DgvTxtCol(160, "Monto", "Monto", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(160, "Origen", "Origen", true, Gen.GetStyle(true)));

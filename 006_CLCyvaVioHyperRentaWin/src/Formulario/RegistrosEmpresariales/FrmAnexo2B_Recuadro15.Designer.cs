@@ -30,6 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgvRecuadro = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvRecuadro).BeginInit();
@@ -60,6 +61,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             dgvRecuadro.Name = "dgvRecuadro";
             dgvRecuadro.TabIndex = 1;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 445);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 2;
+            // 
             // btnCerrar
             // 
             btnCerrar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -69,7 +81,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 2;
+            btnCerrar.TabIndex = 3;
             // 
             // errorProvider
             // 
@@ -81,6 +93,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(440, 480);
             Controls.Add(btnCerrar);
+            Controls.Add(btnImprimir);
             Controls.Add(dgvRecuadro);
             Controls.Add(lblTitulo);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -102,6 +115,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRecuadro;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
         private System.Windows.Forms.ErrorProvider errorProvider;
     }

@@ -6,6 +6,9 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
+using System.Collections.Generic;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 {
@@ -16,6 +19,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
     /// </summary>
     public partial class FrmAnexo2B_Recuadro16 : FormBase
     {
+        private Recuadro1614ADto recuadro;
+
         public FrmAnexo2B_Recuadro16()
         {
             InitializeComponent();
@@ -30,6 +35,20 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             Ejecutar(() => MostrarRecuadro(MaTraspasoF22Bll.Recuadro1614A(), MaTraspasoF22Bll.CodEspecialesR16()));
         }
 
+        /// <summary>
+        /// The print window opens once this dialog is closed.
+        /// </summary>
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            if (recuadro == null) return;
+            Close();
+            new FrmImpresionGenerica
+            {
+                TipoImpresion = Constantes.TipoImpresion.ImpRecuadro16,
+                Recuadro16 = new List<Recuadro1614ADto> { recuadro }
+            }.ShowDialog();
+        }
+
         private void btnCerrar_Click(object sender, EventArgs e)
         {
             Close();
@@ -40,6 +59,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         /// </summary>
         private void MostrarRecuadro(Recuadro1614ADto recuadro, Recuadro1614ADto especiales)
         {
+            this.recuadro = recuadro;
             dgvRecuadro.Rows.Clear();
             foreach (var prop in typeof(Recuadro1614ADto).GetProperties().Where(p => p.Name.StartsWith("COD") && p.PropertyType == typeof(long)))
             {

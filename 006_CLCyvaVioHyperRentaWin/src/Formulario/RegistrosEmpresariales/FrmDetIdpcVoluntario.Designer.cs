@@ -32,6 +32,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             dgvControl = new System.Windows.Forms.DataGridView();
             lblPersonas = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnCalcular = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
@@ -85,6 +86,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             dgv.Name = "dgv";
             dgv.TabIndex = 3;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 525);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 4;
+            // 
             // btnCalcular
             // 
             btnCalcular.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -94,7 +106,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCalcular.UseVisualStyleBackColor = true;
             btnCalcular.Click += btnCalcular_Click;
             btnCalcular.Name = "btnCalcular";
-            btnCalcular.TabIndex = 4;
+            btnCalcular.TabIndex = 5;
             // 
             // btnGuardar
             // 
@@ -105,7 +117,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnGuardar.UseVisualStyleBackColor = true;
             btnGuardar.Click += btnGuardar_Click;
             btnGuardar.Name = "btnGuardar";
-            btnGuardar.TabIndex = 5;
+            btnGuardar.TabIndex = 6;
             // 
             // btnCerrar
             // 
@@ -116,7 +128,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 6;
+            btnCerrar.TabIndex = 7;
             // 
             // errorProvider
             // 
@@ -130,6 +142,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             Controls.Add(btnCerrar);
             Controls.Add(btnGuardar);
             Controls.Add(btnCalcular);
+            Controls.Add(btnImprimir);
             Controls.Add(dgv);
             Controls.Add(lblPersonas);
             Controls.Add(dgvControl);
@@ -152,6 +165,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         private System.Windows.Forms.DataGridView dgvControl;
         private System.Windows.Forms.Label lblPersonas;
         private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCalcular;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;

@@ -8,6 +8,8 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 {
@@ -86,8 +88,23 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             Cargar();
         }
 
+        /// <summary>
+        /// Prints the figures on view: the partners' shares and the control row.
+        /// </summary>
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            if (control == null) return;
+            new FrmImpresionGenerica
+            {
+                TipoImpresion = Constantes.TipoImpresion.DeterminacionIdpcVoluntario,
+                InfIdpcVol = personas,
+                InfIdpcVolRes = new List<DetIdpcVolDto> { control }
+            }.ShowDialog();
+        }
+
         private void btnCalcular_Click(object sender, EventArgs e)
         {
+            if (control == null) return;
             dgvControl.EndEdit();
             if (Validar()) Calcular();
         }
@@ -179,6 +196,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 
         private void Guardar()
         {
+            if (control == null) return;
             dgvControl.EndEdit();
             if (!Validar()) return;
             if (MessageBox.Show(this, ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)

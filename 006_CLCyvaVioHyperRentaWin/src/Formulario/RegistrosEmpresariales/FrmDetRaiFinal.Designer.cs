@@ -30,6 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             errorProvider = new System.Windows.Forms.ErrorProvider(components);
@@ -60,6 +61,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             dgv.Name = "dgv";
             dgv.TabIndex = 1;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 387);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 2;
+            // 
             // btnGuardar
             // 
             btnGuardar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -69,7 +81,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnGuardar.UseVisualStyleBackColor = true;
             btnGuardar.Click += btnGuardar_Click;
             btnGuardar.Name = "btnGuardar";
-            btnGuardar.TabIndex = 2;
+            btnGuardar.TabIndex = 3;
             // 
             // btnCerrar
             // 
@@ -80,7 +92,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCerrar.UseVisualStyleBackColor = true;
             btnCerrar.Click += btnCerrar_Click;
             btnCerrar.Name = "btnCerrar";
-            btnCerrar.TabIndex = 3;
+            btnCerrar.TabIndex = 4;
             // 
             // errorProvider
             // 
@@ -93,6 +105,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             ClientSize = new System.Drawing.Size(620, 420);
             Controls.Add(btnCerrar);
             Controls.Add(btnGuardar);
+            Controls.Add(btnImprimir);
             Controls.Add(dgv);
             Controls.Add(lblTitulo);
             Name = "FrmDetRaiFinal";
@@ -110,6 +123,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
         private System.Windows.Forms.ErrorProvider errorProvider;

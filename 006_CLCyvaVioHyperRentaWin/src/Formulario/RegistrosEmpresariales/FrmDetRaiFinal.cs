@@ -6,6 +6,8 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 {
@@ -75,6 +77,14 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             Ejecutar(() => Mostrar(DeterRaiFinalBll.ObtenerRaiFinal(VarGlobal.TipoRegimenContribuyente)));
         }
 
+        /// <summary>
+        /// The print works the stored figures out again for the regime.
+        /// </summary>
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.CalculoRaiFinal }.ShowDialog();
+        }
+
         private void btnGuardar_Click(object sender, EventArgs e)
         {
             Guardar();
@@ -134,6 +144,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 
         private void Guardar()
         {
+            if (dto == null) return;
             dgv.EndEdit();
             if (!Validar()) return;
             if (MessageBox.Show(this, ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
