@@ -41,7 +41,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             //Se obtienen datos de Accionistas y/o Socios
             List<CompSocietDto> listCompSociet = CompSocietBll.ObtenerSocioAccionistasExtranjeros(idContribuyente);
 
-            List<FactorDto> FactorDto = FactorDal.ObtenerFactor((int)Constantes.Factor.TasaIndirecta, annioComercial);
+            List<FactorDto> FactorDto = FactorDal.ObtenerFactor((int)Constantes.TipoFactor.FactorIPC, annioComercial);
 
             decimal tasaUtilidadesAtribuidas = 0;
 

@@ -1263,6 +1263,17 @@ namespace CL.CyvaVio.HyperRenta.Util
                 Tasa = 1
             }
             /// <summary>
+            /// Rows of the regime B tax-situation layout (DistribucionRetiroAnexoBll.ObtieneSituacionTributariaRegB)
+            /// that bear the additional-tax withholding on dividends: imputations to RAI (3), to DDAN
+            /// (4) and the amounts not imputed (5).
+            /// </summary>
+            public enum SituacionTributariaFila
+            {
+                Dividendo_a_TR = 3,
+                Dividendo_a_Honorarios = 4,
+                Dividendo_como_TI = 5
+            }
+            /// <summary>
             /// Every member is 2, so Enum.GetName on this enum cannot tell which regime a value
             /// came from.
             /// </summary>

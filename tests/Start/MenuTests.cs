@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win;
-using CL.CyvaVio.HyperRenta.Win.Formulario.Certificados;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion;
 using CL.CyvaVio.HyperRenta.Win.Formulario.General;
 using CL.CyvaVio.HyperRenta.Win.Formulario.RLI;
@@ -14,6 +13,14 @@ namespace HyperRenta.Tests
     [Collection("WinForms")]
     public class MenuTests
     {
+        /// <summary>
+        /// The entry of one of the top menus, by name.
+        /// </summary>
+        private static ToolStripItem Opcion(MenuStrip barra, string nombre)
+        {
+            return barra.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).Single(i => i.Name == nombre);
+        }
+
         [Fact]
         public void Menu_UnaOpcionDeCadaMenuLlegaASuPantalla()
         {
@@ -46,21 +53,21 @@ namespace HyperRenta.Tests
                     }
                 };
                 cerrar.Start();
-                barra.Items.Find("tsmConfigPercepciones", true)[0].PerformClick();
-                barra.Items.Find("tsmAcercaDeHr", true)[0].PerformClick();
+                Opcion(barra, "tsmConfigPercepciones").PerformClick();
+                Opcion(barra, "tsmAcercaDeHr").PerformClick();
             }
             Assert.IsType<FrmConfigPercep>(dialogos[0]);
             Assert.IsType<FrmAcerca>(dialogos[1]);
 
             // The other menus open their screen as a window of the menu.
-            foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmRtaExterna", "tsmOpeExterior", "tsmGastosRechazadosAsignados" })
-                barra.Items.Find(opcion, true)[0].PerformClick();
+            foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmRtaExterna", "tsmOpeExterior", "tsmDistribucionesDesproporcionadas" })
+                Opcion(barra, opcion).PerformClick();
             Assert.IsType<FrmParametros>(menu.FormParametros);
             Assert.IsType<FrmPercepciones>(menu.FormPercepciones);
             Assert.IsType<FrmRentasFuenteExtranjera>(menu.FormRentasFuenteExtranjera);
             Assert.IsType<FrmOpeExterior>(menu.FormOpeExterior);
-            Assert.IsType<FrmGastosRechazados>(menu.FormGastosRechazados);
-            Assert.All(new Form[] { menu.FormParametros, menu.FormPercepciones, menu.FormRentasFuenteExtranjera, menu.FormOpeExterior, menu.FormGastosRechazados },
+            Assert.IsType<FrmDistribucionesDesproporcionadas>(menu.FormDistribucionesDesproporcionadas);
+            Assert.All(new Form[] { menu.FormParametros, menu.FormPercepciones, menu.FormRentasFuenteExtranjera, menu.FormOpeExterior, menu.FormDistribucionesDesproporcionadas },
                 f => Assert.Same(menu, f.MdiParent));
 
             if (menu.FormCargando != null)

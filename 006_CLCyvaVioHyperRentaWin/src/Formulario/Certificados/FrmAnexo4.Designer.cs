@@ -27,15 +27,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             btnImpOficial = new System.Windows.Forms.Button();
             dgv = new System.Windows.Forms.DataGridView();
             rptOficial = new Microsoft.Reporting.WinForms.ReportViewer();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -97,10 +94,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 4;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmAnexo4
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -117,7 +110,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             FormClosed += FrmAnexo4_FormClosed;
             Load += FrmAnexo4_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -129,6 +121,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         private System.Windows.Forms.DataGridView dgv;
         private Microsoft.Reporting.WinForms.ReportViewer rptOficial;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

@@ -27,7 +27,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             lblRegistro = new System.Windows.Forms.Label();
             dgvRegistro = new System.Windows.Forms.DataGridView();
@@ -37,10 +36,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             btnEliminar = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvRegistro).BeginInit();
             ((System.ComponentModel.ISupportInitialize)dgvSaldos).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -138,10 +135,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 8;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmExcesoRetiro
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -163,7 +156,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             Load += FrmExcesoRetiro_Load;
             ((System.ComponentModel.ISupportInitialize)dgvRegistro).EndInit();
             ((System.ComponentModel.ISupportInitialize)dgvSaldos).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -179,6 +171,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

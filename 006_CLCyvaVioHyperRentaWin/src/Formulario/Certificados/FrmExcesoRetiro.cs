@@ -47,7 +47,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             foreach (DataGridViewColumn col in dgvRegistro.Columns) col.DataPropertyName = col.Name;
 
             dgvSaldos.Columns.AddRange(
-                Gen.DgvTxtCol(0, "", "RutOriginal", true),
+                Gen.DgvTxtCol(5, "", "RutOriginal", true),
                 Gen.DgvTxtCol(110, "RUT", "Rut", new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(260, "Nombre", "Nombre", null, 100),
                 Gen.DgvTxtCol(140, "Exceso de retiro", "MontoExceso", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")));

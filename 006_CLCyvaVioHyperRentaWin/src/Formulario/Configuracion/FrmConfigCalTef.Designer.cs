@@ -27,7 +27,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             rbCalcular = new System.Windows.Forms.RadioButton();
             rbNoCalcular = new System.Windows.Forms.RadioButton();
@@ -37,8 +36,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             lblTefFinalValor = new System.Windows.Forms.Label();
             btnGuardar = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -123,10 +120,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             btnCancelar.Name = "btnCancelar";
             btnCancelar.TabIndex = 8;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmConfigCalTef
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -151,7 +144,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             Tag = "HR-RAB";
             Text = "Cálculo TEF";
             Load += FrmConfigCalTef_Load;
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -167,6 +159,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private System.Windows.Forms.Label lblTefFinalValor;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

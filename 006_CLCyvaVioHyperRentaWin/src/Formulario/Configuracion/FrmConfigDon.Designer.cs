@@ -27,15 +27,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             rbBasico = new System.Windows.Forms.RadioButton();
             rbPlus = new System.Windows.Forms.RadioButton();
             lblNota = new System.Windows.Forms.Label();
             btnGuardar = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -96,10 +93,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             btnCancelar.Name = "btnCancelar";
             btnCancelar.TabIndex = 5;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmConfigDon
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -121,7 +114,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             Tag = "HR-RAB";
             Text = "Configuración de donaciones";
             Load += FrmConfigDon_Load;
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -134,6 +126,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private System.Windows.Forms.Label lblNota;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

@@ -27,14 +27,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             rbCalculadoUsuario = new System.Windows.Forms.RadioButton();
             rbDeterminadoF50 = new System.Windows.Forms.RadioButton();
             btnGuardar = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -87,10 +84,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             btnCancelar.Name = "btnCancelar";
             btnCancelar.TabIndex = 4;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmConfigIsfut
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -111,7 +104,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             Tag = "HR-RAB";
             Text = "Determinación ISFUT en F50";
             Load += FrmConfigIsfut_Load;
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -123,6 +115,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private System.Windows.Forms.RadioButton rbDeterminadoF50;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

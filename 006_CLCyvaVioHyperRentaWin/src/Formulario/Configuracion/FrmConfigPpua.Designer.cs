@@ -27,14 +27,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             chkReconPpua = new System.Windows.Forms.CheckBox();
             lblNota = new System.Windows.Forms.Label();
             btnGuardar = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -86,10 +83,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             btnCancelar.Name = "btnCancelar";
             btnCancelar.TabIndex = 4;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmConfigPpua
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -110,7 +103,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             Tag = "HR-RAB";
             Text = "Configuración PPUA";
             Load += FrmConfigPpua_Load;
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -122,6 +114,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private System.Windows.Forms.Label lblNota;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

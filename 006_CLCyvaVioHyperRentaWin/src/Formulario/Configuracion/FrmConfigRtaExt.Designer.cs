@@ -27,15 +27,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             chkPaisCdti = new System.Windows.Forms.CheckBox();
             lblPaises = new System.Windows.Forms.Label();
             lstPaises = new System.Windows.Forms.ListBox();
             btnGuardar = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -95,10 +92,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             btnCancelar.Name = "btnCancelar";
             btnCancelar.TabIndex = 5;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmConfigRtaExt
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -120,7 +113,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             Tag = "HR-RAB";
             Text = "Países con CDTI - Rentas externas";
             Load += FrmConfigRtaExt_Load;
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -133,6 +125,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private System.Windows.Forms.ListBox lstPaises;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

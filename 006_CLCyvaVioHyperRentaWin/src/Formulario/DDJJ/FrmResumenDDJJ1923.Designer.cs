@@ -27,14 +27,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
             btnTraspasar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -83,10 +80,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 3;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmResumenDDJJ1923
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -102,7 +95,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             FormClosed += FrmResumenDDJJ1923_FormClosed;
             Load += FrmResumenDDJJ1923_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -113,6 +105,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
         private System.Windows.Forms.DataGridView dgv;
         private System.Windows.Forms.Button btnTraspasar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

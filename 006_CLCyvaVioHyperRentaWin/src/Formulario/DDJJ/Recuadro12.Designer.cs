@@ -27,14 +27,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgvRecuadro = new System.Windows.Forms.DataGridView();
             btnImprimir = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvRecuadro).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -83,10 +80,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 3;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // Recuadro12
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -102,7 +95,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             FormClosed += Recuadro12_FormClosed;
             Load += Recuadro12_Load;
             ((System.ComponentModel.ISupportInitialize)dgvRecuadro).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -113,6 +105,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
         private System.Windows.Forms.DataGridView dgvRecuadro;
         private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

@@ -27,16 +27,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
             btnImprimir = new System.Windows.Forms.Button();
             btnRestablecer = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -106,10 +103,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 5;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmAnexoDDJJ1926
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -127,7 +120,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
             FormClosed += FrmAnexoDDJJ1926_FormClosed;
             Load += FrmAnexoDDJJ1926_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -140,6 +132,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ1926
         private System.Windows.Forms.Button btnRestablecer;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

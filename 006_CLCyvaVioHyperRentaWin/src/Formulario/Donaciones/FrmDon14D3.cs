@@ -140,8 +140,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
                 foreach (DataGridViewRow row in dgvDonaciones.Rows)
                 {
                     int id = Convert.ToInt32(row.Cells["Id"].Value);
-                    // Stored rows keep their computed parts and partner imputations; the
-                    // calculation below refreshes them.
+                    // Stored rows keep their partner imputations; each part is updated by the CPI
+                    // factor of the donation's month.
                     var dto = _detalle.FirstOrDefault(p => p.Id == id && id != 0) ?? new DonacionDetalleDto { ListaImputacionSocios = new List<CompSocietDto>() };
                     dto.Fecha = row.Cells["Fecha"].Value.ToDate();
                     dto.MontoGastoAceptado = Gen.GetNum(row.Cells["Aceptado"].Value);
@@ -156,6 +156,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
                     lista.Add(dto);
                 }
                 DonacionBll.GuardarDonacionDetalle(idEst, lista, _eliminados.ToList());
+                // Carries the donation totals into the RLI lines.
                 DonacionBll.CalculoDonacionesBasico();
                 MostrarDetalle(DonacionBll.ObtenerDonacionDetalleByEstructura(idEst));
                 if (Program.FormMenu.FormRli != null)

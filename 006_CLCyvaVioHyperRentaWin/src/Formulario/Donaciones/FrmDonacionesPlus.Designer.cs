@@ -27,7 +27,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             lstDonaciones = new System.Windows.Forms.ListBox();
             dgv = new System.Windows.Forms.DataGridView();
@@ -35,9 +34,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
             btnEliminar = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -116,10 +113,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 6;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmDonacionesPlus
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -138,7 +131,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
             FormClosed += FrmDonacionesPlus_FormClosed;
             Load += FrmDonacionesPlus_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -152,6 +144,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

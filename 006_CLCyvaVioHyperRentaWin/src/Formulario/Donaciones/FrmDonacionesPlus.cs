@@ -39,7 +39,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         {
             InitializeComponent();
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "", "Id", true),
+                Gen.DgvTxtCol(5, "", "Id", true),
                 Gen.DgvTxtCol(90, "Fecha", "Fecha", null, 10, false, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(260, "Descripción", "PsDescripcion", null, 200),
                 Gen.DgvTxtCol(130, "Monto histórico", "PsMontoHistorico", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),

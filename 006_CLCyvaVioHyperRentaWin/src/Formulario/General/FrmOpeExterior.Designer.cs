@@ -27,16 +27,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             lblTipoRenta = new System.Windows.Forms.Label();
             cmbTipoRenta = new System.Windows.Forms.ComboBox();
             dgv = new System.Windows.Forms.DataGridView();
             lblTotales = new System.Windows.Forms.Label();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -101,10 +98,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 5;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmOpeExterior
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -122,7 +115,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             FormClosed += FrmOpeExterior_FormClosed;
             Load += FrmOpeExterior_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -135,6 +127,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private System.Windows.Forms.DataGridView dgv;
         private System.Windows.Forms.Label lblTotales;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

@@ -27,16 +27,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgvResumen = new System.Windows.Forms.DataGridView();
             dgv = new System.Windows.Forms.DataGridView();
             btnImprimir = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgvResumen).BeginInit();
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -98,10 +95,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 4;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmTerminoGiroA
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -119,7 +112,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             Load += FrmTerminoGiroA_Load;
             ((System.ComponentModel.ISupportInitialize)dgvResumen).EndInit();
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -131,6 +123,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private System.Windows.Forms.DataGridView dgv;
         private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

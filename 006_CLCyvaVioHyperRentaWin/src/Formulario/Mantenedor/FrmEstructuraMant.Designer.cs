@@ -27,7 +27,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Mantenedor
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             lblTipo = new System.Windows.Forms.Label();
             cmbTipoEstructura = new System.Windows.Forms.ComboBox();
@@ -36,9 +35,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Mantenedor
             btnEliminar = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -126,10 +123,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Mantenedor
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 7;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmEstructuraMant
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -148,7 +141,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Mantenedor
             Text = "Mantenedor Estructura";
             Load += FrmEstructuraMant_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -163,6 +155,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Mantenedor
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

@@ -52,7 +52,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         {
             InitializeComponent();
             dgvControl.Columns.AddRange(
-                Gen.DgvTxtCol(0, "", "Propiedad", true),
+                Gen.DgvTxtCol(5, "", "Propiedad", true),
                 Gen.DgvTxtCol(360, "Concepto", "Concepto", true),
                 Gen.DgvTxtCol(150, "Monto", "Monto", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")));
             dgvControl.Columns["Propiedad"].Visible = false;

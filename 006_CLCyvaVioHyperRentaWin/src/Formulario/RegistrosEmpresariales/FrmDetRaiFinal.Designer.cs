@@ -27,15 +27,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         /// </summary>
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             lblTitulo = new System.Windows.Forms.Label();
             dgv = new System.Windows.Forms.DataGridView();
             btnImprimir = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
-            errorProvider = new System.Windows.Forms.ErrorProvider(components);
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
             SuspendLayout();
             // 
             // lblTitulo
@@ -94,10 +91,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 4;
             // 
-            // errorProvider
-            // 
-            errorProvider.ContainerControl = this;
-            // 
             // FrmDetRaiFinal
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -114,7 +107,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             FormClosed += FrmDetRaiFinal_FormClosed;
             Load += FrmDetRaiFinal_Load;
             ((System.ComponentModel.ISupportInitialize)dgv).EndInit();
-            ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
@@ -126,6 +118,5 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.ErrorProvider errorProvider;
     }
 }

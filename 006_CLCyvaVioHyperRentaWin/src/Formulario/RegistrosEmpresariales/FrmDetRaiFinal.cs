@@ -51,7 +51,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
         {
             InitializeComponent();
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "", "Propiedad", true),
+                Gen.DgvTxtCol(5, "", "Propiedad", true),
                 Gen.DgvTxtCol(400, "Concepto", "Concepto", true),
                 Gen.DgvTxtCol(150, "Monto", "Monto", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")));
             dgv.Columns["Propiedad"].Visible = false;
