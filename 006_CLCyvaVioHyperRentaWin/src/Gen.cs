@@ -195,9 +195,15 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// <summary>
         /// When ml is 0 or negative, the grid's default MaxInputLength is kept.
         /// </summary>
+        /// <summary>
+        /// A column's default minimum width. Windows Forms on .NET uses it when a narrower width is
+        /// set (hidden columns pass 0); Mono throws instead, so the text columns take it themselves.
+        /// </summary>
+        private const int MinimumWidthColumna = 5;
+
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, object tag = null, int ml = 0, bool readOnly = false, DataGridViewCellStyle style = null)
         {
-            var col = new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = w, Tag = tag, ReadOnly = readOnly, DefaultCellStyle = style };
+            var col = new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), Tag = tag, ReadOnly = readOnly, DefaultCellStyle = style };
             if (ml > 0) col.MaxInputLength = ml;
             return col;
         }
@@ -208,22 +214,22 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// </summary>
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, object tag = null, bool readOnly = false, DataGridViewCellStyle style = null)
         {
-            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = w, Tag = tag, ReadOnly = readOnly, DefaultCellStyle = style };
+            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), Tag = tag, ReadOnly = readOnly, DefaultCellStyle = style };
         }
 
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, int ml)
         {
-            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = w, MaxInputLength = ml };
+            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), MaxInputLength = ml };
         }
 
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, bool readOnly)
         {
-            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = w, ReadOnly = readOnly };
+            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), ReadOnly = readOnly };
         }
 
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, bool readOnly, DataGridViewCellStyle style)
         {
-            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = w, ReadOnly = readOnly, DefaultCellStyle = style };
+            return new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), ReadOnly = readOnly, DefaultCellStyle = style };
         }
 
         public static DataGridViewCheckBoxColumn DgvChkCol(int w, string ht, string n, bool readOnly = false, DataGridViewCellStyle style = null)

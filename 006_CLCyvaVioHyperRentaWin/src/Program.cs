@@ -1555,9 +1555,14 @@ namespace CL.CyvaVio.HyperRenta.Win
                 if (tag != null)
                 {
                     // The tag's type is compared by name, so only DgvTxtColTag columns are
-                    // reformatted; any other tag type is ignored.
+                    // reformatted; any other tag type is ignored. The value is set only when the
+                    // format changes it: .NET raises CellValueChanged only for a changed value,
+                    // Mono for every set, which would call this handler again without end.
                     if (tag.GetType().Name == "DgvTxtColTag")
-                        cell.Value = Gen.Format(cell.Value, (DgvTxtColTag)tag);
+                    {
+                        object formateado = Gen.Format(cell.Value, (DgvTxtColTag)tag);
+                        if (!Equals(cell.Value, formateado)) cell.Value = formateado;
+                    }
                 }
             }
 

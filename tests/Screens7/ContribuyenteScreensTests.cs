@@ -45,7 +45,6 @@ namespace HyperRenta.Tests
             cultura.NumberFormat.NumberDecimalSeparator = ",";
             cultura.NumberFormat.NumberGroupSeparator = ".";
             Thread.CurrentThread.CurrentCulture = cultura;
-            if (Program.FormMenu == null) Program.FormMenu = new FrmMenu();
         }
 
         public static T Abrir<T>(T form) where T : Form

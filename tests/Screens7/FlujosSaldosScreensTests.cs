@@ -79,6 +79,7 @@ namespace HyperRenta.Tests
             {
                 var dgv = Pantalla7.Grilla(frm);
                 Pantalla7.Clic(frm, "btnAgregar");
+                dgv.EndEdit();   // the new row's first cell opens its editor; typing goes through the cell value here
                 dgv.Rows[0].Cells["Nombre"].Value = "TERCERO";
                 dgv.Rows[0].Cells["Rut"].Value = "76.123.456-5";
 
@@ -125,6 +126,7 @@ namespace HyperRenta.Tests
                 for (int i = 0; i < 2; i++)
                 {
                     Pantalla7.Clic(frm, "btnAgregar");
+                    dgv.EndEdit();
                     dgv.Rows[i].Cells["rutEmp"].Value = "76.123.456-0";
                     dgv.Rows[i].Cells["nomEmp"].Value = "EMPRESA EN TERMINO";
                 }

@@ -34,7 +34,6 @@ namespace HyperRenta.Tests
             cultura.NumberFormat.NumberDecimalSeparator = ",";
             cultura.NumberFormat.NumberGroupSeparator = ".";
             Thread.CurrentThread.CurrentCulture = cultura;
-            if (Program.FormMenu == null) Program.FormMenu = new FrmMenu();
         }
 
         public static T Control<T>(Control form, string nombre) where T : Control

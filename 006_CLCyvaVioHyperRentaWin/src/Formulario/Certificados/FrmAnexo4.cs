@@ -8,8 +8,6 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
-using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Reporting.WinForms;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
@@ -162,26 +160,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         private void FrmAnexo4_FormClosed(object sender, FormClosedEventArgs e)
         {
             Program.FormMenu.FormAnexo4 = null;
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
         #endregion
     }

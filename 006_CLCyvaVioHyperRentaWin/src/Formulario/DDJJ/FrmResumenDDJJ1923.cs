@@ -8,8 +8,6 @@ using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data.Helper;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
 {
@@ -90,26 +88,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             if (!Enum.IsDefined(typeof(Concepto1923), concepto)) return "";
             string nombre = ((Concepto1923)concepto).ToString().Split('_')[0];
             return Regex.Replace(nombre, "(?<=[a-z0-9])(?=[A-Z])", " ");
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
         #endregion
     }

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
-using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using System.Collections.Generic;
@@ -59,26 +57,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.DDJJ
             dgvRecuadro.Rows.Clear();
             foreach (var prop in typeof(Recuadro12Dto).GetProperties().Where(p => p.Name.StartsWith("Cod") && p.PropertyType == typeof(long)))
                 dgvRecuadro.Rows.Add(prop.Name.Substring(3), ((long)prop.GetValue(recuadro)).ToString("N0"));
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
     }
 }

@@ -36,7 +36,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
         {
             InitializeComponent();
             dgvRetiros.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvCalCol(90, "Fecha", "Fecha", new DgvCalColTag("01-01-2022", "31-12-2022"), false, Gen.GetStyle("center")),
                 Gen.DgvCbbCol(260, "Socio", "IdPersona", false, "Value", "Text", new List<ComboBoxItem>(), Gen.GetStyle("left")),
                 Gen.DgvCbbCol(200, "Concepto", "TipoConcepto", false, "Value", "Text", new List<ComboBoxItem>(), Gen.GetStyle("left")),
@@ -234,26 +234,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 Program.FormMenu.ReloadRli(this);
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
 
         #endregion

@@ -115,10 +115,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
                 long total = 0;
                 foreach (var col in Partes)
                 {
-                    string texto = Gen.GetStr(row.Cells[col].Value).Replace(".", "").Replace(",", "");
-                    long monto = 0;
-                    row.Cells[col].ErrorText = texto == "" || (long.TryParse(texto, out monto) && monto >= 0) ? "" : "El monto debe ser un número entero mayor o igual a cero.";
-                    total += row.Cells[col].ErrorText == "" ? monto : 0;
+                    long? monto = LeerMonto(Gen.GetStr(row.Cells[col].Value));
+                    row.Cells[col].ErrorText = monto != null ? "" : "El monto debe ser un número entero mayor o igual a cero.";
+                    total += monto ?? 0;
                 }
                 if (total <= 0 && row.Cells["Aceptado"].ErrorText == "") row.Cells["Aceptado"].ErrorText = "El total de la donación debe ser mayor a cero.";
                 foreach (DataGridViewCell celda in row.Cells)

@@ -32,7 +32,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         {
             InitializeComponent();
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Id", "Id", true),
+                Gen.DgvTxtCol(5, "Id", "Id", true),
                 Gen.DgvTxtCol(220, "Nombre", "Nombre", 100),
                 Gen.DgvTxtCol(100, "RUT", "Rut", new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
                 Gen.DgvCbbCol(160, "Régimen", "TipoRegimen", false, "Value", "Text", new List<ComboBoxItem>(), Gen.GetStyle("left")),

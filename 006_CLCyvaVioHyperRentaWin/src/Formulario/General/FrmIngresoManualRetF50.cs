@@ -79,9 +79,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             foreach (DataGridViewRow row in dgvRetenciones.Rows)
             {
                 var celda = row.Cells["RetUsuario"];
-                string texto = Gen.GetStr(celda.Value).Replace(".", "").Replace(",", "");
-                long monto;
-                celda.ErrorText = texto == "" || (long.TryParse(texto, out monto) && monto >= 0) ? "" : "La retención debe ser un número entero mayor o igual a cero.";
+                celda.ErrorText = LeerMonto(Gen.GetStr(celda.Value)) != null ? "" : "La retención debe ser un número entero mayor o igual a cero.";
                 if (celda.ErrorText != "") valido = false;
             }
             return valido;

@@ -6,8 +6,6 @@ using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
-using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
 {
@@ -101,26 +99,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             lblTotales.Text = string.Format("Operaciones: {0}   Rentas del exterior: {1:N0}   Impuesto pagado: {2:N0}   Tope crédito prorrateado: {3:N0}",
                                             lista.Count, lista.Sum(p => p.RtasExterior.GetValueOrDefault()), lista.Sum(p => p.ImpRemesa.GetValueOrDefault()),
                                             lista.Sum(p => p.TopeCredImpPagExt_Pror));
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
         #endregion
     }

@@ -41,7 +41,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         {
             InitializeComponent();
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "N°", "Mes", true),
+                Gen.DgvTxtCol(5, "N°", "Mes", true),
                 Gen.DgvTxtCol(110, "Mes", "MesGlosa", true, Gen.GetStyle("left", true)),
                 Gen.DgvTxtCol(120, "UF", "UF", new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(120, "UTM", "UTM", new DgvTxtColTag("decimal", 2), false, Gen.GetStyle("right")),
@@ -163,26 +163,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
                 Automatizacion.ActualizacionGeneral();
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
 
         #endregion

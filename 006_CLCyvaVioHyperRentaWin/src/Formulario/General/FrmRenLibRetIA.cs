@@ -87,9 +87,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
                 for (int c = 0; c < ColumnasMonto.GetLength(0); c++)
                 {
                     var celda = row.Cells[ColumnasMonto[c, 0]];
-                    string texto = Gen.GetStr(celda.Value).Replace(".", "").Replace(",", "");
-                    long monto;
-                    celda.ErrorText = texto == "" || (long.TryParse(texto, out monto) && monto >= 0) ? "" : "El monto debe ser un número entero mayor o igual a cero.";
+                    celda.ErrorText = LeerMonto(Gen.GetStr(celda.Value)) != null ? "" : "El monto debe ser un número entero mayor o igual a cero.";
                 }
                 foreach (DataGridViewCell celda in row.Cells)
                     if (celda.ErrorText != "") valido = false;

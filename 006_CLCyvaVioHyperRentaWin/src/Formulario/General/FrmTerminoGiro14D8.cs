@@ -141,17 +141,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
                 dgvDetalle.Rows.Add(d.Nombre, d.Rut, d.Tipo, d.Por.ToString("N2") + "%", d.Renta.ToString("N0"));
         }
 
-        /// <summary>
-        /// Whole amount of zero or more; blank counts as zero and anything else is null.
-        /// </summary>
-        private static long? LeerMonto(string texto)
-        {
-            texto = (texto ?? "").Trim().Replace(".", "").Replace(",", "");
-            if (texto == "") return 0;
-            long monto;
-            return long.TryParse(texto, out monto) && monto >= 0 ? monto : (long?)null;
-        }
-
         private bool ValidarActivos()
         {
             bool valido = true;

@@ -89,17 +89,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         }
 
         /// <summary>
-        /// Whole amount of zero or more; blank counts as zero and anything else is null.
-        /// </summary>
-        private static long? LeerMonto(TextBox txt)
-        {
-            string texto = txt.Text.Trim().Replace(".", "").Replace(",", "");
-            if (texto == "") return 0;
-            long monto;
-            return long.TryParse(texto, out monto) && monto >= 0 ? monto : (long?)null;
-        }
-
-        /// <summary>
         /// Marks every field that cannot be stored and returns whether the entry is complete.
         /// </summary>
         private bool ValidarIngreso()
@@ -114,10 +103,10 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
 
             var montos = new[] { txtRetiroAis, txtAcciones, txtRtaAfecta, txtRtaExenta, txtRetiroInr };
             foreach (var txt in montos)
-                if (LeerMonto(txt) == null) { errorProvider.SetError(txt, "El monto debe ser un número entero mayor o igual a cero."); valido = false; }
+                if (LeerMonto(txt.Text) == null) { errorProvider.SetError(txt, "El monto debe ser un número entero mayor o igual a cero."); valido = false; }
             // A certificate with nothing received is not stored; the data layer skips such rows
             // when it lists them again.
-            if (valido && montos.All(t => LeerMonto(t) == 0))
+            if (valido && montos.All(t => LeerMonto(t.Text) == 0))
             {
                 errorProvider.SetError(txtRetiroAis, "Debe ingresar al menos un monto.");
                 valido = false;
@@ -142,11 +131,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
                     Sac_SRutAccionista = _filtro.RutSoc,
                     Rdt_IdCertificado = int.Parse(txtCertificado.Text.Trim()),
                     Rdt_DFechaRecepcionFondos = dtpFecha.Value.Date,
-                    Rdt_DblMontoRetiroIngNoRtaAis = LeerMonto(txtRetiroAis),
-                    Rdt_DblAccionesCompradas = LeerMonto(txtAcciones),
-                    Rdt_DblMontoRtaAfectaIgc = LeerMonto(txtRtaAfecta),
-                    Rdt_DblMontoRtaExentaIgc = LeerMonto(txtRtaExenta),
-                    Rdt_DblMontoRetiroIngNoRta = LeerMonto(txtRetiroInr)
+                    Rdt_DblMontoRetiroIngNoRtaAis = LeerMonto(txtRetiroAis.Text),
+                    Rdt_DblAccionesCompradas = LeerMonto(txtAcciones.Text),
+                    Rdt_DblMontoRtaAfectaIgc = LeerMonto(txtRtaAfecta.Text),
+                    Rdt_DblMontoRtaExentaIgc = LeerMonto(txtRtaExenta.Text),
+                    Rdt_DblMontoRetiroIngNoRta = LeerMonto(txtRetiroInr.Text)
                 };
                 FurDetalleReinversionBll.GuardaReinversiones(new List<FurDetalleTotalReinversionDto> { total },
                     new List<FurDetalleReinversionAfectoDto>(), new List<FurDetalleReinversionExentoDto>());

@@ -121,9 +121,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
                 foreach (var col in ColumnasMonto)
                 {
                     var celda = row.Cells[col];
-                    string texto = Gen.GetStr(celda.Value).Replace(".", "").Replace(",", "");
-                    long monto;
-                    celda.ErrorText = texto == "" || (long.TryParse(texto, out monto) && monto >= 0) ? "" : "El monto debe ser un número entero mayor o igual a cero.";
+                    celda.ErrorText = LeerMonto(Gen.GetStr(celda.Value)) != null ? "" : "El monto debe ser un número entero mayor o igual a cero.";
                     if (celda.ErrorText != "") valido = false;
                 }
             return valido;

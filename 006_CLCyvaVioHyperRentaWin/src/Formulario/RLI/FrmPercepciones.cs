@@ -270,26 +270,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             });
         }
 
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
-        }
-
         #endregion
     }
 }

@@ -38,7 +38,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
         {
             InitializeComponent();
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Código", "Codigo", true),
+                Gen.DgvTxtCol(5, "Código", "Codigo", true),
                 Gen.DgvTxtCol(420, "Concepto", "Concepto", true, Gen.GetStyle("left", true)),
                 Gen.DgvTxtCol(150, "Monto", "Monto", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")));
             dgv.Columns["Codigo"].Visible = false;

@@ -99,9 +99,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             foreach (DataGridViewRow row in dgvRecuadro.Rows)
             {
                 if (!CodigosIngreso.ContainsKey(Gen.GetStr(row.Cells["Propiedad"].Value))) continue;
-                string texto = Gen.GetStr(row.Cells["Monto"].Value).Replace(".", "").Replace(",", "");
-                long monto;
-                row.Cells["Monto"].ErrorText = texto == "" || (long.TryParse(texto, out monto) && monto >= 0) ? "" : "El monto debe ser un número entero mayor o igual a cero.";
+                row.Cells["Monto"].ErrorText = LeerMonto(Gen.GetStr(row.Cells["Monto"].Value)) != null ? "" : "El monto debe ser un número entero mayor o igual a cero.";
                 if (row.Cells["Monto"].ErrorText != "") valido = false;
             }
             return valido;

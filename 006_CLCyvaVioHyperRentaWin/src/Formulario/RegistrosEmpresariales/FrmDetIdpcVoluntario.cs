@@ -7,7 +7,6 @@ using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
@@ -212,26 +211,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
                 Cargar();
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
         #endregion
     }

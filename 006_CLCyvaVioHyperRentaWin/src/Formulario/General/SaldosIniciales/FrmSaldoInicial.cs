@@ -76,7 +76,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
             InitializeComponent();
             _cargaAnioAnterior = cargaAnioAnterior;
             dgv.Columns.AddRange(
-                Gen.DgvTxtCol(0, "Propiedad", "Propiedad", true),
+                Gen.DgvTxtCol(5, "Propiedad", "Propiedad", true),
                 Gen.DgvTxtCol(480, "Concepto", "Concepto", true, Gen.GetStyle("left", true)),
                 Gen.DgvTxtCol(150, "Saldo inicial", "Monto", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")));
             dgv.Columns["Propiedad"].Visible = false;
@@ -204,26 +204,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
                 Usuario = Program.UsrConectado.UsrLogin,
                 NodoDescripcion = null
             });
-        }
-
-        /// <summary>
-        /// Runs a data step with the screens' usual error handling.
-        /// </summary>
-        private static void Ejecutar(Action accion)
-        {
-            try
-            {
-                accion();
-            }
-            catch (SelnoRixException)
-            {
-                throw;
-            }
-            catch (Exception ex)
-            {
-                ExceptionPolicy.HandleException(ex, "WIN");
-                throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
-            }
         }
 
         #endregion

@@ -42,8 +42,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.Socios
                 Gen.DgvTxtCol(90, "Fecha", "Fecha", true, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(70, "Socios", "CountSocAcc", true, Gen.GetStyle("right")));
             dgvSocios.Columns.AddRange(
-                Gen.DgvTxtCol(0, "IdPersona", "IdPersona", true),
-                Gen.DgvTxtCol(0, "IdSocAcc", "IdSocAcc", true),
+                Gen.DgvTxtCol(5, "IdPersona", "IdPersona", true),
+                Gen.DgvTxtCol(5, "IdSocAcc", "IdSocAcc", true),
                 Gen.DgvTxtCol(95, "RUT", "Rut", true, Gen.GetStyle("right", true)),
                 Gen.DgvTxtCol(200, "Nombre", "Nombre", true, Gen.GetStyle("left", true)),
                 Gen.DgvTxtCol(120, "Tipo de persona", "TipoPersona", true, Gen.GetStyle("left", true)),
@@ -95,7 +95,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.Socios
             _idPersonasEliminadas.Clear();
             dgvSocios.Rows.Clear();
             dtpFecha.Enabled = true;
-            cmbReglaAsignacion.SelectedIndex = 0;
+            cmbReglaAsignacion.SelectedIndex = cmbReglaAsignacion.Items.Count > 0 ? 0 : -1;
             btnEliminarComp.Enabled = false;
         }
 

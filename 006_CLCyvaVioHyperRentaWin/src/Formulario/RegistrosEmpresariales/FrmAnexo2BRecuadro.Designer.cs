@@ -1,6 +1,6 @@
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
 {
-    partial class FrmAnexo2B_Recuadro16
+    partial class FrmAnexo2BRecuadro<T>
     {
         /// <summary>
         /// Required designer variable.
@@ -40,7 +40,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             lblTitulo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
             lblTitulo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             lblTitulo.Size = new System.Drawing.Size(440, 29);
-            lblTitulo.Text = "Recuadro N° 16: Saldos de rentas empresariales (F22)";
             lblTitulo.Name = "lblTitulo";
             lblTitulo.TabIndex = 0;
             // 
@@ -80,7 +79,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             btnCerrar.Name = "btnCerrar";
             btnCerrar.TabIndex = 3;
             // 
-            // FrmAnexo2B_Recuadro16
+            // FrmAnexo2BRecuadro
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -95,9 +94,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
             ShowInTaskbar = false;
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             CancelButton = btnCerrar;
-            Name = "FrmAnexo2B_Recuadro16";
-            Text = "Recuadro N° 16 - F22";
-            Load += FrmAnexo2B_Recuadro16_Load;
+            Name = "FrmAnexo2BRecuadro";
+            Load += FrmAnexo2BRecuadro_Load;
             ((System.ComponentModel.ISupportInitialize)dgvRecuadro).EndInit();
             ResumeLayout(false);
             PerformLayout();
