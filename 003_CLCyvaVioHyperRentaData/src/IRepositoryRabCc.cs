@@ -6,7 +6,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 	/// <summary>
 	/// Nothing here writes to the database; the owning unit of work's Save does.
 	/// </summary>
-	public partial interface IRepositoryRabCc<TEntity> where TEntity : class
+	public interface IRepositoryRabCc<TEntity> where TEntity : class
 	{
         IEnumerable<TEntity> GetAll();
 		TEntity GetById(int id);

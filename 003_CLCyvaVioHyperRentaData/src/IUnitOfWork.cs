@@ -8,7 +8,7 @@ using CL.CyvaVio.HyperRenta.Data.Modelo;
 /// UnitOfWork, disposing without Save discards them. Raw Database access is not part of this
 /// contract, so it is reachable only through the concrete class.
 /// </summary>
-public partial interface IUnitOfWork : IDisposable
+public interface IUnitOfWork : IDisposable
 {
 	/// <summary>
 	/// In UnitOfWork each read of a property builds a new repository over the one shared context.

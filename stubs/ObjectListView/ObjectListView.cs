@@ -13,7 +13,7 @@ using System.Windows.Forms;
 namespace BrightIdeasSoftware
 {
     /// <summary>A list view whose rows are model objects.</summary>
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
         /// <summary>How the column chooser is offered on a right click.</summary>
         public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
@@ -27,6 +27,11 @@ namespace BrightIdeasSoftware
             View = View.Details;
             FullRowSelect = true;
         }
+
+        /// <summary>Designer batch start and end; nothing is deferred here.</summary>
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         /// <summary>Every column, shown or not.</summary>
         public List<OLVColumn> AllColumns { get; private set; }

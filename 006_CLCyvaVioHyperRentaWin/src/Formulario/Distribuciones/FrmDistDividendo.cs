@@ -669,7 +669,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 #endregion
 
                 dgDistDividendo.DataSource = _dsDistDividendo;
-                dgDistDividendo.DataSource = dgDistDividendo;
 
                 _idFilasEliminadas = new List<int>();
 
