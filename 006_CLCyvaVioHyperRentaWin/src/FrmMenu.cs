@@ -22,7 +22,7 @@ namespace CL.CyvaVio.HyperRenta.Win
     public partial class FrmMenu : Form
     {
         /// <summary>
-        /// This is assigned from the worker task in ShowCargando, not on the UI thread.
+        /// Assigned by ShowCargando on the calling thread; the window itself runs on a worker thread.
         /// </summary>
         public Formulario.General.FrmCargando FormCargando;
         public Formulario.FUR.FrmFur FormFur;
@@ -106,20 +106,19 @@ namespace CL.CyvaVio.HyperRenta.Win
 
         public void ShowCargando()
         {
-            // The loading screen is built and shown with ShowDialog inside a thread-pool task, so
-            // this method returns at once. The caller keeps working on the UI thread while the
-            // dialog runs its own message loop on the worker thread. FormCargando is assigned
-            // inside that task, so right after this call it may still be null or still hold the
-            // previous instance. Every CancelCargando call in this class checks for null first.
+            // The loading screen is shown with ShowDialog inside a thread-pool task, so this
+            // method returns at once. The caller keeps working on the UI thread while the dialog
+            // runs its own message loop on the worker thread. FormCargando is assigned before the
+            // task starts, so a CancelCargando right after this call reaches the new instance
+            // even before its window is up.
+            var cargando = FormCargando = new Formulario.General.FrmCargando();
+            FormCargando.TopMost = true;
+            Program.FormMenu.FormCargando = FormCargando;
             Task.Factory.StartNew(() =>
             {
-                FormCargando = new Formulario.General.FrmCargando();
-                FormCargando.TopMost = true;
-                Program.FormMenu.FormCargando = FormCargando;
-
-                Program.FormMenu.FormCargando.RunCargando();
-                Program.FormMenu.FormCargando.BringToFront();
-                Program.FormMenu.FormCargando.ShowDialog();
+                cargando.RunCargando();
+                cargando.BringToFront();
+                cargando.ShowDialog();
             });
         }
 
