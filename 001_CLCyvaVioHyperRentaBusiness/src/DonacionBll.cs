@@ -40,7 +40,7 @@ namespace CL.CyvaVio.HyperRenta.Business{
             DonacionesCalculoDto donCalculoDto = new DonacionesCalculoDto();
 
             //Obtenemos las variables generales
-            VarContextoDto variableCapitalPropTrib = VariableContextoDal.ObtenerVariableContexto((int)Constantes.TablaVariableContexto.CapitalPropTrib, false);
+            VarContextoDto variableCapitalPropTrib = VariableContextoDal.ObtenerVariableContexto(Constantes.CP02_CAPITAL_PROPIO_TRIBUTARIO_INICIO, false);
             donCalculoDto.MontoCapitalPropTrib = variableCapitalPropTrib.ValorMonto.GetValueOrDefault();
             donCalculoDto.PorcentajeCPT = 0.16M;
             donCalculoDto.PorcentajeTasaIDPC = Constantes.GetTasaSegunTipoRegimen();

@@ -193,14 +193,14 @@ namespace CL.CyvaVio.HyperRenta.Win
         #region Funciones genericas para GridView
 
         /// <summary>
-        /// When ml is 0 or negative, the grid's default MaxInputLength is kept.
-        /// </summary>
-        /// <summary>
         /// A column's default minimum width. Windows Forms on .NET uses it when a narrower width is
         /// set (hidden columns pass 0); Mono throws instead, so the text columns take it themselves.
         /// </summary>
         private const int MinimumWidthColumna = 5;
 
+        /// <summary>
+        /// When ml is 0 or negative, the grid's default MaxInputLength is kept.
+        /// </summary>
         public static DataGridViewTextBoxColumn DgvTxtCol(int w, string ht, string n, object tag = null, int ml = 0, bool readOnly = false, DataGridViewCellStyle style = null)
         {
             var col = new DataGridViewTextBoxColumn() { HeaderText = ht, Name = n, Width = Math.Max(w, MinimumWidthColumna), Tag = tag, ReadOnly = readOnly, DefaultCellStyle = style };

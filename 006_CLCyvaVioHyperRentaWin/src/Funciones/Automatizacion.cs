@@ -115,7 +115,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
 			// =========================================================================== //
 			if (VarGlobal.TipoRegimenContribuyente == "14 D8")
 			{
-				var percepciones = PercepcionesBll.ObtenerPercepcion(null, VarGlobal.IdContribuyente);
+				var percepciones = PercepcionesBll.ObtenerPercepcion(contribuyenteId: VarGlobal.IdContribuyente);
 				// Only 14 D8 carries perceived income into the statement; the updated node result
 				// goes to the program-wide refresh.
 				Program.ActualizarNodoRLI_Programa(FuncionesDB.ActualizarPercepcionesRLI(percepciones));

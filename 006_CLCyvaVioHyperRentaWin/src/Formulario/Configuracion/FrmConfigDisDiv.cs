@@ -47,8 +47,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
         private void Mostrar(VarContextoDto variable)
         {
             int? valor = variable == null ? null : variable.Contexto;
-            rbAcciones.Checked = valor == (int)CalculAproxiDistrProp.Acciones;
-            rbCapital.Checked = valor == (int)CalculAproxiDistrProp.Capital;
+            rbAcciones.Checked = valor == (int)Enumerador.CalculAproxiDistrProp.Acciones;
+            rbCapital.Checked = valor == (int)Enumerador.CalculAproxiDistrProp.Capital;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Configuracion
             if (MessageBox.Show(this, ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 return;
 
-            var valor = rbAcciones.Checked ? CalculAproxiDistrProp.Acciones : CalculAproxiDistrProp.Capital;
+            var valor = rbAcciones.Checked ? Enumerador.CalculAproxiDistrProp.Acciones : Enumerador.CalculAproxiDistrProp.Capital;
             Ejecutar(() =>
             {
                 DistribucionDividendoBll.DistribucionDividendosConfiguracion((int)valor);

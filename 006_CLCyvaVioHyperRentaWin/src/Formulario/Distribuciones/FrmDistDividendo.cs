@@ -1005,11 +1005,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 data = DistribucionDividendoBll.GuardarDistribucionDividendo(Program.Contribuyente.Id, data, _idFilasEliminadas);
 
                 var auditoriaDto = new AuditoriaDto();
-                int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
+                int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
                 auditoriaDto.TipoModulo = tipoModulo;
-                int tipoFuncionalidad = (int)Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.RETDIV_Dividendo;
+                int tipoFuncionalidad = (int)Enumerador.FuncionalidadSistema.DividendoDistribuidoDuranteElAño;
                 auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                int tipoAccion = esInsert ? (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar : (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
+                int tipoAccion = esInsert ? (int)Enumerador.Accion.Agregar : (int)Enumerador.Accion.Modificar;
                 auditoriaDto.TipoAccion = tipoAccion;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -1202,12 +1202,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 distAcc.CantAcciones = (long)item.NumAcciones;
                 distAcc.MontoAccion = dtoSelected.MontoAcciones;
 
-                var varContexto = VariableContextoBll.ObtenerVariableContexto((int)Util.DrareNor.Constantes.TablaVariableContexto.DistribucionDividendos, false);
+                var varContexto = VariableContextoBll.ObtenerVariableContexto((int)Enumerador.VariableContexto.CalculAproxiDistrProp, false);
 
                 // The context variable picks the basis. Acciones splits by each holding over the
                 // dividend's total shares. Capital splits by each shareholder's percentage. Any
                 // other value leaves MontoHist and MontoAct unset on the row.
-                if (varContexto.Contexto == (int)CalculAproxiDistrProp.Acciones)
+                if (varContexto.Contexto == (int)Enumerador.CalculAproxiDistrProp.Acciones)
                 {
                     // Worked example with Acciones: 3 shareholders holding 1 share each out of 3,
                     // with a global historic amount of 100, get 0.3333 each. Each row is rounded
@@ -1221,7 +1221,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 }
                 else
                 {
-                    if (varContexto.Contexto == (int)CalculAproxiDistrProp.Capital)
+                    if (varContexto.Contexto == (int)Enumerador.CalculAproxiDistrProp.Capital)
                     {
                         // Porcentaje is a percentage, so 25 becomes 0.25. With a global historic
                         // amount of 1,000,000 that row gets 250,000.
@@ -2038,7 +2038,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
 
             try
             {
-                var parRegistro = (int)Util.DrareNor.Constantes.TablaParametros.TipoConceptoRetiroDist;
+                var parRegistro = (int)Enumerador.Parametro.ConceptEjecBienes;
 
                 var parametros = ParametroBll.ObtenerParametro(parRegistro);
 
@@ -2167,13 +2167,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 data = DistribucionDividendoBll.GuardarEjecucionesBienes(data, _idFilasEliminadasBienes);
 
                 var auditoriaDto = new AuditoriaDto();
-                int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
+                int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
                 auditoriaDto.TipoModulo = tipoModulo;
                 // Fixed functionality code for this section's audit entries, also used when the
                 // section is cleared.
                 int tipoFuncionalidad = 15;
                 auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                int tipoAccion = esInsert ? (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar : (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Modificar;
+                int tipoAccion = esInsert ? (int)Enumerador.Accion.Agregar : (int)Enumerador.Accion.Modificar;
                 auditoriaDto.TipoAccion = tipoAccion;
                 auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                 auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -2259,11 +2259,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                         DistribucionDividendoBll.GuardarEjecucionesBienes(new List<EjecucionBienesDto>(), _idFilasEliminadasBienes);
 
                         var auditoriaDto = new AuditoriaDto();
-                        int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
+                        int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
                         auditoriaDto.TipoModulo = tipoModulo;
                         int tipoFuncionalidad = 15;
                         auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
-                        int tipoAccion = (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Eliminar;
+                        int tipoAccion = (int)Enumerador.Accion.Eliminar;
                         auditoriaDto.TipoAccion = tipoAccion;
                         auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                         auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
@@ -2577,12 +2577,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                             var data = _dsDistDividendo.ToList();
                             data = DistribucionDividendoBll.GuardarDistribucionDividendo(Program.Contribuyente.Id, data, _idFilasEliminadas);
                             var auditoriaDto = new AuditoriaDto();
-                            int tipoModulo = (int)Util.DrareNor.ConstantesAuditoria.TipoModulo.RETDIV;
+                            int tipoModulo = (int)Enumerador.ModuloSistema.Distribuciones;
                             auditoriaDto.TipoModulo = tipoModulo;
-                            int tipoFuncionalidad = (int)Util.DrareNor.ConstantesAuditoria.TipoFuncionalidad.RETDIV_Dividendo;
+                            int tipoFuncionalidad = (int)Enumerador.FuncionalidadSistema.DividendoDistribuidoDuranteElAño;
                             auditoriaDto.TipoFuncionalidad = tipoFuncionalidad;
                             // The import is always audited as Agregar.
-                            int tipoAccion = (int)Util.DrareNor.ConstantesAuditoria.TipoAccion.Ingresar;
+                            int tipoAccion = (int)Enumerador.Accion.Agregar;
                             auditoriaDto.TipoAccion = tipoAccion;
                             auditoriaDto.IdUsuario = Program.UsrConectado.UsrIdUsuario;
                             auditoriaDto.Usuario = Program.UsrConectado.UsrLogin;
