@@ -59,9 +59,14 @@ namespace HyperRenta.Tests
             Assert.IsType<FrmConfigPercep>(dialogos[0]);
             Assert.IsType<FrmAcerca>(dialogos[1]);
 
-            // The other menus open their screen as a window of the menu.
+            // The other menus open their screen as a window of the menu, one after the other as a
+            // user would: each screen's Shown, posted to the message queue, takes down the loading
+            // window its opening put up before the next opening puts up another.
             foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmRtaExterna", "tsmOpeExterior", "tsmDistribucionesDesproporcionadas" })
+            {
                 Opcion(barra, opcion).PerformClick();
+                Application.DoEvents();
+            }
             Assert.IsType<FrmParametros>(menu.FormParametros);
             Assert.IsType<FrmPercepciones>(menu.FormPercepciones);
             Assert.IsType<FrmRentasFuenteExtranjera>(menu.FormRentasFuenteExtranjera);
