@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
@@ -13,7 +15,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
     /// <summary>
     /// Opening balances of the company registers (the single row SaldoInicialBll keeps), which
     /// the calculation engine starts from. They can be taken from the previous year's closing
-    /// registers and then edited.
+    /// registers and then edited. The other opening balances sit on tabs of their own: the
+    /// deferred income of the Ley 21.210 transition (Saldo14TransitorioBll) and of the 14 ter
+    /// transition (SaldoRegimenTransBll), which the IDPC credits, the affected-income data and
+    /// F22 box 7 read, and, for the transparency regime (14 D8), the profits pending when the
+    /// company left the semi-integrated or attributed-income regime.
     /// </summary>
     public partial class FrmSaldoInicial : FormBase
     {
@@ -62,6 +68,41 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
         };
 
         /// <summary>
+        /// SaldoSemiIntegradoDto amounts that SaldoSemiIntegradoBll saves, with their labels.
+        /// </summary>
+        private static readonly string[,] ConceptosSemiIntegrado =
+        {
+            { "Sim_RAI", "RAI - Rentas afectas a impuestos" },
+            { "Sim_Excesosretiros", "Excesos de retiros" },
+            { "Sim_SACIDPCSRes", "SAC - Crédito IDPC sin restitución" },
+            { "Sim_SACIDPCCRes", "SAC - Crédito IDPC con restitución" }
+        };
+
+        /// <summary>
+        /// SaldoRentaAtribuidaDto amounts that SaldoRentaAtribuidaBll saves, with their labels.
+        /// </summary>
+        private static readonly string[,] ConceptosRentaAtribuida =
+        {
+            { "Ren_CPTPositivo", "Capital propio tributario positivo" },
+            { "Ren_ExcesosRetiros", "Excesos de retiros" },
+            { "Ren_REX", "REX - Rentas exentas e ingresos no constitutivos de renta" },
+            { "Ren_Capital", "Capital aportado" },
+            { "Ren_SACIDPC_sinRes", "SAC - Crédito IDPC sin restitución" },
+            { "Ren_SACIDPC_conRes", "SAC - Crédito IDPC con restitución" }
+        };
+
+        /// <summary>
+        /// Rows of the two transitional deferred-income balances, by the id their readers ask for:
+        /// F22 box 7 adds row 2 and takes off row 3; the RLI, the IDPC credits and the
+        /// affected-income data read row 3 only.
+        /// </summary>
+        private static readonly object[,] FilasTransitorias =
+        {
+            { 2L, "Saldo pendiente de imputación al inicio del ejercicio" },
+            { 3L, "Monto imputado en el ejercicio" }
+        };
+
+        /// <summary>
         /// When set, the screen opens with the previous year's closing balances instead of the
         /// stored ones; they are kept only when the user saves.
         /// </summary>
@@ -75,13 +116,22 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
         {
             InitializeComponent();
             _cargaAnioAnterior = cargaAnioAnterior;
-            dgv.Columns.AddRange(
-                Gen.DgvTxtCol(5, "Propiedad", "Propiedad", true),
-                Gen.DgvTxtCol(480, "Concepto", "Concepto", true, Gen.GetStyle("left", true)),
-                Gen.DgvTxtCol(150, "Saldo inicial", "Monto", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")));
-            dgv.Columns["Propiedad"].Visible = false;
-            for (int i = 0; i < Conceptos.GetLength(0); i++)
-                dgv.Rows.Add(Conceptos[i, 0], Conceptos[i, 1], "");
+            PrepararGrilla(dgv, Conceptos);
+            PrepararGrilla(dgvSemiIntegrado, ConceptosSemiIntegrado);
+            PrepararGrilla(dgvRentaAtribuida, ConceptosRentaAtribuida);
+            PrepararGrillaTransitoria(dgv14Transitorio);
+            PrepararGrillaTransitoria(dgvRegimenTrans);
+            // F22 box 7 takes article 14 when no article was stored.
+            cmbArticulo.Items.AddRange(new object[] { "14", "15" });
+            cmbArticulo.SelectedIndex = 0;
+
+            // The semi-integrated and attributed-income balances are the profits pending when the
+            // company entered the transparency regime.
+            if (VarGlobal.TipoRegimenContribuyente != "14 D8")
+            {
+                tbcSaldos.TabPages.Remove(tabSemiIntegrado);
+                tbcSaldos.TabPages.Remove(tabRentaAtribuida);
+            }
         }
 
         #endregion
@@ -90,9 +140,20 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
 
         private void FrmSaldoInicial_Load(object sender, EventArgs e)
         {
-            Program.EventosComunes.DataGridView_SetEventosGenericos(dgv);
-            Ejecutar(() => MostrarSaldos((_cargaAnioAnterior ? SaldoInicialBll.ObtenerSaldosInicialesBase() : SaldoInicialBll.ObtenerSaldosBase())
-                                         ?? new SaldoInicialBaseDto()));
+            foreach (var grilla in new[] { dgv, dgv14Transitorio, dgvRegimenTrans, dgvSemiIntegrado, dgvRentaAtribuida })
+                Program.EventosComunes.DataGridView_SetEventosGenericos(grilla);
+            Ejecutar(() =>
+            {
+                MostrarSaldos((_cargaAnioAnterior ? SaldoInicialBll.ObtenerSaldosInicialesBase() : SaldoInicialBll.ObtenerSaldosBase())
+                              ?? new SaldoInicialBaseDto());
+                MostrarSaldos14Transitorio(Saldo14TransitorioBll.ObtenerSaldo14TransitorioDto());
+                MostrarSaldosRegimenTrans(SaldoRegimenTransBll.ObtenerSaldoRegimenTransDto());
+                if (tbcSaldos.TabPages.Contains(tabSemiIntegrado))
+                {
+                    MostrarSaldos(dgvSemiIntegrado, SaldoSemiIntegradoBll.ObtenerSaldoSemiIntegrado());
+                    MostrarSaldos(dgvRentaAtribuida, SaldoRentaAtribuidaBll.ObtenerSaldoRentaAtribuida());
+                }
+            });
         }
 
         private void btnCargarAnioAnterior_Click(object sender, EventArgs e)
@@ -140,38 +201,159 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
 
         #region Metodos
 
+        /// <summary>
+        /// One row per amount property of a single-row balance: hidden property name, label and
+        /// amount.
+        /// </summary>
+        private static void PrepararGrilla(DataGridView grilla, string[,] conceptos)
+        {
+            grilla.Columns.AddRange(
+                Gen.DgvTxtCol(5, "Propiedad", "Propiedad", true),
+                Gen.DgvTxtCol(480, "Concepto", "Concepto", true, Gen.GetStyle("left", true)),
+                Gen.DgvTxtCol(150, "Saldo inicial", "Monto", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")));
+            grilla.Columns["Propiedad"].Visible = false;
+            for (int i = 0; i < conceptos.GetLength(0); i++)
+                grilla.Rows.Add(conceptos[i, 0], conceptos[i, 1], "");
+        }
+
+        /// <summary>
+        /// One row per transitional balance id, with its deferred income and its IDPC credits.
+        /// </summary>
+        private static void PrepararGrillaTransitoria(DataGridView grilla)
+        {
+            grilla.Columns.AddRange(
+                Gen.DgvTxtCol(5, "Id", "Id", true),
+                Gen.DgvTxtCol(300, "Concepto", "Concepto", true, Gen.GetStyle("left", true)),
+                Gen.DgvTxtCol(110, "Ingreso diferido", "UtilidadBruta", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")),
+                Gen.DgvTxtCol(110, "Crédito IDPC sin restitución", "CreditoIDPCsinrestitucion", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")),
+                Gen.DgvTxtCol(110, "Crédito IDPC con restitución", "CreditoIDPCconrestitucion", new DgvTxtColTag("negPos"), false, Gen.GetStyle("right")));
+            grilla.Columns["Id"].Visible = false;
+            for (int i = 0; i < FilasTransitorias.GetLength(0); i++)
+                grilla.Rows.Add(FilasTransitorias[i, 0], FilasTransitorias[i, 1], "", "", "");
+        }
+
         private void MostrarSaldos(SaldoInicialBaseDto dto)
         {
-            foreach (DataGridViewRow row in dgv.Rows)
+            MostrarSaldos(dgv, dto);
+        }
+
+        private static void MostrarSaldos(DataGridView grilla, object dto)
+        {
+            foreach (DataGridViewRow row in grilla.Rows)
             {
-                var valor = (long?)typeof(SaldoInicialBaseDto).GetProperty((string)row.Cells["Propiedad"].Value).GetValue(dto);
+                var valor = (long?)dto.GetType().GetProperty((string)row.Cells["Propiedad"].Value).GetValue(dto);
                 row.Cells["Monto"].Value = Gen.Format(valor, "numero");
             }
         }
 
         /// <summary>
-        /// Balances are whole amounts, and a credit balance (SAC and Art. 21 credits) cannot be
-        /// negative; an empty one is kept as no value.
+        /// Fills a single-row balance from its grid; an empty amount is kept as no value.
+        /// </summary>
+        private static T LeerSaldos<T>(DataGridView grilla) where T : new()
+        {
+            var dto = new T();
+            foreach (DataGridViewRow row in grilla.Rows)
+                typeof(T).GetProperty((string)row.Cells["Propiedad"].Value).SetValue(dto, LeerCelda(row, "Monto"));
+            return dto;
+        }
+
+        private static long? LeerCelda(DataGridViewRow row, string columna)
+        {
+            string texto = Gen.GetStr(row.Cells[columna].Value);
+            return texto == "" ? (long?)null : Gen.GetNum(texto);
+        }
+
+        private static void MostrarFila(DataGridViewRow row, long? utilidadBruta, long? creditoSinRestitucion, long? creditoConRestitucion)
+        {
+            row.Cells["UtilidadBruta"].Value = Gen.Format(utilidadBruta, "numero");
+            row.Cells["CreditoIDPCsinrestitucion"].Value = Gen.Format(creditoSinRestitucion, "numero");
+            row.Cells["CreditoIDPCconrestitucion"].Value = Gen.Format(creditoConRestitucion, "numero");
+        }
+
+        /// <summary>
+        /// Rows with other ids are not shown and the save leaves them as stored; the article shown is
+        /// the one of row 3, which F22 box 7 reads.
+        /// </summary>
+        private void MostrarSaldos14Transitorio(List<Saldo14TransitorioDto> lista)
+        {
+            foreach (DataGridViewRow row in dgv14Transitorio.Rows)
+            {
+                var dto = lista.FirstOrDefault(p => p.Tra_id14Tra == (long)row.Cells["Id"].Value) ?? new Saldo14TransitorioDto();
+                MostrarFila(row, dto.Tra_UtilidadBruta, dto.Tra_CreditoIDPCsinrestitucion, dto.Tra_CreditoIDPCconrestitucion);
+            }
+            var fila3 = lista.FirstOrDefault(p => p.Tra_id14Tra == 3);
+            if (fila3 != null && cmbArticulo.Items.Contains(fila3.Tra_Articulo))
+                cmbArticulo.SelectedItem = fila3.Tra_Articulo;
+        }
+
+        private void MostrarSaldosRegimenTrans(List<SaldoRegimenTransDto> lista)
+        {
+            foreach (DataGridViewRow row in dgvRegimenTrans.Rows)
+            {
+                var dto = lista.FirstOrDefault(p => p.Regtra_idRegTra == (long)row.Cells["Id"].Value) ?? new SaldoRegimenTransDto();
+                MostrarFila(row, dto.Regtra_UtilidadBruta, dto.Regtra_CreditoIDPCsinrestitucion, dto.Regtra_CreditoIDPCconrestitucion);
+            }
+        }
+
+        private List<Saldo14TransitorioDto> LeerSaldos14Transitorio()
+        {
+            return dgv14Transitorio.Rows.Cast<DataGridViewRow>().Select(row => new Saldo14TransitorioDto
+            {
+                Tra_id14Tra = (long)row.Cells["Id"].Value,
+                Tra_UtilidadBruta = LeerCelda(row, "UtilidadBruta"),
+                Tra_CreditoIDPCsinrestitucion = LeerCelda(row, "CreditoIDPCsinrestitucion"),
+                Tra_CreditoIDPCconrestitucion = LeerCelda(row, "CreditoIDPCconrestitucion"),
+                Tra_Articulo = (string)cmbArticulo.SelectedItem
+            }).ToList();
+        }
+
+        private List<SaldoRegimenTransDto> LeerSaldosRegimenTrans()
+        {
+            return dgvRegimenTrans.Rows.Cast<DataGridViewRow>().Select(row => new SaldoRegimenTransDto
+            {
+                Regtra_idRegTra = (long)row.Cells["Id"].Value,
+                Regtra_UtilidadBruta = LeerCelda(row, "UtilidadBruta"),
+                Regtra_CreditoIDPCsinrestitucion = LeerCelda(row, "CreditoIDPCsinrestitucion"),
+                Regtra_CreditoIDPCconrestitucion = LeerCelda(row, "CreditoIDPCconrestitucion")
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Balances are whole amounts, and a credit balance (SAC, Art. 21 and IDPC credits) cannot
+        /// be negative; an empty one is kept as no value. Only the tabs on offer are checked.
         /// </summary>
         private bool ValidarDatos()
         {
-            foreach (DataGridViewRow row in dgv.Rows)
+            foreach (TabPage tab in tbcSaldos.TabPages)
             {
-                string texto = Gen.GetStr(row.Cells["Monto"].Value).Replace(".", "").Replace(",", "");
-                long monto;
-                if (texto == "") continue;
-                if (!long.TryParse(texto, out monto))
-                    return Gen.MsgValDgv(dgv, row.Index, dgv.Columns["Monto"].Index, "El saldo debe ser un número entero.");
-                string propiedad = (string)row.Cells["Propiedad"].Value;
-                if (monto < 0 && (propiedad.StartsWith("Acum") || propiedad.StartsWith("Credito") || propiedad.StartsWith("RegBNoRes") || propiedad.StartsWith("RegBSac")))
-                    return Gen.MsgValDgv(dgv, row.Index, dgv.Columns["Monto"].Index, "El saldo de un crédito no puede ser negativo.");
+                var grilla = tab.Controls.OfType<DataGridView>().Single();
+                foreach (DataGridViewRow row in grilla.Rows)
+                    foreach (DataGridViewColumn col in grilla.Columns)
+                    {
+                        if (col.ReadOnly) continue;
+                        string texto = Gen.GetStr(row.Cells[col.Index].Value).Replace(".", "").Replace(",", "");
+                        long monto;
+                        if (texto == "") continue;
+                        string concepto = col.Name == "Monto" ? (string)row.Cells["Propiedad"].Value : col.Name;
+                        string error = null;
+                        if (!long.TryParse(texto, out monto))
+                            error = "El saldo debe ser un número entero.";
+                        else if (monto < 0 && (concepto.StartsWith("Acum") || concepto.StartsWith("Credito") || concepto.StartsWith("RegBNoRes") || concepto.StartsWith("RegBSac") || concepto.Contains("_SAC")))
+                            error = "El saldo de un crédito no puede ser negativo.";
+                        if (error != null)
+                        {
+                            tbcSaldos.SelectedTab = tab;
+                            return Gen.MsgValDgv(grilla, row.Index, col.Index, error);
+                        }
+                    }
             }
             return true;
         }
 
         private void Guardar()
         {
-            dgv.EndEdit();
+            foreach (var grilla in new[] { dgv, dgv14Transitorio, dgvRegimenTrans, dgvSemiIntegrado, dgvRentaAtribuida })
+                grilla.EndEdit();
             if (!ValidarDatos()) return;
 
             if (MessageBox.Show(ResourceSelnoRix.MsgGuardarCambios, "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
@@ -180,14 +362,16 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
             Ejecutar(() =>
             {
                 // Row 1 is the only base-balance row SaldoInicialBll reads back.
-                var dto = new SaldoInicialBaseDto { Id = 1 };
-                foreach (DataGridViewRow row in dgv.Rows)
-                {
-                    string texto = Gen.GetStr(row.Cells["Monto"].Value);
-                    typeof(SaldoInicialBaseDto).GetProperty((string)row.Cells["Propiedad"].Value)
-                                               .SetValue(dto, texto == "" ? (long?)null : Gen.GetNum(texto));
-                }
+                var dto = LeerSaldos<SaldoInicialBaseDto>(dgv);
+                dto.Id = 1;
                 SaldoInicialBll.GuardarSaldosInicialesBase(dto);
+                Saldo14TransitorioBll.GuardarSaldo14TransitorioDto(LeerSaldos14Transitorio(), VarGlobal.TipoRegimenContribuyente, VarGlobal.IdContribuyente);
+                SaldoRegimenTransBll.GuardarSaldoRegimenTransDto(LeerSaldosRegimenTrans());
+                if (tbcSaldos.TabPages.Contains(tabSemiIntegrado))
+                {
+                    SaldoSemiIntegradoBll.GuardarSaldoSemiIntegrado(LeerSaldos<SaldoSemiIntegradoDto>(dgvSemiIntegrado));
+                    SaldoRentaAtribuidaBll.GuardarSaldoRentaAtribuida(LeerSaldos<SaldoRentaAtribuidaDto>(dgvRentaAtribuida));
+                }
                 Auditar(ConstantesAuditoria.TipoAccion.Modificar);
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });

@@ -1,0 +1,36 @@
+using System.Linq;
+using System.Windows.Forms;
+using CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales;
+using Xunit;
+
+namespace HyperRenta.Tests
+{
+    [Collection("WinForms")]
+    public class SaldosInicialesTests
+    {
+        [Fact]
+        public void SaldoInicial_OfreceLosSaldosTransitoriosYLosDeTransparenciaSoloEn14D8()
+        {
+            Pantalla7.Contexto("14 A");
+            using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
+                Assert.Equal(new[] { "Saldos iniciales", "Ingreso diferido Ley 21.210", "Ingreso diferido 14 ter transitorio" }, Pestanas(frm));
+
+            Pantalla7.Contexto("14 D8");
+            using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
+            {
+                Assert.Equal(new[] { "Saldos iniciales", "Ingreso diferido Ley 21.210", "Ingreso diferido 14 ter transitorio", "Semi integrado", "Renta atribuida" }, Pestanas(frm));
+
+                // The save reads the new tabs: a negative IDPC credit of row 3 is refused there,
+                // before any balance is written.
+                Pantalla7.Grilla(frm, "dgvRegimenTrans").Rows[1].Cells["CreditoIDPCsinrestitucion"].Value = "-100";
+                Assert.Equal(new[] { "Advertencia!|Fila 2: El saldo de un crédito no puede ser negativo." }, Pantalla7.Clic(frm, "btnGuardar"));
+                Assert.Equal("tabRegimenTrans", ((TabControl)Pantalla7.Control(frm, "tbcSaldos")).SelectedTab.Name);
+            }
+        }
+
+        private static string[] Pestanas(Form frm)
+        {
+            return ((TabControl)Pantalla7.Control(frm, "tbcSaldos")).TabPages.Cast<TabPage>().Select(t => t.Text).ToArray();
+        }
+    }
+}
