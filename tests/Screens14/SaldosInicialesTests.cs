@@ -9,13 +9,9 @@ namespace HyperRenta.Tests
     public class SaldosInicialesTests
     {
         [Fact]
-        public void SaldoInicial_OfreceLosSaldosTransitoriosYLosDeTransparenciaSoloEn14D8()
+        public void SaldoInicial_OfreceCadaSaldoInicialYValidaSusCreditos()
         {
             Pantalla7.Contexto("14 A");
-            using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
-                Assert.Equal(new[] { "Saldos iniciales", "Ingreso diferido Ley 21.210", "Ingreso diferido 14 ter transitorio" }, Pestanas(frm));
-
-            Pantalla7.Contexto("14 D8");
             using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
             {
                 Assert.Equal(new[] { "Saldos iniciales", "Ingreso diferido Ley 21.210", "Ingreso diferido 14 ter transitorio", "Semi integrado", "Renta atribuida" }, Pestanas(frm));

@@ -18,8 +18,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
     /// registers and then edited. The other opening balances sit on tabs of their own: the
     /// deferred income of the Ley 21.210 transition (Saldo14TransitorioBll) and of the 14 ter
     /// transition (SaldoRegimenTransBll), which the IDPC credits, the affected-income data and
-    /// F22 box 7 read, and, for the transparency regime (14 D8), the profits pending when the
-    /// company left the semi-integrated or attributed-income regime.
+    /// F22 box 7 read, and the profits pending from the semi-integrated and attributed-income
+    /// regimes.
     /// </summary>
     public partial class FrmSaldoInicial : FormBase
     {
@@ -124,14 +124,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
             // F22 box 7 takes article 14 when no article was stored.
             cmbArticulo.Items.AddRange(new object[] { "14", "15" });
             cmbArticulo.SelectedIndex = 0;
-
-            // The semi-integrated and attributed-income balances are the profits pending when the
-            // company entered the transparency regime.
-            if (VarGlobal.TipoRegimenContribuyente != "14 D8")
-            {
-                tbcSaldos.TabPages.Remove(tabSemiIntegrado);
-                tbcSaldos.TabPages.Remove(tabRentaAtribuida);
-            }
         }
 
         #endregion
@@ -148,11 +140,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
                               ?? new SaldoInicialBaseDto());
                 MostrarSaldos14Transitorio(Saldo14TransitorioBll.ObtenerSaldo14TransitorioDto());
                 MostrarSaldosRegimenTrans(SaldoRegimenTransBll.ObtenerSaldoRegimenTransDto());
-                if (tbcSaldos.TabPages.Contains(tabSemiIntegrado))
-                {
-                    MostrarSaldos(dgvSemiIntegrado, SaldoSemiIntegradoBll.ObtenerSaldoSemiIntegrado());
-                    MostrarSaldos(dgvRentaAtribuida, SaldoRentaAtribuidaBll.ObtenerSaldoRentaAtribuida());
-                }
+                MostrarSaldos(dgvSemiIntegrado, SaldoSemiIntegradoBll.ObtenerSaldoSemiIntegrado());
+                MostrarSaldos(dgvRentaAtribuida, SaldoRentaAtribuidaBll.ObtenerSaldoRentaAtribuida());
             });
         }
 
@@ -320,7 +309,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
 
         /// <summary>
         /// Balances are whole amounts, and a credit balance (SAC, Art. 21 and IDPC credits) cannot
-        /// be negative; an empty one is kept as no value. Only the tabs on offer are checked.
+        /// be negative; an empty one is kept as no value.
         /// </summary>
         private bool ValidarDatos()
         {
@@ -367,11 +356,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
                 SaldoInicialBll.GuardarSaldosInicialesBase(dto);
                 Saldo14TransitorioBll.GuardarSaldo14TransitorioDto(LeerSaldos14Transitorio(), VarGlobal.TipoRegimenContribuyente, VarGlobal.IdContribuyente);
                 SaldoRegimenTransBll.GuardarSaldoRegimenTransDto(LeerSaldosRegimenTrans());
-                if (tbcSaldos.TabPages.Contains(tabSemiIntegrado))
-                {
-                    SaldoSemiIntegradoBll.GuardarSaldoSemiIntegrado(LeerSaldos<SaldoSemiIntegradoDto>(dgvSemiIntegrado));
-                    SaldoRentaAtribuidaBll.GuardarSaldoRentaAtribuida(LeerSaldos<SaldoRentaAtribuidaDto>(dgvRentaAtribuida));
-                }
+                SaldoSemiIntegradoBll.GuardarSaldoSemiIntegrado(LeerSaldos<SaldoSemiIntegradoDto>(dgvSemiIntegrado));
+                SaldoRentaAtribuidaBll.GuardarSaldoRentaAtribuida(LeerSaldos<SaldoRentaAtribuidaDto>(dgvRentaAtribuida));
                 Auditar(ConstantesAuditoria.TipoAccion.Modificar);
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
