@@ -57,6 +57,7 @@ CREATE TABLE [dbo].[ShrT_EstructuraContrib] (
     [Cnt_Id] INT NOT NULL,
     [Est_Id] INT NOT NULL,
     [Eco_MonTotAcum] BIGINT NULL,
+    [MontoAgrupado] BIGINT NULL,
     CONSTRAINT [PK_ShrT_EstructuraContrib] PRIMARY KEY ([Eco_Id])
 );
 
@@ -1722,7 +1723,8 @@ CREATE TABLE [dbo].[ShrT_ControlRentasRetiradas] (
 CREATE TABLE [dbo].[ShrT_Donaciones14D3] (
     [codigo] INT NULL,
     [parteDerecho] BIGINT NULL,
-    [gastoRechazado] BIGINT NULL
+    [gastoRechazado] BIGINT NULL,
+    [totalDonado] BIGINT NULL
 );
 
 CREATE TABLE [dbo].[ShrT_FurReinversionDetalleAfectoRea] (

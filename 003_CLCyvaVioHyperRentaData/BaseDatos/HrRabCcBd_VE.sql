@@ -83,3 +83,19 @@ CREATE TABLE [dbo].[ShrT_RliConfigSugerida] (
     [Est_Id] INT NULL,
     [regimen] NVARCHAR(20) NULL
 );
+
+-- Rows read before the user enters anything.
+-- CPI (indicator type 3): Program.CargaInicialBdContribuyente reads 2021-12 through
+-- FuncionesFormulario.GenerarFactorIpc, and VariacionBll reads 2021-11 and 2021-12, each with
+-- SingleOrDefault().Valor; Program.EntornoTrabajoBdTransversal carries the last 2022 month stored
+-- on to December (FuncionesFormulario.ActualizaIndicadoresIniciales). 2022 January to April are
+-- the program's own fallback table (FuncionesFormulario.ActualizaIndicadores); 2021-12 and 2021-11
+-- stand on the same base, from the published monthly variations (+1.2 % in January 2022, +0.8 %
+-- in December 2021).
+INSERT INTO [dbo].[ShrT_Indicador] ([Ind_Tipo], [Ind_Anio], [Ind_Mes], [Ind_Valor]) VALUES
+    (3, 2021, 11, 113.49),
+    (3, 2021, 12, 114.40),
+    (3, 2022, 1, 115.770),
+    (3, 2022, 2, 116.100),
+    (3, 2022, 3, 118.260),
+    (3, 2022, 4, 119.910);

@@ -37,6 +37,11 @@ namespace CL.CyvaVio.HyperRenta.Data
             "ShrT_FurReinversionDetalleAfectoRea", "ShrT_FurReinversionDetalleExentoRea", "ShrT_FurReinversionDetalleNoRentaRea"
         };
 
+        /// <summary>
+        /// Columns of the row being inserted, in the order they were added.
+        /// </summary>
+        private static readonly List<string> Columnas = new List<string>();
+
         #region Eliminar
 
         public static void EliminaTablasFur()
@@ -69,182 +74,189 @@ namespace CL.CyvaVio.HyperRenta.Data
 
         public static void GuardarFurAccionesCompradasSdo(List<FurAccionesCompradasSdoDto> lista)
         {
-            Guardar(lista, "ShrT_FurAccionesCompradasSdo", dto =>
+            Guardar(lista, "ShrT_FurAccionesCompradasSdo", true, dto =>
             {
-                SqlZ.AddPar("Asd_IdAccionesCompradasSdo", dto.IdAccionesCompradasSdo);
-                SqlZ.AddPar("Rdt_IdDetalleTotales", dto.IdDetalleTotales);
-                SqlZ.AddPar("Asd_TotalSaldoAcciones", dto.TotalSaldoAcciones);
+                Par("Asd_IdAccionesCompradasSdo", dto.IdAccionesCompradasSdo);
+                Par("Rdt_IdDetalleTotales", dto.IdDetalleTotales);
+                Par("Asd_TotalSaldoAcciones", dto.TotalSaldoAcciones);
             });
         }
 
         public static void GuardarFurConceptoRecibido(List<FurConceptoRecibidoDto> lista)
         {
-            Guardar(lista, "ShrT_FurConceptoRecibido", dto =>
+            Guardar(lista, "ShrT_FurConceptoRecibido", false, dto =>
             {
-                SqlZ.AddPar("Cnr_Id", dto.CnrId);
-                SqlZ.AddPar("Cnr_StrDescripcion", dto.StrDescripcion);
-                SqlZ.AddPar("Cnr_IdConceptoRecibido", dto.IdConceptoRecibido);
+                Par("Cnr_Id", dto.CnrId);
+                Par("Cnr_StrDescripcion", dto.StrDescripcion);
+                Par("Cnr_IdConceptoRecibido", dto.IdConceptoRecibido);
             });
         }
 
         public static void GuardarFurEmpresaFuente(List<FurEmpresaFuenteDto> lista)
         {
-            Guardar(lista, "ShrT_FurEmpresaFuente", dto =>
+            Guardar(lista, "ShrT_FurEmpresaFuente", false, dto =>
             {
-                SqlZ.AddPar("Emf_SRutEmpresaFuente", dto.Emf_SRutEmpresaFuente);
-                SqlZ.AddPar("Emf_SNombreEmpresaFuente", dto.Emf_SNombreEmpresaFuente);
+                Par("Emf_SRutEmpresaFuente", dto.Emf_SRutEmpresaFuente);
+                Par("Emf_SNombreEmpresaFuente", dto.Emf_SNombreEmpresaFuente);
             });
         }
 
         public static void GuardarFurModalidadInversion(List<FurModalidadDto> lista)
         {
-            Guardar(lista, "ShrT_FurModalidadInversion", dto =>
+            Guardar(lista, "ShrT_FurModalidadInversion", false, dto =>
             {
-                SqlZ.AddPar("Mdi_Id", dto.MdiId);
-                SqlZ.AddPar("Mdi_IdModalidadInversion", dto.IdModalidadInversion);
-                SqlZ.AddPar("Mdi_StrDescripcion", dto.StrDescripcion);
+                Par("Mdi_Id", dto.MdiId);
+                Par("Mdi_IdModalidadInversion", dto.IdModalidadInversion);
+                Par("Mdi_StrDescripcion", dto.StrDescripcion);
             });
         }
 
         public static void GuardarFurReinversionDetalleAfecto(List<FurReinversionDetalleAfectoDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleAfecto", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleAfecto", true, dto =>
             {
-                SqlZ.AddPar("Rda_IdDetalleAfecto", dto.RdaIdDetalleAfecto);
-                SqlZ.AddPar("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
-                SqlZ.AddPar("Ejc_IAnnioOrigen", dto.EjcIAnnioOrigen);
-                SqlZ.AddPar("Rda_DblTasa", dto.RdaDblTasa);
-                SqlZ.AddPar("Rda_DblUtilidadBruta", dto.RdaDblUtilidadBruta);
-                SqlZ.AddPar("Rda_DblUtilidadNetaConCredito", dto.RdaDblUtilidadNetaConCredito);
-                SqlZ.AddPar("Rda_DblUtilidadNetaSinCredito", dto.RdaDblUtilidadNetaSinCredito);
-                SqlZ.AddPar("Rda_DblIncremento", dto.RdaDblIncremento);
-                SqlZ.AddPar("Rda_DblCreditoConDerecho", dto.RdaDblCreditoConDerecho);
-                SqlZ.AddPar("Rda_DblCreditoSinDerecho", dto.RdaDblCreditoSinDerecho);
-                SqlZ.AddPar("Rda_DblCreditoImpuestoExterior", dto.RdaDblCreditoImpuestoExterior);
-                SqlZ.AddPar("Rda_DblCreditoExteriorArt21", dto.RdaDblCreditoExteriorArt21);
+                Par("Rda_IdDetalleAfecto", dto.RdaIdDetalleAfecto);
+                Par("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
+                Par("Ejc_IAnnioOrigen", dto.EjcIAnnioOrigen);
+                Par("Rda_DblTasa", dto.RdaDblTasa);
+                Par("Rda_DblUtilidadBruta", dto.RdaDblUtilidadBruta);
+                Par("Rda_DblUtilidadNetaConCredito", dto.RdaDblUtilidadNetaConCredito);
+                Par("Rda_DblUtilidadNetaSinCredito", dto.RdaDblUtilidadNetaSinCredito);
+                Par("Rda_DblIncremento", dto.RdaDblIncremento);
+                Par("Rda_DblCreditoConDerecho", dto.RdaDblCreditoConDerecho);
+                Par("Rda_DblCreditoSinDerecho", dto.RdaDblCreditoSinDerecho);
+                Par("Rda_DblCreditoImpuestoExterior", dto.RdaDblCreditoImpuestoExterior);
+                Par("Rda_DblCreditoExteriorArt21", dto.RdaDblCreditoExteriorArt21);
             });
         }
 
         public static void GuardarFurReinversionDetalleExento(List<FurReinversionDetalleExentoDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleExento", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleExento", true, dto =>
             {
-                SqlZ.AddPar("Rda_IdDetalleExento", dto.RdaIdDetalleExento);
-                SqlZ.AddPar("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
-                SqlZ.AddPar("Rde_DblUtilidadBruta", dto.RdeDblUtilidadBruta);
-                SqlZ.AddPar("Rde_DblIncremento", dto.RdeDblIncremento);
-                SqlZ.AddPar("Rde_DblCreditoConDerecho", dto.RdeDblCreditoConDerecho);
-                SqlZ.AddPar("Rde_DblCreditoSinDerecho", dto.RdeDblCreditoSinDerecho);
-                SqlZ.AddPar("Rde_DblCreditoImpuestoExterior", dto.RdeDblCreditoImpuestoExterior);
-                SqlZ.AddPar("Rde_DblCreditoExteriorArt21", dto.RdeDblCreditoExteriorArt21);
-                SqlZ.AddPar("Rde_DblIngresoNoRenta", dto.RdeDblIngresoNoRenta);
-                SqlZ.AddPar("Rde_DblExcesoRetiros", dto.RdeDblExcesoRetiros);
+                Par("Rda_IdDetalleExento", dto.RdaIdDetalleExento);
+                Par("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
+                Par("Rde_DblUtilidadBruta", dto.RdeDblUtilidadBruta);
+                Par("Rde_DblIncremento", dto.RdeDblIncremento);
+                Par("Rde_DblCreditoConDerecho", dto.RdeDblCreditoConDerecho);
+                Par("Rde_DblCreditoSinDerecho", dto.RdeDblCreditoSinDerecho);
+                Par("Rde_DblCreditoImpuestoExterior", dto.RdeDblCreditoImpuestoExterior);
+                Par("Rde_DblCreditoExteriorArt21", dto.RdeDblCreditoExteriorArt21);
+                Par("Rde_DblIngresoNoRenta", dto.RdeDblIngresoNoRenta);
+                Par("Rde_DblExcesoRetiros", dto.RdeDblExcesoRetiros);
             });
         }
 
         public static void GuardarFurReinversionDetalleNoRenta(List<FurReinversionDetalleNoRentaDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleNoRenta", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleNoRenta", true, dto =>
             {
-                SqlZ.AddPar("Rda_IdDetalleNoRenta", dto.RdaIdDetalleNoRenta);
-                SqlZ.AddPar("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
-                SqlZ.AddPar("Rdd_DbIngresoNoRenta", dto.RddDbIngresoNoRenta);
-                SqlZ.AddPar("Rdd_DbMontoRetiroIngNoRtaAis", dto.RddDbMontoRetiroIngNoRtaAis);
-                SqlZ.AddPar("Rdd_DbIngresoExcesoRetiros", dto.RddDbIngresoExcesoRetiros);
+                Par("Rda_IdDetalleNoRenta", dto.RdaIdDetalleNoRenta);
+                Par("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
+                Par("Rdd_DbIngresoNoRenta", dto.RddDbIngresoNoRenta);
+                Par("Rdd_DbMontoRetiroIngNoRtaAis", dto.RddDbMontoRetiroIngNoRtaAis);
+                Par("Rdd_DbIngresoExcesoRetiros", dto.RddDbIngresoExcesoRetiros);
             });
         }
 
         public static void GuardarFurReinversionDetalleSdoAfecto(List<FurReinversionDetalleSdoAfectoDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleSdoAfecto", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleSdoAfecto", true, dto =>
             {
-                SqlZ.AddPar("Sda_IdDetalleAfecto", dto.SdaIdDetalleAfecto);
-                SqlZ.AddPar("Rda_IdDetalleAfecto", dto.RdaIdDetalleAfecto);
-                SqlZ.AddPar("Sda_DblTasa", dto.SdaDblTasa);
-                SqlZ.AddPar("Sda_DblUtilidadBruta", dto.SdaDblUtilidadBruta);
-                SqlZ.AddPar("Sda_DblUtilidadNetaConCredito", dto.SdaDblUtilidadNetaConCredito);
-                SqlZ.AddPar("Sda_DblUtilidadNetaSinCredito", dto.SdaDblUtilidadNetaSinCredito);
-                SqlZ.AddPar("Sda_DblIncremento", dto.SdaDblIncremento);
-                SqlZ.AddPar("Sda_DblCreditoConDerecho", dto.SdaDblCreditoConDerecho);
-                SqlZ.AddPar("Sda_DblCreditoSinDerecho", dto.SdaDblCreditoSinDerecho);
-                SqlZ.AddPar("Sda_DblCreditoImpuestoExterior", dto.SdaDblCreditoImpuestoExterior);
-                SqlZ.AddPar("Sda_DblBase40", dto.SdaDblBase40);
-                SqlZ.AddPar("Sda_DblBase30", dto.SdaDblBase30);
-                SqlZ.AddPar("Sda_DblBase15", dto.SdaDblBase15);
-                SqlZ.AddPar("Sda_DblCreditoExteriorArt21", dto.SdaDblCreditoExteriorArt21);
+                Par("Sda_IdDetalleAfecto", dto.SdaIdDetalleAfecto);
+                Par("Rda_IdDetalleAfecto", dto.RdaIdDetalleAfecto);
+                Par("Sda_DblTasa", dto.SdaDblTasa);
+                Par("Sda_DblUtilidadBruta", dto.SdaDblUtilidadBruta);
+                Par("Sda_DblUtilidadNetaConCredito", dto.SdaDblUtilidadNetaConCredito);
+                Par("Sda_DblUtilidadNetaSinCredito", dto.SdaDblUtilidadNetaSinCredito);
+                Par("Sda_DblIncremento", dto.SdaDblIncremento);
+                Par("Sda_DblCreditoConDerecho", dto.SdaDblCreditoConDerecho);
+                Par("Sda_DblCreditoSinDerecho", dto.SdaDblCreditoSinDerecho);
+                Par("Sda_DblCreditoImpuestoExterior", dto.SdaDblCreditoImpuestoExterior);
+                Par("Sda_DblBase40", dto.SdaDblBase40);
+                Par("Sda_DblBase30", dto.SdaDblBase30);
+                Par("Sda_DblBase15", dto.SdaDblBase15);
+                Par("Sda_DblCreditoExteriorArt21", dto.SdaDblCreditoExteriorArt21);
             });
         }
 
         public static void GuardarFurReinversionDetalleSdoExento(List<FurReinversionDetalleSdoExentoDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleSdoExento", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleSdoExento", true, dto =>
             {
-                SqlZ.AddPar("Sde_IdDetalleExento", dto.SdeIdDetalleExento);
-                SqlZ.AddPar("Rda_IdDetalleExento", dto.RdaIdDetalleExento);
-                SqlZ.AddPar("Sde_DblUtilidadBruta", dto.SdeDblUtilidadBruta);
-                SqlZ.AddPar("Sde_DblIncremento", dto.SdeDblIncremento);
-                SqlZ.AddPar("Sde_DblCreditoConDerecho", dto.SdeDblCreditoConDerecho);
-                SqlZ.AddPar("Sde_DblCreditoSinDerecho", dto.SdeDblCreditoSinDerecho);
-                SqlZ.AddPar("Sde_DblCreditoImpuestoExterior", dto.SdeDblCreditoImpuestoExterior);
-                SqlZ.AddPar("Sde_DblCreditoExteriorArt21", dto.SdeDblCreditoExteriorArt21);
-                SqlZ.AddPar("Sde_DblIngresoNoRenta", dto.SdeDblIngresoNoRenta);
-                SqlZ.AddPar("Sde_DblExcesoRetiros", dto.SdeDblExcesoRetiros);
+                Par("Sde_IdDetalleExento", dto.SdeIdDetalleExento);
+                Par("Rda_IdDetalleExento", dto.RdaIdDetalleExento);
+                Par("Sde_DblUtilidadBruta", dto.SdeDblUtilidadBruta);
+                Par("Sde_DblIncremento", dto.SdeDblIncremento);
+                Par("Sde_DblCreditoConDerecho", dto.SdeDblCreditoConDerecho);
+                Par("Sde_DblCreditoSinDerecho", dto.SdeDblCreditoSinDerecho);
+                Par("Sde_DblCreditoImpuestoExterior", dto.SdeDblCreditoImpuestoExterior);
+                Par("Sde_DblCreditoExteriorArt21", dto.SdeDblCreditoExteriorArt21);
+                Par("Sde_DblIngresoNoRenta", dto.SdeDblIngresoNoRenta);
+                Par("Sde_DblExcesoRetiros", dto.SdeDblExcesoRetiros);
             });
         }
 
         public static void GuardarFurReinversionDetalleSdoNoRenta(List<FurReinversionDetalleSdoNoRentaDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleSdoNoRenta", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleSdoNoRenta", true, dto =>
             {
-                SqlZ.AddPar("Sdd_IdDetalleNoRenta", dto.SddIdDetalleNoRenta);
-                SqlZ.AddPar("Rdd_IdDetalleNoRenta", dto.RddIdDetalleNoRenta);
-                SqlZ.AddPar("Sdd_DbIngresoNoRenta", dto.SddDbIngresoNoRenta);
-                SqlZ.AddPar("Rdd_DbMontoRetiroIngNoRtaAis", dto.RddDbMontoRetiroIngNoRtaAis);
-                SqlZ.AddPar("Sdd_DbIngresoExcesoRetiros", dto.SddDbIngresoExcesoRetiros);
+                Par("Sdd_IdDetalleNoRenta", dto.SddIdDetalleNoRenta);
+                Par("Rdd_IdDetalleNoRenta", dto.RddIdDetalleNoRenta);
+                Par("Sdd_DbIngresoNoRenta", dto.SddDbIngresoNoRenta);
+                Par("Rdd_DbMontoRetiroIngNoRtaAis", dto.RddDbMontoRetiroIngNoRtaAis);
+                Par("Sdd_DbIngresoExcesoRetiros", dto.SddDbIngresoExcesoRetiros);
             });
         }
 
         public static void GuardarFurReinversionDetalleTotales(List<FurReinversionDetalleTotalesDto> lista)
         {
-            Guardar(lista, "ShrT_FurReinversionDetalleTotales", dto =>
+            Guardar(lista, "ShrT_FurReinversionDetalleTotales", true, dto =>
             {
-                SqlZ.AddPar("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
-                SqlZ.AddPar("Emf_SRutEmpresaFuente", dto.EmfSRutEmpresaFuente);
-                SqlZ.AddPar("Mdi_Id", dto.MdiId);
-                SqlZ.AddPar("Cnr_Id", dto.CnrId);
-                SqlZ.AddPar("Com_IAnnioEjercicio", dto.ComIAnnioEjercicio);
-                SqlZ.AddPar("Cnt_SRutContribuyente", dto.CntSRutContribuyente);
-                SqlZ.AddPar("Sac_SRutSocioAccionista", dto.SacSRutSocioAccionista);
-                SqlZ.AddPar("Rdt_IdCertificado", dto.RdtIdCertificado);
-                SqlZ.AddPar("Rdt_DFechaRecepcionFondos", dto.RdtDFechaRecepcionFondos);
-                SqlZ.AddPar("Rdt_DblMontoRetiroIngNoRtaAis", dto.RdtDblMontoRetiroIngNoRtaAis);
-                SqlZ.AddPar("Rdt_DblAccionesCompradas", dto.RdtDblAccionesCompradas);
-                SqlZ.AddPar("Rdt_DblMontoRtaAfectaIgc", dto.RdtDblMontoRtaAfectaIgc);
-                SqlZ.AddPar("Rdt_DblMontoRtaExentaIgc", dto.RdtDblMontoRtaExentaIgc);
-                SqlZ.AddPar("Rdt_DblMontoRetiroIngNoRta", dto.RdtDblMontoRetiroIngNoRta);
-                SqlZ.AddPar("Rdt_DblExcesoDeRetiros", dto.RdtDblExcesoDeRetiros);
-                SqlZ.AddPar("Rdt_DblIncrementoIdpc", dto.RdtDblIncrementoIdpc);
-                SqlZ.AddPar("Rdt_DblImpto1raCcDerecho", dto.RdtDblImpto1raCcDerecho);
-                SqlZ.AddPar("Rdt_DblImpto1raCsDerecho", dto.RdtDblImpto1raCsDerecho);
-                SqlZ.AddPar("Rdt_DblCreditoImptoExterno", dto.RdtDblCreditoImptoExterno);
-                SqlZ.AddPar("Rdt_DblImptoArt21", dto.RdtDblImptoArt21);
-                SqlZ.AddPar("Rdt_DblUtilNetaCCredito", dto.RdtDblUtilNetaCCredito);
-                SqlZ.AddPar("Rdt_DblUtilNetaSCredito", dto.RdtDblUtilNetaSCredito);
+                Par("Rdt_IdDetalleTotales", dto.RdtIdDetalleTotales);
+                Par("Emf_SRutEmpresaFuente", dto.EmfSRutEmpresaFuente);
+                Par("Mdi_Id", dto.MdiId);
+                Par("Cnr_Id", dto.CnrId);
+                Par("Com_IAnnioEjercicio", dto.ComIAnnioEjercicio);
+                Par("Cnt_SRutContribuyente", dto.CntSRutContribuyente);
+                Par("Sac_SRutSocioAccionista", dto.SacSRutSocioAccionista);
+                Par("Rdt_IdCertificado", dto.RdtIdCertificado);
+                Par("Rdt_DFechaRecepcionFondos", dto.RdtDFechaRecepcionFondos);
+                Par("Rdt_DblMontoRetiroIngNoRtaAis", dto.RdtDblMontoRetiroIngNoRtaAis);
+                Par("Rdt_DblAccionesCompradas", dto.RdtDblAccionesCompradas);
+                Par("Rdt_DblMontoRtaAfectaIgc", dto.RdtDblMontoRtaAfectaIgc);
+                Par("Rdt_DblMontoRtaExentaIgc", dto.RdtDblMontoRtaExentaIgc);
+                Par("Rdt_DblMontoRetiroIngNoRta", dto.RdtDblMontoRetiroIngNoRta);
+                Par("Rdt_DblExcesoDeRetiros", dto.RdtDblExcesoDeRetiros);
+                Par("Rdt_DblIncrementoIdpc", dto.RdtDblIncrementoIdpc);
+                Par("Rdt_DblImpto1raCcDerecho", dto.RdtDblImpto1raCcDerecho);
+                Par("Rdt_DblImpto1raCsDerecho", dto.RdtDblImpto1raCsDerecho);
+                Par("Rdt_DblCreditoImptoExterno", dto.RdtDblCreditoImptoExterno);
+                Par("Rdt_DblImptoArt21", dto.RdtDblImptoArt21);
+                Par("Rdt_DblUtilNetaCCredito", dto.RdtDblUtilNetaCCredito);
+                Par("Rdt_DblUtilNetaSCredito", dto.RdtDblUtilNetaSCredito);
             });
         }
 
         /// <summary>
-        /// One INSERT per item: agregar adds the row's columns as SqlZ parameters, and
-        /// SqlZ.Insert turns them into the statement and clears them.
+        /// One INSERT per item: agregar adds the row's columns through Par. Where claveIdentidad
+        /// is set the table's key is an IDENTITY column, numbered by SQL Server when the program's
+        /// own saves add a row (FurDetalleReinversionDal); the copied row keeps the key it was read
+        /// with, so its INSERT runs between SET IDENTITY_INSERT ON and OFF in the same command.
         /// </summary>
-        private static void Guardar<T>(List<T> lista, string tabla, Action<T> agregar)
+        private static void Guardar<T>(List<T> lista, string tabla, bool claveIdentidad, Action<T> agregar)
         {
             try
             {
                 foreach (var dto in lista)
                 {
+                    Columnas.Clear();
                     agregar(dto);
-                    SqlZ.Insert(tabla);
+                    if (claveIdentidad)
+                        SqlZ.ExcQry("SET IDENTITY_INSERT " + tabla + " ON; INSERT INTO " + tabla + " (" + string.Join(", ", Columnas)
+                            + ") VALUES (@" + string.Join(", @", Columnas) + "); SET IDENTITY_INSERT " + tabla + " OFF");
+                    else
+                        SqlZ.Insert(tabla);
                 }
             }
             catch (Exception ex)
@@ -253,6 +265,15 @@ namespace CL.CyvaVio.HyperRenta.Data
                 ExceptionPolicy.HandleException(ex, PoliticaErrores);
                 throw new SelnoRixException(ex.Message, ex, PoliticaErrores);
             }
+        }
+
+        /// <summary>
+        /// Adds one column of the row being inserted as a SqlZ parameter and keeps its name.
+        /// </summary>
+        private static void Par(string columna, object valor)
+        {
+            Columnas.Add(columna);
+            SqlZ.AddPar(columna, valor);
         }
 
         #endregion

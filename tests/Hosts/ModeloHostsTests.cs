@@ -51,10 +51,15 @@ namespace HyperRenta.Tests
             }
         }
 
+        /// <summary>
+        /// Every table and column of the store model, and the columns only the program's raw SQL
+        /// (SqlZ) uses, given as "table.column".
+        /// </summary>
         [Theory]
-        [InlineData("Modelo.Hr14BdModel.ssdl", "HrRabBd_VE.sql")]
-        [InlineData("ModeloCrossCutting.HrRabCcBdModel.ssdl", "HrRabCcBd_VE.sql")]
-        public void Scripts_CreanCadaTablaYColumnaDelModeloDeAlmacen(string ssdl, string script)
+        [InlineData("Modelo.Hr14BdModel.ssdl", "HrRabBd_VE.sql", new[] { "ShrT_EstructuraContrib.MontoAgrupado",
+            "ShrT_Donaciones14D3.codigo", "ShrT_Donaciones14D3.parteDerecho", "ShrT_Donaciones14D3.gastoRechazado", "ShrT_Donaciones14D3.totalDonado" })]
+        [InlineData("ModeloCrossCutting.HrRabCcBdModel.ssdl", "HrRabCcBd_VE.sql", new string[0])]
+        public void Scripts_CreanCadaTablaYColumnaDelModeloDeAlmacen(string ssdl, string script, string[] columnasSql)
         {
             var tablas = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
             string texto = File.ReadAllText(Path.Combine(Salida, script));
@@ -79,7 +84,25 @@ namespace HyperRenta.Tests
                 foreach (XmlElement p in doc.SelectNodes("//s:EntityType[@Name='" + tipo + "']/s:Property", ns))
                     if (!columnas.Contains(p.GetAttribute("Name"))) faltas.Add(tabla + "." + p.GetAttribute("Name"));
             }
+            foreach (var columna in columnasSql)
+            {
+                HashSet<string> columnas;
+                var partes = columna.Split('.');
+                if (!tablas.TryGetValue(partes[0], out columnas) || !columnas.Contains(partes[1])) faltas.Add(columna);
+            }
             Assert.Empty(faltas);
+        }
+
+        [Fact]
+        public void ScriptTransversal_SiembraLasFilasDeIpcQueLeeElInicio()
+        {
+            // CargaInicialBdContribuyente (GenerarFactorIpc) and VariacionBll read 2021-11 and
+            // 2021-12 one by one; the start carries April 2022 on to December.
+            string texto = File.ReadAllText(Path.Combine(Salida, "HrRabCcBd_VE.sql"));
+            string valores = Regex.Match(texto, @"INSERT INTO \[dbo\]\.\[ShrT_Indicador\] \(\[Ind_Tipo\], \[Ind_Anio\], \[Ind_Mes\], \[Ind_Valor\]\) VALUES(?<v>[^;]*);").Groups["v"].Value;
+
+            Assert.Equal(new[] { "3, 2021, 11, 113.49", "3, 2021, 12, 114.40", "3, 2022, 1, 115.770", "3, 2022, 2, 116.100", "3, 2022, 3, 118.260", "3, 2022, 4, 119.910" },
+                Regex.Matches(valores, @"\((?<f>[^)]*)\)").Cast<Match>().Select(m => m.Groups["f"].Value));
         }
     }
 

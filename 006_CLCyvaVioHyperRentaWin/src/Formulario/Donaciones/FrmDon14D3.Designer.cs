@@ -30,6 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
             this.btnAgregar = new System.Windows.Forms.Button();
             this.btnEliminar = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
+            this.btnVerInforme = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDonaciones)).BeginInit();
             this.SuspendLayout();
             // 
@@ -107,9 +108,21 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
             this.btnGuardar.UseVisualStyleBackColor = true;
             this.btnGuardar.Click += new System.EventHandler(this.btnGuardar_Click);
             // 
+            // btnVerInforme
+            // 
+            this.btnVerInforme.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnVerInforme.Location = new System.Drawing.Point(582, 463);
+            this.btnVerInforme.Name = "btnVerInforme";
+            this.btnVerInforme.Size = new System.Drawing.Size(85, 23);
+            this.btnVerInforme.TabIndex = 7;
+            this.btnVerInforme.Text = "Ver Informe";
+            this.btnVerInforme.UseVisualStyleBackColor = true;
+            this.btnVerInforme.Click += new System.EventHandler(this.btnVerInforme_Click);
+            // 
             // FrmDon14D3
             // 
             this.ClientSize = new System.Drawing.Size(760, 500);
+            this.Controls.Add(this.btnVerInforme);
             this.Controls.Add(this.btnGuardar);
             this.Controls.Add(this.btnEliminar);
             this.Controls.Add(this.btnAgregar);
@@ -135,5 +148,6 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         private System.Windows.Forms.Button btnAgregar;
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnGuardar;
+        private System.Windows.Forms.Button btnVerInforme;
     }
 }

@@ -4,8 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
+using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.Funciones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -16,7 +18,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
     /// Donaciones (régimen 14 D3): the donations of each kind that hangs from the taxpayer's RLI
     /// tree, by date, with the part accepted as expense and the rejected parts. Each part is
     /// updated by the CPI factor of its month; the donation total is the sum of the parts.
-    /// Saving stores the rows through DonacionBll and updates the RLI tree.
+    /// Saving stores the rows through DonacionBll, updates the RLI tree and keeps the row of the
+    /// donation's F22 code in ShrT_Donaciones14D3, which box 8 of the F22 reads.
     /// </summary>
     public partial class FrmDon14D3 : FormBase
     {
@@ -27,8 +30,37 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         /// </summary>
         private static readonly string[] Partes = { "Aceptado", "Afecto", "NoAfecto", "Rechazado" };
 
+        /// <summary>
+        /// The F22 donation code (codigo of ShrT_Donaciones14D3, as MaTraspasoF22Bll.Recuadro8
+        /// reads it under 14 D3) of each donation: the boxes of a code are those of the same law in
+        /// MaTraspasoF22Bll.CargarF22Recuadro8, matched to the donations as DonacionBll's box lines
+        /// match them (ObtenerDonacionesRecuadro11).
+        /// </summary>
+        private static readonly Dictionary<int, int> CodigosF22 = new Dictionary<int, int>
+        {
+            { (int)Constantes.TablaDonaciones.DonaFNR, 1 },
+            { (int)Constantes.TablaDonaciones.DonaCulturales, 2 },
+            { (int)Constantes.TablaDonaciones.DonaEducacionales, 3 },
+            { (int)Constantes.TablaDonaciones.DonaDeportivos50, 4 },
+            { (int)Constantes.TablaDonaciones.DonaDeportivos30, 4 },
+            { (int)Constantes.TablaDonaciones.DonaSociales, 5 },
+            { (int)Constantes.TablaDonaciones.DonaSocialesAlcoholDrogas, 5 },
+            { (int)Constantes.TablaDonaciones.DonaUniversidades, 6 },
+            { (int)Constantes.TablaDonaciones.DonaDL3063, 7 },
+            { (int)Constantes.TablaDonaciones.DonacionesDL4573, 7 },
+            { (int)Constantes.TablaDonaciones.DonaFunTeresaAndes, 7 },
+            { (int)Constantes.TablaDonaciones.DonaArt317LIR, 7 },
+            { (int)Constantes.TablaDonaciones.DonaCORFO, 7 },
+            { (int)Constantes.TablaDonaciones.DonaCatastrofes, 8 },
+            { (int)Constantes.TablaDonaciones.DonaDLN1939, 9 },
+            { (int)Constantes.TablaDonaciones.DonaLey21015, 10 },
+            { (int)Constantes.TablaDonaciones.DonaLey21207, 11 },
+            { (int)Constantes.TablaDonaciones.DonaLey21258, 12 }
+        };
+
         private List<DonacionDetalleDto> _detalle = new List<DonacionDetalleDto>();
         private List<int> _eliminados = new List<int>();
+        private List<DonacionEstructuraDto> _donaciones = new List<DonacionEstructuraDto>();
 
         public FrmDon14D3()
         {
@@ -51,7 +83,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         {
             // Only donation kinds whose line belongs to the taxpayer's RLI tree are offered.
             var lineas = EstructuraBll.ObtenerEstructuraContribuyenteByTipoEstructura(Constantes.GetTipoEstructura()).Select(p => p.Id).ToList();
-            foreach (var don in DonacionBll.ObtenerDonacionEstructura(null, null, null).Where(p => lineas.Contains(p.IdEstructura)))
+            _donaciones = DonacionBll.ObtenerDonacionEstructura(null, null, null).Where(p => lineas.Contains(p.IdEstructura)).ToList();
+            foreach (var don in _donaciones)
                 cmbDonacion.Items.Add(new ComboBoxItem(don.IdEstructura, DonacionBll.ObtenerDonacionByEstructura(don.IdEstructura).Descripcion));
             if (cmbDonacion.Items.Count > 0) cmbDonacion.SelectedIndex = 0;
         }
@@ -85,6 +118,18 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
         private void btnGuardar_Click(object sender, EventArgs e)
         {
             Guardar();
+        }
+
+        private void btnVerInforme_Click(object sender, EventArgs e)
+        {
+            // The stored donations of the kind on screen, as the grid shows them.
+            var frm = new FrmImpresionGenerica()
+            {
+                TipoImpresion = Constantes.TipoImpresion.ImpDetDon,
+                TituloInforme = cmbDonacion.Text,
+                ImpDetDon = _detalle.OrderBy(p => p.Fecha).ToList()
+            };
+            frm.ShowDialog();
         }
 
         #endregion
@@ -155,6 +200,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
                     lista.Add(dto);
                 }
                 DonacionBll.GuardarDonacionDetalle(idEst, lista, _eliminados.ToList());
+                GuardarDonaciones14D3(_donaciones.First(p => p.IdEstructura == idEst).IdDonacion, lista);
                 // Carries the donation totals into the RLI lines.
                 DonacionBll.CalculoDonacionesBasico();
                 MostrarDetalle(DonacionBll.ObtenerDonacionDetalleByEstructura(idEst));
@@ -171,6 +217,23 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones
                 ExceptionPolicy.HandleException(ex, "WIN");
                 throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
             }
+        }
+
+        /// <summary>
+        /// Keeps the row of the donation's F22 code: the updated part with credit right (gasto no
+        /// afecto), the updated rejected expense and the updated total of the rows just saved,
+        /// together with the stored rows of the other donations offered under the same code. A
+        /// donation with no code has no row.
+        /// </summary>
+        private void GuardarDonaciones14D3(int idDonacion, List<DonacionDetalleDto> detalle)
+        {
+            int codigo;
+            if (!CodigosF22.TryGetValue(idDonacion, out codigo)) return;
+            var filas = detalle.ToList();
+            foreach (var otra in _donaciones.Where(p => p.IdDonacion != idDonacion && CodigosF22.ContainsKey(p.IdDonacion) && CodigosF22[p.IdDonacion] == codigo).GroupBy(p => p.IdDonacion))
+                filas.AddRange(DonacionBll.ObtenerDonacionDetalleByEstructura(otra.First().IdEstructura));
+            Donaciones14D3Dal.Guardar(codigo, filas.Sum(p => p.MontoGastoNoAfectoAct.GetValueOrDefault()),
+                filas.Sum(p => p.MontoGastoRechazadoAct.GetValueOrDefault()), filas.Sum(p => p.MontoTotalDonacionAct));
         }
 
         #endregion
