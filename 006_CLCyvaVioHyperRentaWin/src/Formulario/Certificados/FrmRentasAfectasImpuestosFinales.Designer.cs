@@ -44,6 +44,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             lblCredArt33 = new System.Windows.Forms.Label();
             txtCredArt33 = new System.Windows.Forms.TextBox();
             dgv = new System.Windows.Forms.DataGridView();
+            btnImprimir = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             errorProvider = new System.Windows.Forms.ErrorProvider(components);
@@ -194,6 +195,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             dgv.Name = "dgv";
             dgv.TabIndex = 14;
             // 
+            // btnImprimir
+            // 
+            btnImprimir.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            btnImprimir.Location = new System.Drawing.Point(12, 465);
+            btnImprimir.Size = new System.Drawing.Size(75, 23);
+            btnImprimir.Text = "Imprimir";
+            btnImprimir.UseVisualStyleBackColor = true;
+            btnImprimir.Click += btnImprimir_Click;
+            btnImprimir.Name = "btnImprimir";
+            btnImprimir.TabIndex = 17;
+            // 
             // btnGuardar
             // 
             btnGuardar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -227,6 +239,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             ClientSize = new System.Drawing.Size(1100, 500);
             Controls.Add(btnCerrar);
             Controls.Add(btnGuardar);
+            Controls.Add(btnImprimir);
             Controls.Add(dgv);
             Controls.Add(grpTotales);
             Controls.Add(lblTitulo);
@@ -260,6 +273,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         private System.Windows.Forms.Label lblCredArt33;
         private System.Windows.Forms.TextBox txtCredArt33;
         private System.Windows.Forms.DataGridView dgv;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
         private System.Windows.Forms.ErrorProvider errorProvider;

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
+using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -15,6 +19,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
     /// </summary>
     public partial class FrmRentasAfectasImpuestosFinales : FormBase
     {
+        /// <summary>
+        /// Totals of the last load, which the print's header reads.
+        /// </summary>
+        private RentasAfectasDatosGen _datos;
+
         #region Constructor
 
         public FrmRentasAfectasImpuestosFinales()
@@ -54,6 +63,16 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
             Guardar();
         }
 
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica
+            {
+                TipoImpresion = Constantes.TipoImpresion.RentasAfectasImpuestosFinales,
+                RentasAfectasDatosGen = new List<RentasAfectasDatosGen> { _datos },
+                RentasAfectasDatosGrilla = (List<Ddjj1947Dto>)dgv.DataSource
+            }.ShowDialog();
+        }
+
         private void btnCerrar_Click(object sender, EventArgs e)
         {
             Close();
@@ -71,6 +90,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Certificados
         private void CargarDatos()
         {
             var datos = new RentasAfectasDatosGen();
+            _datos = datos;
             lblBaseImpValor.Text = Gen.Format(datos.BaseImp, "numero");
             lblIngDifValor.Text = Gen.Format(datos.IngDif, "numero");
             lblCreIdpcValor.Text = Gen.Format(datos.CreIdpcSin + datos.CreIdpcCon, "numero");

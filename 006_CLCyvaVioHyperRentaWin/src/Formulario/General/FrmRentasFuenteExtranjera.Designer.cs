@@ -32,6 +32,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             this.dgvEstPer = new System.Windows.Forms.DataGridView();
             this.dgvMarAse = new System.Windows.Forms.DataGridView();
             this.lblTotales = new System.Windows.Forms.Label();
+            this.btnImprimir = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDivRet)).BeginInit();
@@ -135,6 +136,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             this.lblTotales.Name = "lblTotales";
             this.lblTotales.TabIndex = 8;
             // 
+            // btnImprimir
+            // 
+            this.btnImprimir.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnImprimir.Location = new System.Drawing.Point(951, 607);
+            this.btnImprimir.Name = "btnImprimir";
+            this.btnImprimir.Size = new System.Drawing.Size(75, 23);
+            this.btnImprimir.TabIndex = 11;
+            this.btnImprimir.Text = "Imprimir";
+            this.btnImprimir.UseVisualStyleBackColor = true;
+            this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
+            // 
             // btnGuardar
             // 
             this.btnGuardar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
@@ -162,6 +174,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             this.ClientSize = new System.Drawing.Size(1200, 640);
             this.Controls.Add(this.btnCerrar);
             this.Controls.Add(this.btnGuardar);
+            this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.lblTotales);
             this.Controls.Add(this.tcRentas);
             this.Controls.Add(this.lblTitulo);
@@ -194,6 +207,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private System.Windows.Forms.DataGridView dgvEstPer;
         private System.Windows.Forms.DataGridView dgvMarAse;
         private System.Windows.Forms.Label lblTotales;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
     }

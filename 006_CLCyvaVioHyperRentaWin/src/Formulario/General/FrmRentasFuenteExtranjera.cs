@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -30,6 +32,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private List<TransversalGenDto> _paises = new List<TransversalGenDto>();
         private List<int> _eliminados = new List<int>();
 
+        /// <summary>
+        /// Whether the configuration (FrmConfigRtaExt, ShrT_Configuracion.PaisCdti) takes the
+        /// countries with a double-taxation treaty into account.
+        /// </summary>
+        private bool _consideraCdti;
+
+        /// <summary>
+        /// The RENFE calculation shown in the totals, which the print reads.
+        /// </summary>
+        private FExCalculoRenfeDto _calculo;
+
         public FrmRentasFuenteExtranjera()
         {
             InitializeComponent();
@@ -48,6 +61,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
 
         private void FrmRentasFuenteExtranjera_Load(object sender, EventArgs e)
         {
+            _consideraCdti = ParametroBll.ObtenerConfiguracion().PaisCdti.Value;
             CargarListas(TransversalBll.ObtenerPais(), TransversalBll.ObtenerOperacionExt(), TransversalBll.ObtenerMoneda(), TransversalBll.ObtenerRelacionDj(),
                 RenfeBll.ObtenerDivRetUtilidades(null), RenfeBll.ObtenerEstPermanente(null), RenfeBll.ObtenerMarcaAsesoriaServ(null));
             MostrarTotales();
@@ -62,6 +76,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private void btnGuardar_Click(object sender, EventArgs e)
         {
             Guardar();
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.Renfe, ImpCalcRenfe = new List<FExCalculoRenfeDto> { _calculo } }.ShowDialog();
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)
@@ -207,17 +226,18 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         }
 
         /// <summary>
-        /// A country marked as having a double-taxation treaty (CDTI).
+        /// A country marked as having a double-taxation treaty (CDTI), when the configuration
+        /// takes those treaties into account.
         /// </summary>
         private bool PaisCdti(int idPais)
         {
             var pais = _paises.FirstOrDefault(p => p.Id == idPais);
-            return pais != null && pais.Cdti;
+            return _consideraCdti && pais != null && pais.Cdti;
         }
 
         /// <summary>
-        /// Saves every row; the treaty flag follows the country. The computed amounts (peso
-        /// amount, taxes, limits, RLI) are worked out by the DTOs themselves.
+        /// Saves every row; the treaty flag follows the country and the configuration. The computed
+        /// amounts (peso amount, taxes, limits, RLI) are worked out by the DTOs themselves.
         /// </summary>
         private void Guardar()
         {
@@ -262,8 +282,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
 
         private void MostrarTotales()
         {
-            var calculo = RenfeBll.CalculoRenfe();
-            lblTotales.Text = "RENFE total: " + calculo.RenfeTot_Tot.ToString("N0") + "    Crédito IPE total: " + calculo.TotCredIpe_Tot.ToString("N0");
+            _calculo = RenfeBll.CalculoRenfe();
+            lblTotales.Text = "RENFE total: " + _calculo.RenfeTot_Tot.ToString("N0") + "    Crédito IPE total: " + _calculo.TotCredIpe_Tot.ToString("N0");
         }
 
         #endregion

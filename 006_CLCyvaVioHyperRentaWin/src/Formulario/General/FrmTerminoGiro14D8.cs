@@ -93,7 +93,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
 
         private void btnImprimirDetalle_Click(object sender, EventArgs e)
         {
-            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.CantidadesDistribuidasDetalle, GlbListDtoDetalle = _detalle }.ShowDialog();
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.CantidadesDistribuidasDetalle, GlbLista14D8Detalle = _detalle }.ShowDialog();
         }
 
         #endregion

@@ -25,6 +25,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         {
             this.lblTitulo = new System.Windows.Forms.Label();
             this.dgvRecuadro = new System.Windows.Forms.DataGridView();
+            this.btnImprimir = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRecuadro)).BeginInit();
             this.SuspendLayout();
@@ -53,6 +54,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.dgvRecuadro.Size = new System.Drawing.Size(296, 350);
             this.dgvRecuadro.TabIndex = 1;
             // 
+            // btnImprimir
+            // 
+            this.btnImprimir.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+            this.btnImprimir.Location = new System.Drawing.Point(12, 399);
+            this.btnImprimir.Name = "btnImprimir";
+            this.btnImprimir.Size = new System.Drawing.Size(75, 23);
+            this.btnImprimir.TabIndex = 3;
+            this.btnImprimir.Text = "Imprimir";
+            this.btnImprimir.UseVisualStyleBackColor = true;
+            this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
+            // 
             // btnCerrar
             // 
             this.btnCerrar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
@@ -67,6 +79,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             // FrmFur_Recuadro9
             // 
             this.ClientSize = new System.Drawing.Size(320, 440);
+            this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.btnCerrar);
             this.Controls.Add(this.dgvRecuadro);
             this.Controls.Add(this.lblTitulo);
@@ -86,6 +99,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
 
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRecuadro;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
     }
 }

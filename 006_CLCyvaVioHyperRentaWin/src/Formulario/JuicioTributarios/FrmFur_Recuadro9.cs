@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
 {
@@ -12,6 +15,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
     /// </summary>
     public partial class FrmFur_Recuadro9 : FormBase
     {
+        private Recuadro9Dto recuadro;
+
         public FrmFur_Recuadro9()
         {
             InitializeComponent();
@@ -30,10 +35,16 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         /// </summary>
         private void MostrarRecuadro(Recuadro9Dto recuadro)
         {
+            this.recuadro = recuadro;
             dgvRecuadro.Rows.Clear();
             foreach (var prop in typeof(Recuadro9Dto).GetProperties().Where(p => p.Name.StartsWith("COD") && p.PropertyType == typeof(long))
                                                        .OrderBy(p => int.Parse(p.Name.Substring(3))))
                 dgvRecuadro.Rows.Add(prop.Name.Substring(3), ((long)prop.GetValue(recuadro)).ToString("N0"));
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.ImpRecuadro9FUR, Recuadro9 = new List<Recuadro9Dto> { recuadro } }.ShowDialog();
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)

@@ -26,6 +26,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.lblTitulo = new System.Windows.Forms.Label();
             this.dgvRemanente = new System.Windows.Forms.DataGridView();
             this.lblTotal = new System.Windows.Forms.Label();
+            this.btnImprimir = new System.Windows.Forms.Button();
             this.btnEliminar = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
@@ -62,6 +63,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.lblTotal.Location = new System.Drawing.Point(12, 384);
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.TabIndex = 2;
+            // 
+            // btnImprimir
+            // 
+            this.btnImprimir.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnImprimir.Location = new System.Drawing.Point(670, 379);
+            this.btnImprimir.Name = "btnImprimir";
+            this.btnImprimir.Size = new System.Drawing.Size(75, 23);
+            this.btnImprimir.TabIndex = 6;
+            this.btnImprimir.Text = "Imprimir";
+            this.btnImprimir.UseVisualStyleBackColor = true;
+            this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
             // 
             // btnEliminar
             // 
@@ -102,6 +114,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.Controls.Add(this.btnCerrar);
             this.Controls.Add(this.btnGuardar);
             this.Controls.Add(this.btnEliminar);
+            this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.lblTotal);
             this.Controls.Add(this.dgvRemanente);
             this.Controls.Add(this.lblTitulo);
@@ -122,6 +135,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRemanente;
         private System.Windows.Forms.Label lblTotal;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -84,6 +86,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
                 ExceptionPolicy.HandleException(ex, "WIN");
                 throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
             }
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.FurRemanenteAnnioAnt, ImpRemAnt = _filas.Values.ToList() }.ShowDialog();
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)

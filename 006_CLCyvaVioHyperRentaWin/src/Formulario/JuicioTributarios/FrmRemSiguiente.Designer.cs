@@ -26,6 +26,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.lblTitulo = new System.Windows.Forms.Label();
             this.dgvRemanente = new System.Windows.Forms.DataGridView();
             this.lblTotal = new System.Windows.Forms.Label();
+            this.btnImprimir = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRemanente)).BeginInit();
             this.SuspendLayout();
@@ -62,6 +63,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.TabIndex = 2;
             // 
+            // btnImprimir
+            // 
+            this.btnImprimir.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnImprimir.Location = new System.Drawing.Point(992, 379);
+            this.btnImprimir.Name = "btnImprimir";
+            this.btnImprimir.Size = new System.Drawing.Size(75, 23);
+            this.btnImprimir.TabIndex = 4;
+            this.btnImprimir.Text = "Imprimir";
+            this.btnImprimir.UseVisualStyleBackColor = true;
+            this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
+            // 
             // btnCerrar
             // 
             this.btnCerrar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
@@ -77,6 +89,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
             // 
             this.ClientSize = new System.Drawing.Size(1160, 420);
             this.Controls.Add(this.btnCerrar);
+            this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.lblTotal);
             this.Controls.Add(this.dgvRemanente);
             this.Controls.Add(this.lblTitulo);
@@ -97,6 +110,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRemanente;
         private System.Windows.Forms.Label lblTotal;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnCerrar;
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
 namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
 {
@@ -17,6 +20,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
         /// Filter of FrmFur (taxpayer, partner and year); must be set before the form loads.
         /// </summary>
         public FiltroPrincFurDto InfoSocDto { get; set; }
+
+        /// <summary>
+        /// The certificates shown, which the print lists.
+        /// </summary>
+        private List<FurEnajenacionesDsoAccDto> _lista = new List<FurEnajenacionesDsoAccDto>();
 
         public FrmRemSiguiente()
         {
@@ -37,15 +45,20 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.JuicioTributarios
 
         private void FrmRemSiguiente_Load(object sender, EventArgs e)
         {
-            var lista = FurPrincipalBll.ObtineTotalAñoSiguiente(InfoSocDto);
-            foreach (var f in lista)
+            _lista = FurPrincipalBll.ObtineTotalAñoSiguiente(InfoSocDto);
+            foreach (var f in _lista)
                 dgvRemanente.Rows.Add(f.Emf_SRutEmpresaFuente, f.Modalidad, f.Concepto,
                     f.Rdt_DFechaRecepcionFondos.ToDateStr(),
                     Gen.Format(f.Rdt_DblMontoRetiroIngNoRtaAis), Gen.Format(f.Rdt_DblAccionesCompradas),
                     Gen.Format(f.Rdt_DblMontoRtaAfectaIgc), Gen.Format(f.Rdt_DblMontoRtaExentaIgc), Gen.Format(f.Rdt_DblMontoRetiroIngNoRta),
                     Gen.Format(f.DblImpto1raCcDerechoToT), Gen.Format(f.DblImpto1raCsDerechoToT));
-            lblTotal.Text = "Total remanente año siguiente: " + lista.Sum(p => p.Rdt_DblMontoRetiroIngNoRtaAis + p.Rdt_DblMontoRtaAfectaIgc.GetValueOrDefault()
+            lblTotal.Text = "Total remanente año siguiente: " + _lista.Sum(p => p.Rdt_DblMontoRetiroIngNoRtaAis + p.Rdt_DblMontoRtaAfectaIgc.GetValueOrDefault()
                 + p.Rdt_DblMontoRtaExentaIgc.GetValueOrDefault() + p.Rdt_DblMontoRetiroIngNoRta).ToString("N0");
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.FurRemanenteSigAnno, ImpRemSig = _lista }.ShowDialog();
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)

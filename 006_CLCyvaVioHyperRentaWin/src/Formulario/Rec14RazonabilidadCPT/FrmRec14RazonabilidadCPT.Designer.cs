@@ -26,6 +26,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             this.lblTitulo = new System.Windows.Forms.Label();
             this.dgvRecuadro = new System.Windows.Forms.DataGridView();
             this.lblResultado = new System.Windows.Forms.Label();
+            this.btnImprimir = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvRecuadro)).BeginInit();
@@ -62,6 +63,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             this.lblResultado.Name = "lblResultado";
             this.lblResultado.TabIndex = 2;
             // 
+            // btnImprimir
+            // 
+            this.btnImprimir.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+            this.btnImprimir.Location = new System.Drawing.Point(12, 605);
+            this.btnImprimir.Name = "btnImprimir";
+            this.btnImprimir.Size = new System.Drawing.Size(75, 23);
+            this.btnImprimir.TabIndex = 5;
+            this.btnImprimir.Text = "Imprimir";
+            this.btnImprimir.UseVisualStyleBackColor = true;
+            this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
+            // 
             // btnGuardar
             // 
             this.btnGuardar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
@@ -89,6 +101,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             this.ClientSize = new System.Drawing.Size(460, 640);
             this.Controls.Add(this.btnCerrar);
             this.Controls.Add(this.btnGuardar);
+            this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.lblResultado);
             this.Controls.Add(this.dgvRecuadro);
             this.Controls.Add(this.lblTitulo);
@@ -106,6 +119,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
         private System.Windows.Forms.Label lblTitulo;
         private System.Windows.Forms.DataGridView dgvRecuadro;
         private System.Windows.Forms.Label lblResultado;
+        private System.Windows.Forms.Button btnImprimir;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
     }

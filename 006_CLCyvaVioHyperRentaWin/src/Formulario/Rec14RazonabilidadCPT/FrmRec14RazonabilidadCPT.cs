@@ -7,6 +7,8 @@ using CL.CyvaVio.HyperRenta.Business.MicrosoftAccess;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -31,6 +33,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             { "Cod1189", (long)Recuadro12And14.Cre_Imp_Art42n2_Inc6_Lir_Dis3_Ley_21210 },
             { "Cod1190", (long)Recuadro12And14.Cre_Banco_Terceros_Exterior_Art42n2_Inc7_Lir_21210 }
         };
+
+        /// <summary>
+        /// The box as last worked out, which the print reads.
+        /// </summary>
+        private Recuadro14Dto recuadro;
 
         public FrmRec14RazonabilidadCPT()
         {
@@ -61,6 +68,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
             Guardar();
         }
 
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            new FrmImpresionGenerica { TipoImpresion = Constantes.TipoImpresion.ImpRecuadro14, Recuadro14 = new List<Recuadro14Dto> { recuadro } }.ShowDialog();
+        }
+
         private void btnCerrar_Click(object sender, EventArgs e)
         {
             Close();
@@ -76,6 +88,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Rec14RazonabilidadCPT
         /// </summary>
         private void MostrarRecuadro(Recuadro14Dto recuadro)
         {
+            this.recuadro = recuadro;
             dgvRecuadro.Rows.Clear();
             var props = typeof(Recuadro14Dto).GetProperties().Where(p => p.Name.StartsWith("Cod") && p.PropertyType == typeof(long))
                 .OrderBy(p => p.Name == "Cod645" || p.Name == "Cod646" ? 1 : 0);
