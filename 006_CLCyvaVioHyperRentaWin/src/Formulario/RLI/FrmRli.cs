@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
+using CL.CyvaVio.HyperRenta.Data;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Extension;
 using CL.CyvaVio.HyperRenta.Win.FormAutogenerado;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones;
+using CL.CyvaVio.HyperRenta.Win.Formulario.ISFUT;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -13,8 +17,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
 {
     /// <summary>
     /// Determinación RLI: the taxpayer's RLI tree on the left and, on the right, the entry screen
-    /// of the selected line. Lines with a template open that template's grid; imputable lines
-    /// without one take their amount directly.
+    /// of the selected line. Lines with a template open that template's screen; imputable lines
+    /// without one take their amount directly. Only the lines of the RLI entry configuration
+    /// (FrmConfigIngresoRLI) are offered for entry.
     /// </summary>
     public partial class FrmRli : FormBase
     {
@@ -27,6 +32,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         /// Template screen embedded on the right, if the current line has one.
         /// </summary>
         private Form _frmDetalle;
+
+        /// <summary>
+        /// Lines (Est_Id) the company's RLI entry configuration offers for entry; null until the
+        /// configuration is read on load.
+        /// </summary>
+        private List<int> _idsIngreso;
 
         public FrmRli()
         {
@@ -41,6 +52,10 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         {
             lblTitulo.Text = "Determinación RLI - Régimen " + VarGlobal.TipoRegimenContribuyente;
             ucTreeViewMenu1.RefreshMontoArbol(Constantes.GetTipoEstructura());
+            // The company keeps either the configuration suggested for its regime or its own.
+            _idsIngreso = ConfigRliDal.GetConfigRliEmpresa() == ConfigRli.PROPIA.ToString()
+                ? ConfigRliDal.GetLstIdsNodosConfigPropia()
+                : ConfigRliDal.GetLstIdsNodosConfigSugerida();
         }
 
         private void FrmRli_FormClosed(object sender, FormClosedEventArgs e)
@@ -108,6 +123,12 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
                 case Constantes.TipoPlantilla.AGA_NR_NASIG: return new FrmAGANRNASIG { ContextoFrm = contexto };
                 case Constantes.TipoPlantilla.AGA_NR_NASIG_RE: return new FrmAGANRNASIGRE { ContextoFrm = contexto };
                 case Constantes.TipoPlantilla.FrmReajustePPM: return new FrmReajustePPM { ContextoFrm = contexto };
+                case Constantes.TipoPlantilla.DONACIONES: return new FrmDon14D3();
+                case Constantes.TipoPlantilla.ISFUT: return new FrmISFUT();
+                case Constantes.TipoPlantilla.FrmPPUA_14D: return new FrmPPUA();
+                case Constantes.TipoPlantilla.AGP_PROV_R_PAG_MODAL:
+                case Constantes.TipoPlantilla.AGP_PROV_R_PAG_ESPECIAL: return new FrmAGPPROVRPAG { ContextoFrm = contexto };
+                case Constantes.TipoPlantilla.PERDIDA_ARRASTRE: return new FrmPerdidaArrastre { ContextoFrm = contexto };
                 default: return null;
             }
         }
@@ -124,7 +145,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             _nodoActual = nodo;
             lblNodo.Text = nodo.Descripcion;
 
-            var frm = nodo.Imputable ? CrearFormularioPlantilla(nodo) : null;
+            // Lines outside the entry configuration are shown like group lines: amount only.
+            bool ingreso = nodo.Imputable && (_idsIngreso == null || _idsIngreso.Contains(nodo.Id));
+            var frm = ingreso ? CrearFormularioPlantilla(nodo) : null;
             if (frm != null)
             {
                 pnlMonto.Visible = false;
@@ -144,12 +167,15 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
 
             // A line without a screen of its own shows its amount; only imputable lines without
             // a template take a direct amount.
-            bool editable = nodo.Imputable && !nodo.IdPlantilla.HasValue;
+            bool editable = ingreso && !nodo.IdPlantilla.HasValue;
             pnlMonto.Visible = true;
             txtMonto.Text = Gen.Format(nodo.MontoTotalAcum);
             txtMonto.ReadOnly = !editable;
             btnGuardarMonto.Visible = editable;
-            lblAyuda.Text = editable ? "Ingrese el monto de la línea." : nodo.Imputable ? "El monto de esta línea se calcula en su plantilla." : "Línea agrupadora: su monto es la suma de sus líneas.";
+            lblAyuda.Text = editable ? "Ingrese el monto de la línea."
+                : ingreso ? "El monto de esta línea se calcula en su plantilla."
+                : nodo.Imputable ? "La configuración de ingreso de la RLI no ofrece esta línea para ingreso."
+                : "Línea agrupadora: su monto es la suma de sus líneas.";
         }
 
         /// <summary>

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using CL.CyvaVio.HyperRenta.CrossCutting;
+using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Win.FormAutogenerado;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Donaciones;
+using CL.CyvaVio.HyperRenta.Win.Formulario.ISFUT;
+using CL.CyvaVio.HyperRenta.Win.Formulario.RLI;
+using Xunit;
+
+namespace HyperRenta.Tests
+{
+    /// <summary>
+    /// Determinación RLI as FrmMenu opens it: the screen each line template gets, the template
+    /// screens of provisioned expenses and carried-forward loss saving through their Bll, and the
+    /// RLI entry configuration limiting the lines offered for entry.
+    /// </summary>
+    [Collection("WinForms")]
+    public class RliTests
+    {
+        private static EstructuraDto Linea(int id, int? idPlantilla = null)
+        {
+            return new EstructuraDto { Id = id, IdEstructuraContrib = 100 + id, IdPlantilla = idPlantilla, Imputable = true, Descripcion = "Línea " + id };
+        }
+
+        private static Form Plantilla(int idPlantilla)
+        {
+            return (Form)typeof(FrmRli).GetMethod("CrearFormularioPlantilla", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Linea(10, idPlantilla) });
+        }
+
+        [Fact]
+        public void Plantillas_CadaTipoAbreSuPantalla()
+        {
+            Pantalla8.Contexto("14 D3");
+            var esperado = new Dictionary<int, Type>
+            {
+                { 7, typeof(FrmDon14D3) }, { 22, typeof(FrmISFUT) }, { 33, typeof(FrmPPUA) },
+                { 13, typeof(FrmAGPPROVRPAG) }, { 23, typeof(FrmAGPPROVRPAG) }, { 29, typeof(FrmPerdidaArrastre) }
+            };
+            foreach (var par in esperado)
+                using (var frm = Plantilla(par.Key))
+                    Assert.IsType(par.Value, frm);
+
+            // Another template (12, GRP_R_ASIG_CONSULTA) keeps the read-only amount.
+            using (var rli = new FrmRli())
+            {
+                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(10, 12));
+                Assert.True(Pantalla8.Control<TextBox>(rli, "txtMonto").ReadOnly);
+                Assert.False(Pantalla8.Control<Button>(rli, "btnGuardarMonto").Visible);
+            }
+        }
+
+        [Fact]
+        public void GastosProvisionadosYPerdida_GuardanPorSuBll()
+        {
+            Pantalla8.Contexto();
+            using (var gastos = Plantilla(13))
+            {
+                var dgv = Pantalla8.Control<DataGridView>(gastos, "dgvGastos");
+                dgv.Rows.Add(0, "2021", "Honorarios auditoría", "500.000", "15/03/2022", "450.000", "459.900");
+                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "Guardar")));
+                Assert.IsType<SelnoRixException>(error.InnerException);
+                Assert.Contains("GastosProvisionadosBll.GuardarGastoProvisionados", error.InnerException.StackTrace);
+            }
+            using (var perdida = Plantilla(29))
+            {
+                Pantalla8.Control<TextBox>(perdida, "txtMontoNominal").Text = "1.000.000";
+                Pantalla8.Control<TextBox>(perdida, "txtMontoActualizado").Text = "1.066.000";
+                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(perdida, "Guardar")));
+                Assert.IsType<SelnoRixException>(error.InnerException);
+                Assert.Contains("PerdidaTribArrBll.GuardarPerdidaTribArr", error.InnerException.StackTrace);
+            }
+        }
+
+        [Fact]
+        public void ConfigIngreso_SoloLasLineasConfiguradasSeOfrecen()
+        {
+            Pantalla8.Contexto();
+            using (var rli = new FrmRli())
+            {
+                // What ConfigRliDal returns on load: line 10 only.
+                typeof(FrmRli).GetField("_idsIngreso", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rli, new List<int> { 10 });
+                var monto = Pantalla8.Control<TextBox>(rli, "txtMonto");
+
+                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(10));
+                Assert.False(monto.ReadOnly);
+
+                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(11));
+                Assert.True(monto.ReadOnly);
+
+                // A template line outside the configuration opens no template screen.
+                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(12, 29));
+                Assert.Null(typeof(FrmRli).GetField("_frmDetalle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rli));
+                Assert.True(monto.ReadOnly);
+            }
+        }
+    }
+}
