@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.Business;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
+using CL.CyvaVio.HyperRenta.Util.DrareNor;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -12,12 +14,14 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
 {
     /// <summary>
     /// IDPC e imputación de créditos: the tax and credit tree of the taxpayer. Selecting a leaf
-    /// opens its amount entry (FrmIngresoCredImpGen) on the right, which saves through
-    /// CreditoImpuestoBll and then refreshes this tree.
+    /// opens its entry on the right: the free-zone branches, the property-tax payments or the
+    /// credits on dividends and withdrawals received for their nodes, the single amount
+    /// (FrmIngresoCredImpGen) for the others. Each saves through its Bll and then refreshes this
+    /// tree.
     /// </summary>
     public partial class FrmCreditoImpuesto : FormBase
     {
-        private FrmIngresoCredImpGen _frmIngreso;
+        private Extension.FormPanel _frmIngreso;
 
         public FrmCreditoImpuesto()
         {
@@ -58,6 +62,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                 ExceptionPolicy.HandleException(ex, "WIN");
                 throw new SelnoRixException(ex.Message, ex, "WIN", ResourceSelnoRix.ErrorGenerico);
             }
+        }
+
+        private void btnImprimir_Click(object sender, EventArgs e)
+        {
+            Ejecutar(() => Imprimir(CreditoImpuestoBll.ObtenerCtlRemanenteImpCreditos()));
         }
 
         #endregion
@@ -132,8 +141,44 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
             }
             if (dto == null || !dto.NodoHoja) return;
 
-            _frmIngreso = new FrmIngresoCredImpGen { ContextoFrm = dto };
+            _frmIngreso = CrearIngreso(dto);
             _frmIngreso.MostrarEn(pnlIngreso);
+        }
+
+        /// <summary>
+        /// The entry of a leaf. No constant of the code names the tree's template ids
+        /// (Aci_IdPlantilla), so the leaves are told by the nodes their savers write:
+        /// GuardarZonaFranca the free-zone RLI (10) and its credit (31),
+        /// GuardarContribucionBienesRaices node 26, and GuardarCredRetDivRecibidos the structure
+        /// line node 37 is read from.
+        /// </summary>
+        private static Extension.FormPanel CrearIngreso(CreditosIngDto dto)
+        {
+            switch ((Constantes.NodoCredIdpc)dto.Id)
+            {
+                case Constantes.NodoCredIdpc.RLIZonaFranca:
+                case Constantes.NodoCredIdpc.CredRtaZonasFrancas:
+                    return new FrmCredZonaFranca { ContextoFrm = dto };
+                case Constantes.NodoCredIdpc.ContribucionesBienesRaices:
+                    return new FrmCredBienesRaices { ContextoFrm = dto };
+                case Constantes.NodoCredIdpc.CredIPELetraAC:
+                    return new FrmCredRetDivRecibidos { ContextoFrm = dto };
+                default:
+                    return new FrmIngresoCredImpGen { ContextoFrm = dto };
+            }
+        }
+
+        /// <summary>
+        /// The print of the credits against the first-category tax: the remainder control rows.
+        /// </summary>
+        private void Imprimir(List<CtlRemanenteImpCredDto> lista)
+        {
+            var frm = new FrmImpresionGenerica
+            {
+                TipoImpresion = Constantes.TipoImpresion.CreditosContraImpuestoPrimeraCategoria,
+                InfRemImpCred = lista
+            };
+            frm.ShowDialog();
         }
 
         #endregion
