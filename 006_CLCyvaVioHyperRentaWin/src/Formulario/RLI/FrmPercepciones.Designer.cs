@@ -34,6 +34,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             btnAgregar = new System.Windows.Forms.Button();
             btnEliminar = new System.Windows.Forms.Button();
             btnCargarContribuyentes = new System.Windows.Forms.Button();
+            btnVerInforme = new System.Windows.Forms.Button();
             btnGuardar = new System.Windows.Forms.Button();
             btnCerrar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)dgv).BeginInit();
@@ -61,6 +62,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             dgv.Size = new System.Drawing.Size(1076, 380);
             dgv.Name = "dgv";
             dgv.TabIndex = 1;
+            dgv.CellEndEdit += dgv_CellEndEdit;
             // 
             // lblCredTermGiro
             // 
@@ -104,6 +106,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             btnCargarContribuyentes.Name = "btnCargarContribuyentes";
             btnCargarContribuyentes.TabIndex = 5;
             // 
+            // btnVerInforme
+            // 
+            btnVerInforme.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            btnVerInforme.Location = new System.Drawing.Point(845, 445);
+            btnVerInforme.Size = new System.Drawing.Size(75, 23);
+            btnVerInforme.Text = "Ver Informe";
+            btnVerInforme.UseVisualStyleBackColor = true;
+            btnVerInforme.Click += btnVerInforme_Click;
+            btnVerInforme.Name = "btnVerInforme";
+            btnVerInforme.TabIndex = 8;
+            // 
             // btnGuardar
             // 
             btnGuardar.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
@@ -133,6 +146,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             ClientSize = new System.Drawing.Size(1100, 480);
             Controls.Add(btnCerrar);
             Controls.Add(btnGuardar);
+            Controls.Add(btnVerInforme);
             Controls.Add(btnCargarContribuyentes);
             Controls.Add(btnEliminar);
             Controls.Add(btnAgregar);
@@ -157,6 +171,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         private System.Windows.Forms.Button btnAgregar;
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnCargarContribuyentes;
+        private System.Windows.Forms.Button btnVerInforme;
         private System.Windows.Forms.Button btnGuardar;
         private System.Windows.Forms.Button btnCerrar;
     }

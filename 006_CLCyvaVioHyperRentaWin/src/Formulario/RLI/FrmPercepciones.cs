@@ -8,6 +8,7 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Util.DrareNor;
 using CL.CyvaVio.HyperRenta.Win.Funciones;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 using CL.CyvaVio.HyperRenta.Win.GlobalResources;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -23,26 +24,46 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         #region Atributos
 
         /// <summary>
-        /// Amount columns shown, by PercepcionDto property, with their headers.
+        /// Amount columns shown, by PercepcionDto property, with their headers: every amount the
+        /// Business layer reads; the Ppua amounts are worked out by AutomatizacionBll.CalculoPpua.
         /// </summary>
         private static readonly string[,] Montos =
         {
             { "AfecCredAnio", "Afecto IGC/IA con crédito" },
+            { "AfecCredAnioAnt", "Afecto IGC/IA con crédito años anteriores" },
+            { "AfecIdpcVol", "Afecto IGC/IA con crédito IDPC voluntario" },
             { "AfecSinCred", "Afecto IGC/IA sin crédito" },
             { "RtaEx", "Rentas exentas" },
             { "IngNoRta", "Ingresos no renta" },
+            { "IngRtaPerc", "Rentas percibidas" },
+            { "IngRtaAtribRap", "Rentas atribuidas RAP" },
+            { "IngRtaAtribIsfut", "Rentas con ISFUT" },
+            { "ExeDisDespro", "Exceso distribuciones desproporcionadas" },
+            { "Ren1983AfecISFUT", "Rentas hasta el 31.12.1983 o afectas ISFUT" },
+            { "RenExeIGC", "Rentas exentas de IGC" },
             { "SacNsrSinDev", "Crédito no sujeto a restitución sin dev." },
             { "SacNsrConDev", "Crédito no sujeto a restitución con dev." },
+            { "NoSujetoSDDev", "Crédito no sujeto a restitución desde 2020 sin dev." },
+            { "NoSujetoCDDev", "Crédito no sujeto a restitución desde 2020 con dev." },
             { "SacSrSinDev", "Crédito sujeto a restitución sin dev." },
             { "SacSrConDev", "Crédito sujeto a restitución con dev." },
             { "SacCredIpe", "Crédito IPE" },
+            { "SacAnioAntSinDev", "Crédito años anteriores sin dev." },
+            { "SacAnioAntConDev", "Crédito años anteriores con dev." },
+            { "SacAnioAntCredIpe", "Crédito IPE años anteriores" },
+            { "SacCredImpTasaAdic", "Crédito impuesto tasa adicional" },
+            { "CredRX2017SujetoSDDev", "Crédito RX desde 2017 sujeto a restitución sin dev." },
+            { "CredRX2017SujetoCDDev", "Crédito RX desde 2017 sujeto a restitución con dev." },
+            { "CredRX2016SDDev", "Crédito RX hasta 2016 sin dev." },
+            { "CredRX2016CDDev", "Crédito RX hasta 2016 con dev." },
             { "DevCapital", "Devolución de capital" }
         };
 
-        private static readonly List<ComboBoxItem> Regimenes = new List<ComboBoxItem>
-        {
-            new ComboBoxItem(1, "14 A"), new ComboBoxItem(2, "14 D3"), new ComboBoxItem(3, "14 D8")
-        };
+        /// <summary>
+        /// Suggested credit of each source-company regime (ShrT_Configuracion, saved by
+        /// FrmConfigPercep), applied to the certificates entered by hand.
+        /// </summary>
+        private ConfigDto _config;
 
         /// <summary>
         /// Ids of stored certificates removed from the grid, deleted on the next save.
@@ -60,7 +81,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
                 Gen.DgvCalCol(90, "Fecha", "Fecha", new DgvCalColTag("01-01-2022", "31-12-2022"), false, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(80, "N° Certificado", "NumCertificado", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(100, "RUT Empresa", "RutEmpresa", new DgvTxtColTag("numRut"), false, Gen.GetStyle("right")),
-                Gen.DgvCbbCol(80, "Régimen", "TipoRegimenEmpresa", false, "Value", "Text", Regimenes, Gen.GetStyle("left")),
+                Gen.DgvCbbCol(80, "Régimen", "TipoRegimenEmpresa", false, "Value", "Text", new List<ComboBoxItem>(), Gen.GetStyle("left")),
                 Gen.DgvCbbCol(150, "Contabilización", "TipoContabilizacion", false, "Value", "Text", new List<ComboBoxItem>(), Gen.GetStyle("left")));
             for (int i = 0; i < Montos.GetLength(0); i++)
                 dgv.Columns.Add(Gen.DgvTxtCol(110, Montos[i, 1], Montos[i, 0], new DgvTxtColTag("numero"), false, Gen.GetStyle("right")));
@@ -75,9 +96,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             Program.EventosComunes.DataGridView_SetEventosGenericos(dgv);
             Ejecutar(() =>
             {
+                ((DataGridViewComboBoxColumn)dgv.Columns["TipoRegimenEmpresa"]).DataSource =
+                    ParametroBll.ObtenerParametro((int)Constantes.TablaParametros.RegimenEmpFuente, null)
+                                .Select(p => new ComboBoxItem(p.ParRegistro.GetValueOrDefault(), p.ParGlosaLarga)).ToList();
                 ((DataGridViewComboBoxColumn)dgv.Columns["TipoContabilizacion"]).DataSource =
                     ParametroBll.ObtenerParametro((int)Constantes.TablaParametros.ContaPercep, null)
                                 .Select(p => new ComboBoxItem(p.ParRegistro.GetValueOrDefault(), p.ParGlosaLarga)).ToList();
+                _config = ParametroBll.ObtenerConfiguracion();
                 LimpiarFormulario();
                 RefreshGrilla();
                 RefreshMontoCredTerm();
@@ -104,6 +129,36 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
             var dto = row.Tag as PercepcionDto;
             if (dto != null && dto.Id != 0) _idFilasEliminadas.Add(dto.Id);
             dgv.Rows.RemoveAt(row.Index);
+        }
+
+        /// <summary>
+        /// On a certificate entered by hand, an amount affected with credit of a company of
+        /// regime A or B, once typed, takes the cursor to the credit column configured for it.
+        /// </summary>
+        private void dgv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridViewRow row = dgv.Rows[e.RowIndex];
+            var dto = row.Tag as PercepcionDto;
+            if (dto == null || dto.Id != 0) return;
+
+            int? codigo = CreditoSugerido(dgv.Columns[e.ColumnIndex].Name, Convert.ToInt32(row.Cells["TipoRegimenEmpresa"].Value));
+            if (codigo == null || codigo == (int)Constantes.ConfigPercepciones.SinPropuesta || Gen.GetNum(row.Cells[e.ColumnIndex].Value) <= 0) return;
+            string columna = ((Constantes.MapeoNodoPercepcion)codigo).ToString();
+            if (!dgv.Columns.Contains(columna)) return;
+
+            DataGridViewCell celda = row.Cells[columna];
+            celda.ToolTipText = "Crédito sugerido";
+            BeginInvoke((Action)(() => dgv.CurrentCell = celda));
+        }
+
+        private void btnVerInforme_Click(object sender, EventArgs e)
+        {
+            var frm = new FrmImpresionGenerica
+            {
+                TipoImpresion = Constantes.TipoImpresion.ImpPercepciones,
+                ImpPercepciones = dgv.Rows.Cast<DataGridViewRow>().Select(r => (PercepcionDto)r.Tag).ToList()
+            };
+            frm.ShowDialog();
         }
 
         private void btnGuardar_Click(object sender, EventArgs e)
@@ -169,6 +224,23 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
         #endregion
 
         #region Metodos
+
+        /// <summary>
+        /// Code of the credit suggested for an amount affected with credit (from 01.01.2017, up to
+        /// 31.12.2016, IDPC voluntario) of a company of regime A or B; null for any other.
+        /// </summary>
+        private int? CreditoSugerido(string columna, int regimen)
+        {
+            bool regA = regimen == (int)TipoRegimenUsuario.RegimenGeneralVenta;
+            if (_config == null || !regA && regimen != (int)TipoRegimenUsuario.RegimenGeneralRenta) return null;
+            switch (columna)
+            {
+                case "AfecCredAnio": return regA ? _config.CredContar01EmpFueRegA : _config.CredContar01EmpFueRegB;
+                case "AfecCredAnioAnt": return regA ? _config.CredHasta31EmpFueRegA : _config.CredHasta31EmpFueRegB;
+                case "AfecIdpcVol": return regA ? _config.CredPagVolEmpFueRegA : _config.CredPagVolEmpFueRegB;
+                default: return null;
+            }
+        }
 
         private static DateTime? LeerFecha(object valor)
         {
