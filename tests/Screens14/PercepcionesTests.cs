@@ -108,7 +108,7 @@ namespace HyperRenta.Tests
                         cerrar.Tick += (s, e) =>
                         {
                             informe = Application.OpenForms.OfType<FrmImpresionGenerica>().FirstOrDefault() ?? informe;
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is CL.CyvaVio.HyperRenta.Win.Formulario.General.FrmCargando)).ToList()) f.Close();
                         };
                         cerrar.Start();
                         ((Button)Pantalla7.Control(frm, "btnVerInforme")).PerformClick();

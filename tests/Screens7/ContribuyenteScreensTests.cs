@@ -65,7 +65,7 @@ namespace HyperRenta.Tests
             {
                 cerrar.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is FrmCargando)).ToList())
                     {
                         var texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         dialogos.Add(f.Text + "|" + (texto == null ? "" : texto.GetValue(f)));

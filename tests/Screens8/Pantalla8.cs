@@ -65,7 +65,7 @@ namespace HyperRenta.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !(f is CL.CyvaVio.HyperRenta.Win.Formulario.General.FrmCargando)).ToList())
                     {
                         var texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (texto != null) respuestas.Add(f.Text + "|" + texto.GetValue(f));

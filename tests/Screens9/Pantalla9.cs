@@ -54,6 +54,8 @@ namespace HyperRenta.Tests
 
         /// <summary>
         /// Runs the action and returns "caption|text" of each message box it raises, closing each.
+        /// The menu's loading window is none of them: it runs on a worker thread of its own and
+        /// takes itself down once cancelled.
         /// </summary>
         public static List<string> Dialogos(Action accion)
         {
@@ -62,7 +64,7 @@ namespace HyperRenta.Tests
             {
                 cerrar.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is CL.CyvaVio.HyperRenta.Win.Formulario.General.FrmCargando)).ToList())
                     {
                         var texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         dialogos.Add(f.Text + "|" + (texto == null ? "" : texto.GetValue(f)));

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
@@ -60,12 +61,19 @@ namespace HyperRenta.Tests
             Assert.IsType<FrmAcerca>(dialogos[1]);
 
             // The other menus open their screen as a window of the menu, one after the other as a
-            // user would: each screen's Shown, posted to the message queue, takes down the loading
-            // window its opening put up before the next opening puts up another.
+            // user would: each screen's Shown, which comes through the message queue once the
+            // window is up, takes down the loading window its opening put up before the next
+            // opening puts up another.
+            var cancelado = typeof(FrmCargando).GetField("_cancelado", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (string opcion in new[] { "tsmParametros", "tsmPercepciones", "tsmRtaExterna", "tsmOpeExterior", "tsmDistribucionesDesproporcionadas" })
             {
                 Opcion(barra, opcion).PerformClick();
-                Application.DoEvents();
+                for (int i = 0; i < 250 && !(bool)cancelado.GetValue(menu.FormCargando); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.True((bool)cancelado.GetValue(menu.FormCargando));
             }
             Assert.IsType<FrmParametros>(menu.FormParametros);
             Assert.IsType<FrmPercepciones>(menu.FormPercepciones);
