@@ -59,18 +59,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                 _dto.MontoPagadasAnnio = Convert.ToInt64(txtPagadasAnnio.Value.GetValueOrDefault());
                 _dto.MontoPagadasEneroAbril = Convert.ToInt64(txtPagadasEneroAbril.Value.GetValueOrDefault());
                 CreditoImpuestoBll.GuardarContribucionBienesRaices(_dto);
-                AuditoriaBll.GuardarAuditoria(new AuditoriaDto
-                {
-                    TipoModulo = (int)ConstantesAuditoria.TipoModulo.IDPC,
-                    TipoFuncionalidad = (int)ConstantesAuditoria.TipoFuncionalidad.IDPC_ContribBienesRaices,
-                    TipoAccion = (int)ConstantesAuditoria.TipoAccion.Modificar,
-                    IdUsuario = Program.UsrConectado.UsrIdUsuario,
-                    Usuario = Program.UsrConectado.UsrLogin,
-                    NodoDescripcion = ContextoFrm.Descripcion
-                });
-                MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // Reloads the tree, and with it this entry.
-                Program.FormMenu.FormCreditoImpuesto.RefreshMontoArbolAll();
+                Program.FormMenu.FormCreditoImpuesto.IngresoGuardado(this, ConstantesAuditoria.TipoModulo.IDPC, ConstantesAuditoria.TipoFuncionalidad.IDPC_ContribBienesRaices, ContextoFrm.Descripcion);
             }
             catch (SelnoRixException)
             {

@@ -95,18 +95,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                         MontoContraIf = Gen.GetNum(row.Cells["MontoContraIf"].Value)
                     });
                 MostrarLista(CredRetDivRecibidosBll.GuardarCredRetDivRecibidos(lista, _eliminados));
-                AuditoriaBll.GuardarAuditoria(new AuditoriaDto
-                {
-                    TipoModulo = (int)ConstantesAuditoria.TipoModulo.RLI,
-                    TipoFuncionalidad = (int)ConstantesAuditoria.TipoFuncionalidad.RLI_CREDRETDIVRECIB,
-                    TipoAccion = (int)ConstantesAuditoria.TipoAccion.Modificar,
-                    IdUsuario = Program.UsrConectado.UsrIdUsuario,
-                    Usuario = Program.UsrConectado.UsrLogin,
-                    NodoDescripcion = ContextoFrm.Descripcion
-                });
-                MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // Reloads the tree, and with it this entry.
-                Program.FormMenu.FormCreditoImpuesto.RefreshMontoArbolAll();
+                Program.FormMenu.FormCreditoImpuesto.IngresoGuardado(this, ConstantesAuditoria.TipoModulo.RLI, ConstantesAuditoria.TipoFuncionalidad.RLI_CREDRETDIVRECIB, ContextoFrm.Descripcion);
             }
             catch (SelnoRixException)
             {

@@ -89,18 +89,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                         Monto = Gen.GetNum(row.Cells["Monto"].Value)
                     });
                 MostrarLista(CreditoImpuestoBll.GuardarZonaFranca(lista, _eliminados, Constantes.GetTasaSegunTipoRegimen()));
-                AuditoriaBll.GuardarAuditoria(new AuditoriaDto
-                {
-                    TipoModulo = (int)ConstantesAuditoria.TipoModulo.IDPC,
-                    TipoFuncionalidad = (int)ConstantesAuditoria.TipoFuncionalidad.IDPC_IngresoZonaFranca,
-                    TipoAccion = (int)ConstantesAuditoria.TipoAccion.Modificar,
-                    IdUsuario = Program.UsrConectado.UsrIdUsuario,
-                    Usuario = Program.UsrConectado.UsrLogin,
-                    NodoDescripcion = ContextoFrm.Descripcion
-                });
-                MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // Reloads the tree, and with it this entry.
-                Program.FormMenu.FormCreditoImpuesto.RefreshMontoArbolAll();
+                Program.FormMenu.FormCreditoImpuesto.IngresoGuardado(this, ConstantesAuditoria.TipoModulo.IDPC, ConstantesAuditoria.TipoFuncionalidad.IDPC_IngresoZonaFranca, ContextoFrm.Descripcion);
             }
             catch (SelnoRixException)
             {

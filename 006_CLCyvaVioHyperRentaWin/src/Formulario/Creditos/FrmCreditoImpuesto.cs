@@ -169,6 +169,25 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
         }
 
         /// <summary>
+        /// After an entry saved its leaf: the audit entry of its functionality, the success message
+        /// and the tree reloaded, and with it the entry.
+        /// </summary>
+        internal void IngresoGuardado(Form ingreso, ConstantesAuditoria.TipoModulo modulo, ConstantesAuditoria.TipoFuncionalidad funcionalidad, string nodo)
+        {
+            AuditoriaBll.GuardarAuditoria(new AuditoriaDto
+            {
+                TipoModulo = (int)modulo,
+                TipoFuncionalidad = (int)funcionalidad,
+                TipoAccion = (int)ConstantesAuditoria.TipoAccion.Modificar,
+                IdUsuario = Program.UsrConectado.UsrIdUsuario,
+                Usuario = Program.UsrConectado.UsrLogin,
+                NodoDescripcion = nodo
+            });
+            MessageBox.Show(ingreso, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            RefreshMontoArbolAll();
+        }
+
+        /// <summary>
         /// The print of the credits against the first-category tax: the remainder control rows.
         /// </summary>
         private void Imprimir(List<CtlRemanenteImpCredDto> lista)
