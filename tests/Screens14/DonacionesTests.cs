@@ -56,30 +56,12 @@ namespace HyperRenta.Tests
         {
             Pantalla8.Contexto("14 D3");
             var fila = new DonacionDetalleDto { Fecha = new DateTime(2022, 6, 30), MontoGastoAceptado = 100000 };
-            var anterior = Program.FormMenu;
-            FrmImpresionGenerica impresion = null;
-            try
+            FrmImpresionGenerica impresion;
+            using (var frm = new FrmDon14D3())
             {
-                using (Program.FormMenu = new FrmMenu())
-                using (var frm = new FrmDon14D3())
-                using (var cerrar = new Timer { Interval = 200 })
-                {
-                    Pantalla8.Llamar(frm, "MostrarDetalle", new List<DonacionDetalleDto> { fila });
-                    cerrar.Tick += (s, e) =>
-                    {
-                        impresion = Application.OpenForms.OfType<FrmImpresionGenerica>().FirstOrDefault() ?? impresion;
-                        impresion?.Close();
-                    };
-                    cerrar.Start();
-
-                    Pantalla8.Llamar(frm, "btnVerInforme_Click", null, EventArgs.Empty);
-                }
+                Pantalla8.Llamar(frm, "MostrarDetalle", new List<DonacionDetalleDto> { fila });
+                impresion = Pantalla8.Imprimir(frm, "btnVerInforme_Click");
             }
-            finally
-            {
-                Program.FormMenu = anterior;
-            }
-            impresion.Dispose();
 
             Assert.Equal(Constantes.TipoImpresion.ImpDetDon, impresion.TipoImpresion);
             Assert.Same(fila, impresion.ImpDetDon.Single());

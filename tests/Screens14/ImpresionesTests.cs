@@ -48,20 +48,20 @@ namespace HyperRenta.Tests
                 Pantalla8.Llamar(rec14, "MostrarRecuadro", recuadro14);
                 Campo(renfe, "_calculo", calculo);
 
-                var impresion = Imprimir(rentas);
+                var impresion = Pantalla8.Imprimir(rentas);
                 Assert.Equal(Constantes.TipoImpresion.RentasAfectasImpuestosFinales, impresion.TipoImpresion);
                 Assert.Same(datos, impresion.RentasAfectasDatosGen.Single());
                 Assert.Same(grilla, impresion.RentasAfectasDatosGrilla);
 
-                impresion = Imprimir(fur9);
+                impresion = Pantalla8.Imprimir(fur9);
                 Assert.Equal(Constantes.TipoImpresion.ImpRecuadro9FUR, impresion.TipoImpresion);
                 Assert.Same(recuadro9, impresion.Recuadro9.Single());
 
-                impresion = Imprimir(rec14);
+                impresion = Pantalla8.Imprimir(rec14);
                 Assert.Equal(Constantes.TipoImpresion.ImpRecuadro14, impresion.TipoImpresion);
                 Assert.Same(recuadro14, impresion.Recuadro14.Single());
 
-                impresion = Imprimir(renfe);
+                impresion = Pantalla8.Imprimir(renfe);
                 Assert.Equal(Constantes.TipoImpresion.Renfe, impresion.TipoImpresion);
                 Assert.Same(calculo, impresion.ImpCalcRenfe.Single());
             }
@@ -76,7 +76,7 @@ namespace HyperRenta.Tests
                 var detalle = new List<TermGiro14D8Dtodetalle> { new TermGiro14D8Dtodetalle { Nombre = "SOCIO A", Por = 100, Renta = 1000000 } };
                 Campo(frm, "_detalle", detalle);
 
-                var impresion = Imprimir(frm, "btnImprimirDetalle_Click");
+                var impresion = Pantalla8.Imprimir(frm, "btnImprimirDetalle_Click");
 
                 Assert.Equal(Constantes.TipoImpresion.CantidadesDistribuidasDetalle, impresion.TipoImpresion);
                 Assert.Same(detalle, impresion.GlbLista14D8Detalle);
@@ -110,39 +110,6 @@ namespace HyperRenta.Tests
         private static void Campo(object form, string nombre, object valor)
         {
             form.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, valor);
-        }
-
-        /// <summary>
-        /// Runs a screen's print action, with the menu up, and returns the print window it opened,
-        /// closed once it is on view.
-        /// </summary>
-        private static FrmImpresionGenerica Imprimir(Form pantalla, string accion = "btnImprimir_Click")
-        {
-            var anterior = Program.FormMenu;
-            FrmImpresionGenerica impresion = null;
-            try
-            {
-                using (Program.FormMenu = new FrmMenu())
-                using (var cerrar = new Timer { Interval = 200 })
-                {
-                    cerrar.Tick += (s, e) =>
-                    {
-                        foreach (var f in Application.OpenForms.OfType<FrmImpresionGenerica>().Where(f => f.Visible).ToList())
-                        {
-                            impresion = f;
-                            f.Close();
-                        }
-                    };
-                    cerrar.Start();
-                    Pantalla8.Llamar(pantalla, accion, null, EventArgs.Empty);
-                }
-            }
-            finally
-            {
-                Program.FormMenu = anterior;
-            }
-            impresion.Dispose();
-            return impresion;
         }
     }
 }

@@ -94,33 +94,13 @@ namespace HyperRenta.Tests
         {
             InicioPrograma.DetrasDeLicencia();
             Pantalla7.Contexto();
-            var anterior = Program.FormMenu;
-            try
+            using (var frm = Pantalla7.Abrir(new FrmPercepciones()))
             {
-                using (Program.FormMenu = new FrmMenu())
-                using (var frm = Pantalla7.Abrir(new FrmPercepciones()))
-                {
-                    var dto = (PercepcionDto)FilaManual(frm).Tag;
-                    FrmImpresionGenerica informe = null;
-                    using (var cerrar = new Timer { Interval = 200 })
-                    {
-                        // The print's own load stops at SQL Server; the dialog is noted and closed.
-                        cerrar.Tick += (s, e) =>
-                        {
-                            informe = Application.OpenForms.OfType<FrmImpresionGenerica>().FirstOrDefault() ?? informe;
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is CL.CyvaVio.HyperRenta.Win.Formulario.General.FrmCargando)).ToList()) f.Close();
-                        };
-                        cerrar.Start();
-                        ((Button)Pantalla7.Control(frm, "btnVerInforme")).PerformClick();
-                    }
+                var dto = (PercepcionDto)FilaManual(frm).Tag;
+                var informe = Pantalla8.Imprimir(frm, "btnVerInforme_Click");
 
-                    Assert.Equal(Constantes.TipoImpresion.ImpPercepciones, informe.TipoImpresion);
-                    Assert.Same(dto, Assert.Single(informe.ImpPercepciones));
-                }
-            }
-            finally
-            {
-                Program.FormMenu = anterior;
+                Assert.Equal(Constantes.TipoImpresion.ImpPercepciones, informe.TipoImpresion);
+                Assert.Same(dto, Assert.Single(informe.ImpPercepciones));
             }
         }
     }

@@ -9,6 +9,7 @@ using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.Contexto;
 using CL.CyvaVio.HyperRenta.Win;
+using CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones;
 
 namespace HyperRenta.Tests
 {
@@ -91,6 +92,39 @@ namespace HyperRenta.Tests
                 yield return h;
                 foreach (var n in Todos(h)) yield return n;
             }
+        }
+
+        /// <summary>
+        /// Runs a screen's print action, with the menu up, and returns the print window it opened,
+        /// closed once it is on view.
+        /// </summary>
+        public static FrmImpresionGenerica Imprimir(Form pantalla, string accion = "btnImprimir_Click")
+        {
+            var anterior = Program.FormMenu;
+            FrmImpresionGenerica impresion = null;
+            try
+            {
+                using (Program.FormMenu = new FrmMenu())
+                using (var cerrar = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    cerrar.Tick += (s, e) =>
+                    {
+                        foreach (var f in Application.OpenForms.OfType<FrmImpresionGenerica>().Where(f => f.Visible).ToList())
+                        {
+                            impresion = f;
+                            f.Close();
+                        }
+                    };
+                    cerrar.Start();
+                    Llamar(pantalla, accion, null, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                Program.FormMenu = anterior;
+            }
+            impresion.Dispose();
+            return impresion;
         }
     }
 }
