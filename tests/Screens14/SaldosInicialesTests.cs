@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using CL.CyvaVio.HyperRenta.CrossCutting;
 using CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales;
 using Xunit;
 
@@ -21,6 +22,32 @@ namespace HyperRenta.Tests
                 Pantalla7.Grilla(frm, "dgvRegimenTrans").Rows[1].Cells["CreditoIDPCsinrestitucion"].Value = "-100";
                 Assert.Equal(new[] { "Advertencia!|Fila 2: El saldo de un crédito no puede ser negativo." }, Pantalla7.Clic(frm, "btnGuardar"));
                 Assert.Equal("tabRegimenTrans", ((TabControl)Pantalla7.Control(frm, "tbcSaldos")).SelectedTab.Name);
+            }
+        }
+
+        [Fact]
+        public void SaldoInicial_En14GNoOfreceElIngresoDiferidoLey21210()
+        {
+            // Its saver writes an RLI line 14 G does not have.
+            Pantalla7.Contexto("14 G");
+            using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
+                Assert.DoesNotContain("Ingreso diferido Ley 21.210", Pestanas(frm));
+        }
+
+        [Fact]
+        public void SaldoInicial_GuardaSoloLoEditadoYEliminaCadaPestana()
+        {
+            Pantalla7.Contexto("14 A");
+            using (var frm = Pantalla7.Abrir(new FrmSaldoInicial(false)))
+            {
+                // Only the 14 ter balances were edited: theirs is the first write, stopped at SQL Server.
+                Pantalla7.Grilla(frm, "dgvRegimenTrans").Rows[1].Cells["UtilidadBruta"].Value = "1000";
+                var error = Assert.Throws<SelnoRixException>(() => Pantalla8.Responder(() => ((Button)Pantalla7.Control(frm, "btnGuardar")).PerformClick()));
+                Assert.Contains("SaldoRegimenTransDal.GuardarSaldoRegimenTrans", error.ToString());
+
+                // Eliminar clears the other tabs first, from the Ley 21.210 rows stored.
+                error = Assert.Throws<SelnoRixException>(() => Pantalla8.Responder(() => ((Button)Pantalla7.Control(frm, "btnEliminar")).PerformClick()));
+                Assert.Contains("Saldo14TransitorioDal.ObtenerSaldo14Transitorio", error.ToString());
             }
         }
 

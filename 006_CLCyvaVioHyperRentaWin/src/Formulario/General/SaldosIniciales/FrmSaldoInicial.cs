@@ -108,6 +108,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
         /// </summary>
         private readonly bool _cargaAnioAnterior;
 
+        /// <summary>
+        /// Grids changed since they were shown or saved; a save runs only their savers.
+        /// </summary>
+        private readonly HashSet<DataGridView> _editadas = new HashSet<DataGridView>();
+
         #endregion
 
         #region Constructor
@@ -124,6 +129,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
             // F22 box 7 takes article 14 when no article was stored.
             cmbArticulo.Items.AddRange(new object[] { "14", "15" });
             cmbArticulo.SelectedIndex = 0;
+            // The Ley 21.210 saver writes RLI line Ingresodiferidocambioregimen under 14 A and 14 G;
+            // where the regime has no such line (14 G) its rows are not offered, so not saved.
+            if (VarGlobal.TipoRegimenContribuyente.In("14 A", "14 G") && Constantes.GetNodo(VarGlobal.TipoRegimenContribuyente, "Ingresodiferidocambioregimen") == 0)
+                tbcSaldos.TabPages.Remove(tab14Transitorio);
+            foreach (var grilla in new[] { dgv, dgv14Transitorio, dgvRegimenTrans, dgvSemiIntegrado, dgvRentaAtribuida })
+                grilla.CellValueChanged += (s, e) => _editadas.Add((DataGridView)s);
+            cmbArticulo.SelectedIndexChanged += (s, e) => _editadas.Add(dgv14Transitorio);
         }
 
         #endregion
@@ -142,6 +154,9 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
                 MostrarSaldosRegimenTrans(SaldoRegimenTransBll.ObtenerSaldoRegimenTransDto());
                 MostrarSaldos(dgvSemiIntegrado, SaldoSemiIntegradoBll.ObtenerSaldoSemiIntegrado());
                 MostrarSaldos(dgvRentaAtribuida, SaldoRentaAtribuidaBll.ObtenerSaldoRentaAtribuida());
+                // Shown as stored; the previous year's balances are kept only by a save.
+                _editadas.Clear();
+                if (_cargaAnioAnterior) _editadas.Add(dgv);
             });
         }
 
@@ -165,9 +180,19 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
                 return;
             Ejecutar(() =>
             {
+                // The attributed-income balances have no delete and stay as they are.
+                foreach (var saldo in Saldo14TransitorioBll.ObtenerSaldo14TransitorioDto())
+                    Saldo14TransitorioBll.EliminarSaldo14TransitorioDto((int)saldo.Tra_id14Tra);
+                foreach (var saldo in SaldoRegimenTransBll.ObtenerSaldoRegimenTransDto())
+                    SaldoRegimenTransBll.EliminarSaldoRegimenTransDto((int)saldo.Regtra_idRegTra);
+                SaldoSemiIntegradoBll.EliminarSaldoSemiIntegrado();
                 SaldoInicialBll.EliminarSaldosIniciales();
                 Auditar(ConstantesAuditoria.TipoAccion.Eliminar);
                 MostrarSaldos(new SaldoInicialBaseDto());
+                MostrarSaldos14Transitorio(new List<Saldo14TransitorioDto>());
+                MostrarSaldosRegimenTrans(new List<SaldoRegimenTransDto>());
+                MostrarSaldos(dgvSemiIntegrado, new SaldoSemiIntegradoDto());
+                _editadas.RemoveWhere(grilla => grilla != dgvRentaAtribuida);
             });
         }
 
@@ -350,14 +375,22 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General.SaldosIniciales
 
             Ejecutar(() =>
             {
-                // Row 1 is the only base-balance row SaldoInicialBll reads back.
-                var dto = LeerSaldos<SaldoInicialBaseDto>(dgv);
-                dto.Id = 1;
-                SaldoInicialBll.GuardarSaldosInicialesBase(dto);
-                Saldo14TransitorioBll.GuardarSaldo14TransitorioDto(LeerSaldos14Transitorio(), VarGlobal.TipoRegimenContribuyente, VarGlobal.IdContribuyente);
-                SaldoRegimenTransBll.GuardarSaldoRegimenTransDto(LeerSaldosRegimenTrans());
-                SaldoSemiIntegradoBll.GuardarSaldoSemiIntegrado(LeerSaldos<SaldoSemiIntegradoDto>(dgvSemiIntegrado));
-                SaldoRentaAtribuidaBll.GuardarSaldoRentaAtribuida(LeerSaldos<SaldoRentaAtribuidaDto>(dgvRentaAtribuida));
+                if (_editadas.Contains(dgv))
+                {
+                    // Row 1 is the only base-balance row SaldoInicialBll reads back.
+                    var dto = LeerSaldos<SaldoInicialBaseDto>(dgv);
+                    dto.Id = 1;
+                    SaldoInicialBll.GuardarSaldosInicialesBase(dto);
+                }
+                if (_editadas.Contains(dgv14Transitorio))
+                    Saldo14TransitorioBll.GuardarSaldo14TransitorioDto(LeerSaldos14Transitorio(), VarGlobal.TipoRegimenContribuyente, VarGlobal.IdContribuyente);
+                if (_editadas.Contains(dgvRegimenTrans))
+                    SaldoRegimenTransBll.GuardarSaldoRegimenTransDto(LeerSaldosRegimenTrans());
+                if (_editadas.Contains(dgvSemiIntegrado))
+                    SaldoSemiIntegradoBll.GuardarSaldoSemiIntegrado(LeerSaldos<SaldoSemiIntegradoDto>(dgvSemiIntegrado));
+                if (_editadas.Contains(dgvRentaAtribuida))
+                    SaldoRentaAtribuidaBll.GuardarSaldoRentaAtribuida(LeerSaldos<SaldoRentaAtribuidaDto>(dgvRentaAtribuida));
+                _editadas.Clear();
                 Auditar(ConstantesAuditoria.TipoAccion.Modificar);
                 MessageBox.Show(this, ResourceSelnoRix.MsgGuardarExito, "Guardar", MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
