@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CL.CyvaVio.HyperRenta.CrossCutting;
@@ -71,6 +72,29 @@ namespace HyperRenta.Tests
                 var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(perdida, "Guardar")));
                 Assert.IsType<SelnoRixException>(error.InnerException);
                 Assert.Contains("PerdidaTribArrBll.GuardarPerdidaTribArr", error.InnerException.StackTrace);
+            }
+        }
+
+        [Fact]
+        public void GastosProvisionados_PagoSeAsociaAlAgregadoAdeudado()
+        {
+            Pantalla8.Contexto();
+            using (var gastos = Plantilla(13))
+            {
+                var pago = new AgregadosPagProvDto { Id = 5, AnnioProv = 2022, SaldoProv = 0, FechaPago = new DateTime(2022, 3, 15), MontoPagado = 450000, MontoPagadoAct = 459900 };
+                Pantalla8.Llamar(gastos, "MostrarGastos", new List<AgregadosPagProvDto> { pago });
+                var fila = Pantalla8.Control<DataGridView>(gastos, "dgvGastos").Rows[0];
+                fila.Selected = true;
+                // The owed add-backs come from CalculoModalGasProv (SQL host); the modal list
+                // offers what it gives and the user accepts the first.
+                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(gastos, "btnAsociar_Click", null, EventArgs.Empty));
+                Assert.Contains("GastosProvisionadosBll.CalculoModalGasProv", error.InnerException.StackTrace);
+                var agregado = new AgregadosAdeudadosDto { Id = 7, AgrDescripcion = "Provisión vacaciones", AnnioProvision = 2021, AgrMontoHistorico = 800000, AgrSaldoMonto = 600000 };
+                Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "AsociarAgregado", fila, new List<AgregadosAdeudadosDto> { agregado }));
+                Assert.Equal(new object[] { 7, 2021, "Provisión vacaciones", "600.000" }, new[] { "IdAgregadoAdeudado", "AnnioProv", "Descripcion", "SaldoProv" }.Select(c => fila.Cells[c].Value));
+                // The save hands the tie to GuardarGastoProvisionados, which lowers the balance.
+                Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "Guardar")));
+                Assert.Equal(7, pago.IdAgregadoAdeudado);
             }
         }
 

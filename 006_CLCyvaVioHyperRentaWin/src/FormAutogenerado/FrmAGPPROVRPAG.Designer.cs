@@ -27,6 +27,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             this.dgvGastos = new System.Windows.Forms.DataGridView();
             this.btnAgregar = new System.Windows.Forms.Button();
             this.btnEliminar = new System.Windows.Forms.Button();
+            this.btnAsociar = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvGastos)).BeginInit();
             this.SuspendLayout();
@@ -77,13 +78,24 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             this.btnEliminar.UseVisualStyleBackColor = true;
             this.btnEliminar.Click += new System.EventHandler(this.btnEliminar_Click);
             // 
+            // btnAsociar
+            // 
+            this.btnAsociar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+            this.btnAsociar.Location = new System.Drawing.Point(174, 463);
+            this.btnAsociar.Name = "btnAsociar";
+            this.btnAsociar.Size = new System.Drawing.Size(110, 23);
+            this.btnAsociar.TabIndex = 4;
+            this.btnAsociar.Text = "Asociar agregado";
+            this.btnAsociar.UseVisualStyleBackColor = true;
+            this.btnAsociar.Click += new System.EventHandler(this.btnAsociar_Click);
+            // 
             // btnGuardar
             // 
             this.btnGuardar.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
             this.btnGuardar.Location = new System.Drawing.Point(673, 463);
             this.btnGuardar.Name = "btnGuardar";
             this.btnGuardar.Size = new System.Drawing.Size(75, 23);
-            this.btnGuardar.TabIndex = 4;
+            this.btnGuardar.TabIndex = 5;
             this.btnGuardar.Text = "Guardar";
             this.btnGuardar.UseVisualStyleBackColor = true;
             this.btnGuardar.Click += new System.EventHandler(this.btnGuardar_Click);
@@ -92,6 +104,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             // 
             this.ClientSize = new System.Drawing.Size(760, 500);
             this.Controls.Add(this.btnGuardar);
+            this.Controls.Add(this.btnAsociar);
             this.Controls.Add(this.btnEliminar);
             this.Controls.Add(this.btnAgregar);
             this.Controls.Add(this.dgvGastos);
@@ -110,6 +123,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
         private System.Windows.Forms.DataGridView dgvGastos;
         private System.Windows.Forms.Button btnAgregar;
         private System.Windows.Forms.Button btnEliminar;
+        private System.Windows.Forms.Button btnAsociar;
         private System.Windows.Forms.Button btnGuardar;
     }
 }

@@ -16,7 +16,8 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
     /// and AGP_PROV_R_PAG_ESPECIAL, which keep the same rows): each payment with its provision
     /// year, provisioned balance, payment date and amount, updated by the CPI factor of its
     /// month. Loads and saves through GastosProvisionadosBll; the saved updated amounts become
-    /// the line's amount.
+    /// the line's amount. Under AGP_PROV_R_PAG_MODAL a payment can be tied to the owed add-back
+    /// it pays, whose balance the save lowers.
     /// </summary>
     public partial class FrmAGPPROVRPAG : FormBase
     {
@@ -28,7 +29,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
         public ContextoFrmDto ContextoFrm { get; set; }
 
         /// <summary>
-        /// Rows as read; a saved row keeps its owed add-back and partner imputations.
+        /// Rows as read; a saved row keeps its partner imputations.
         /// </summary>
         private List<AgregadosPagProvDto> _gastos = new List<AgregadosPagProvDto>();
 
@@ -51,8 +52,10 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                 Gen.DgvTxtCol(120, "Saldo Provisión", "SaldoProv", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
                 Gen.DgvTxtCol(90, "Fecha Pago", "FechaPago", false, Gen.GetStyle("center")),
                 Gen.DgvTxtCol(120, "Monto Pagado", "MontoPagado", new DgvTxtColTag("numero"), false, Gen.GetStyle("right")),
-                Gen.DgvTxtCol(120, "Monto Pagado Actualizado", "MontoPagadoAct", true, Gen.GetStyle("right", true)));
+                Gen.DgvTxtCol(120, "Monto Pagado Actualizado", "MontoPagadoAct", true, Gen.GetStyle("right", true)),
+                Gen.DgvTxtCol(5, "Id Agregado", "IdAgregadoAdeudado", true));
             dgvGastos.Columns["Id"].Visible = false;
+            dgvGastos.Columns["IdAgregadoAdeudado"].Visible = false;
         }
 
         #endregion
@@ -62,6 +65,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
         private void FrmAGPPROVRPAG_Load(object sender, EventArgs e)
         {
             lblTitulo.Text = ContextoFrm.NombreNodo.ToUpper();
+            btnAsociar.Visible = ContextoFrm.Plantilla_Id == (int)Constantes.TipoPlantilla.AGP_PROV_R_PAG_MODAL;
             Ejecutar(() => MostrarGastos(GastosProvisionadosBll.ObtenerGastoProvisionados(ContextoFrm.EstructuraContrib_Id)));
         }
 
@@ -91,6 +95,19 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             dgvGastos.Rows.Remove(row);
         }
 
+        /// <summary>
+        /// Ties the current row to one of the line's owed add-backs, listed with the balance left
+        /// after the rows on screen.
+        /// </summary>
+        private void btnAsociar_Click(object sender, EventArgs e)
+        {
+            var row = dgvGastos.GetSelectedRow();
+            if (row == null) return;
+            var filas = dgvGastos.Rows.Cast<DataGridViewRow>().Select(r => new AgregadosPagProvDto { Id = Convert.ToInt32(r.Cells["Id"].Value),
+                IdAgregadoAdeudado = (int?)r.Cells["IdAgregadoAdeudado"].Value, MontoPagado = Gen.GetNum(r.Cells["MontoPagado"].Value) }).ToList();
+            Ejecutar(() => AsociarAgregado(row, GastosProvisionadosBll.CalculoModalGasProv(ContextoFrm.Estructura_Id, 1, filas, _eliminados.ToList())));
+        }
+
         private void btnGuardar_Click(object sender, EventArgs e)
         {
             Guardar();
@@ -107,7 +124,23 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             dgvGastos.Rows.Clear();
             foreach (var g in gastos)
                 dgvGastos.Rows.Add(g.Id, g.AnnioProv, g.Descripcion, Gen.Format(g.SaldoProv), g.FechaPago.ToDateStr(),
-                    Gen.Format(g.MontoPagado), g.MontoPagadoAct.GetValueOrDefault().ToString("N0"));
+                    Gen.Format(g.MontoPagado), g.MontoPagadoAct.GetValueOrDefault().ToString("N0"), g.IdAgregadoAdeudado);
+        }
+
+        /// <summary>
+        /// The add-back chosen in the modal list gives the row its year, description and balance;
+        /// the save then lowers that add-back's balance by the payment.
+        /// </summary>
+        private void AsociarAgregado(DataGridViewRow row, List<AgregadosAdeudadosDto> agregados)
+        {
+            using (var frm = new FrmAgregadosAdeudados { Agregados = agregados })
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK) return;
+                row.Cells["IdAgregadoAdeudado"].Value = frm.Seleccionado.Id;
+                row.Cells["AnnioProv"].Value = frm.Seleccionado.AnnioProvision;
+                row.Cells["Descripcion"].Value = frm.Seleccionado.AgrDescripcion;
+                row.Cells["SaldoProv"].Value = Gen.Format(frm.Seleccionado.AgrSaldoMonto);
+            }
         }
 
         /// <summary>
@@ -144,6 +177,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                 {
                     int id = Convert.ToInt32(row.Cells["Id"].Value);
                     var dto = _gastos.FirstOrDefault(p => p.Id == id && id != 0) ?? new AgregadosPagProvDto { ListaImputacionSocios = new List<CompSocietDto>() };
+                    dto.IdAgregadoAdeudado = (int?)row.Cells["IdAgregadoAdeudado"].Value;
                     string anio = Gen.GetStr(row.Cells["AnnioProv"].Value);
                     dto.AnnioProv = anio == "" ? (int?)null : int.Parse(anio);
                     dto.Descripcion = Gen.GetStr(row.Cells["Descripcion"].Value);
