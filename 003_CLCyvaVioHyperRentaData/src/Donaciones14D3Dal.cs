@@ -26,6 +26,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
             catch (System.Exception ex)
             {
+                SqlZ.ClrPar();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

@@ -1046,6 +1046,18 @@ namespace CL.CyvaVio.HyperRenta.Win
                 // above.
                 List<FactorDto> listFactorIpc = FuncionesFormulario.GenerarFactorIpc(listFactor.ToList(), 0, Contribuyente.MesTerminoActividad);
                 listFactorIpc = FactorBll.GuardarFactor(listFactorIpc, 0, Contribuyente.MesTerminoActividad, null, false);
+
+                // The previous year's balances, once the structure and the CPI factors are saved:
+                // the annual factor (month 0) is read from the end month saved with the factors.
+                if (VarGlobal.SaldosIniciales)
+                {
+                    Log.Traza("Carga Saldos Iniciales de HR anterior");
+                    CargaInicialBaseBll.CargarCredRemanenteIdpc();
+                    CargaInicialBaseBll.CargarPerdidaTribArrastre();
+                    CargaInicialBaseBll.CargarAgregadosAdeudados();
+                    CargaInicialBaseBll.CargarSaldoReversoBeneficio();
+                    CargaInicialBaseBll.CargarSaldoControlIdpcVoluntario();
+                }
             }
             catch (Exception ex)
             {

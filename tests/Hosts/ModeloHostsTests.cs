@@ -104,6 +104,18 @@ namespace HyperRenta.Tests
             Assert.Equal(new[] { "3, 2021, 11, 113.49", "3, 2021, 12, 114.40", "3, 2022, 1, 115.770", "3, 2022, 2, 116.100", "3, 2022, 3, 118.260", "3, 2022, 4, 119.910" },
                 Regex.Matches(valores, @"\((?<f>[^)]*)\)").Cast<Match>().Select(m => m.Groups["f"].Value));
         }
+
+        [Fact]
+        public void ScriptContribuyente_SiembraLaFilaDeConfiguracion()
+        {
+            // ParametroDal.ObtenerConfiguracion reads the one row; SinPropuesta (0) for each credit.
+            string texto = File.ReadAllText(Path.Combine(Salida, "HrRabBd_VE.sql"));
+            var fila = Regex.Match(texto, @"INSERT INTO \[dbo\]\.\[ShrT_Configuracion\] \((?<c>[^)]*)\) VALUES \((?<v>[^)]*)\);");
+
+            Assert.Equal("Cfg_Id=1 Cfg_ReconPpua=0 Cfg_PaisCdti=0 Cfg_CredContar01EmpFueRegA=0 Cfg_CredHasta31EmpFueRegA=0 Cfg_CredPagVolEmpFueRegA=0 "
+                + "Cfg_CredContar01EmpFueRegB=0 Cfg_CredHasta31EmpFueRegB=0 Cfg_CredPagVolEmpFueRegB=0",
+                string.Join(" ", fila.Groups["c"].Value.Split(',').Zip(fila.Groups["v"].Value.Split(','), (c, v) => c.Trim(' ', '[', ']') + "=" + v.Trim())));
+        }
     }
 
     /// <summary>

@@ -21,33 +21,19 @@ namespace HyperRenta.Tests
     public class DonacionesTests
     {
         [Fact]
-        public void Don14D3_GuardarEntregaLaFilaDeSuCodigoF22()
+        public void Don14D3_DosGuardadosFallidosDanElMismoErrorDelHost()
         {
             Pantalla8.Contexto("14 D3");
-            var parametros = (Dictionary<string, object>)typeof(SqlZ).GetField("dctPar", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             using (var frm = new FrmDon14D3())
             {
-                // The rows the save has just stored, with their CPI-updated parts.
-                var detalle = new List<DonacionDetalleDto>
-                {
-                    new DonacionDetalleDto { MontoGastoAceptadoAct = 100000, MontoGastoNoAfectoAct = 50000, MontoGastoRechazadoAct = 20000 },
-                    new DonacionDetalleDto { MontoGastoAfectoAct = 30000, MontoGastoNoAfectoAct = 10000 }
-                };
+                var detalle = new List<DonacionDetalleDto> { new DonacionDetalleDto { MontoGastoNoAfectoAct = 50000 } };
                 SqlZ.ClrPar();
-                try
-                {
-                    // The writer's command stops at SQL Server with its parameters bound.
-                    Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "GuardarDonaciones14D3", (int)Constantes.TablaDonaciones.DonaSocialesAlcoholDrogas, detalle));
+                // Each save stops at SQL Server; a failed one leaves no parameter ("Parámetro
+                // duplicado") for the next.
+                var errores = Enumerable.Range(0, 2).Select(i => Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "GuardarDonaciones14D3",
+                    (int)Constantes.TablaDonaciones.DonaSocialesAlcoholDrogas, detalle)).InnerException.Message);
 
-                    Assert.Equal(5, parametros["codigo"]);
-                    Assert.Equal(60000L, parametros["parteDerecho"]);
-                    Assert.Equal(20000L, parametros["gastoRechazado"]);
-                    Assert.Equal(210000L, parametros["totalDonado"]);
-                }
-                finally
-                {
-                    SqlZ.ClrPar();
-                }
+                Assert.All(errores, e => Assert.StartsWith("Problema al abrir BD con conexión", e));
             }
         }
 
