@@ -25,18 +25,35 @@ namespace HyperRenta.Tests
         [InlineData(31, typeof(FrmCredZonaFranca))]       // its credit, written by the same saver
         [InlineData(26, typeof(FrmCredBienesRaices))]     // GuardarContribucionBienesRaices
         [InlineData(37, typeof(FrmCredRetDivRecibidos))]  // GuardarCredRetDivRecibidos
+        [InlineData(37, typeof(FrmIngresoCredImpGen), "14 D3")] // no RLI line CredIDPCRetirosDividendos
         [InlineData(8, typeof(FrmIngresoCredImpGen))]     // any other leaf: GuardarMontoArbol
-        public void CreditoImpuesto_CadaHojaAbreElIngresoDeSuGuardado(int idNodo, Type ingreso)
+        public void CreditoImpuesto_CadaHojaAbreElIngresoDeSuGuardado(int idNodo, Type ingreso, string regimen = "14 A")
         {
-            Pantalla8.Contexto();
-            using (var frm = new FrmCreditoImpuesto())
+            Pantalla8.Contexto(regimen);
+            var hoja = new CreditosIngDto { Id = idNodo, Parent = 1, Descripcion = "Crédito", NodoHoja = true };
+            using (var panel = Ingreso(hoja))
             {
-                var hoja = new CreditosIngDto { Id = idNodo, Parent = 1, Descripcion = "Crédito", NodoHoja = true };
-                var panel = typeof(FrmCreditoImpuesto).GetMethod("CrearIngreso", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { hoja });
-
                 Assert.IsType(ingreso, panel);
                 Assert.Same(hoja, panel.GetType().GetProperty("ContextoFrm").GetValue(panel));
             }
+        }
+
+        [Theory]
+        [InlineData("14 A", true)]   // ObtenerContribucionBienesRaices gives the RLI ImpuestoTerritorial amount
+        [InlineData("14 G", false)]
+        public void CredBienesRaices_PagadasEnElAnioSoloLecturaBajo14A(string regimen, bool soloLectura)
+        {
+            Pantalla8.Contexto(regimen);
+            using (var panel = Ingreso(new CreditosIngDto { Id = 26, Parent = 1, Descripcion = "Contribuciones", NodoHoja = true }))
+            {
+                Pantalla8.Llamar(panel, "Mostrar", new ConBienesRaicesDto { MontoPagadasAnnio = 1500 });
+                Assert.Equal(soloLectura, Pantalla8.Control<TextBox>(panel, "txtPagadasAnnio").ReadOnly);
+            }
+        }
+
+        private static Form Ingreso(CreditosIngDto hoja)
+        {
+            return (Form)typeof(FrmCreditoImpuesto).GetMethod("CrearIngreso", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { hoja });
         }
 
         [Fact]

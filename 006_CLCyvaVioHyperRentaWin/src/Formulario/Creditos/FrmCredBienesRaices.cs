@@ -47,6 +47,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
         {
             _dto = dto;
             txtPagadasAnnio.Value = dto.MontoPagadasAnnio;
+            // Under 14 A the Dal gives the year's payments from the RLI ImpuestoTerritorial line.
+            txtPagadasAnnio.ReadOnly = VarGlobal.TipoRegimenContribuyente == Constantes.ContribRegimen14A;
             txtPagadasEneroAbril.Value = dto.MontoPagadasEneroAbril;
         }
 

@@ -150,7 +150,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
         /// (Aci_IdPlantilla), so the leaves are told by the nodes their savers write:
         /// GuardarZonaFranca the free-zone RLI (10) and its credit (31),
         /// GuardarContribucionBienesRaices node 26, and GuardarCredRetDivRecibidos the structure
-        /// line node 37 is read from.
+        /// line node 37 is read from, where the regime has that RLI line (14 A, 14 G).
         /// </summary>
         private static Extension.FormPanel CrearIngreso(CreditosIngDto dto)
         {
@@ -161,7 +161,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                     return new FrmCredZonaFranca { ContextoFrm = dto };
                 case Constantes.NodoCredIdpc.ContribucionesBienesRaices:
                     return new FrmCredBienesRaices { ContextoFrm = dto };
-                case Constantes.NodoCredIdpc.CredIPELetraAC:
+                case Constantes.NodoCredIdpc.CredIPELetraAC when Constantes.GetNodo("CredIDPCRetirosDividendos") != 0:
                     return new FrmCredRetDivRecibidos { ContextoFrm = dto };
                 default:
                     return new FrmIngresoCredImpGen { ContextoFrm = dto };
