@@ -86,7 +86,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                         // 300 of 1200 gives 25. If the subscribed total is also zero, the decimal
                         // division throws.
                         if (montTribT == 0)
-                            PorAsignacion = ((Persona.MontoSuscrito * 100) / montSuscT);
+                            PorAsignacion = (((decimal?)Persona.MontoSuscrito * 100) / montSuscT);
                         else
                             PorAsignacion = Persona.PorcentajeMontPag;
                     }
