@@ -607,6 +607,7 @@ namespace CL.CyvaVio.HyperRenta.Business{
                     item.MontoGastoAceptadoAct = 0;
                     item.MontoGastoAfectoAct = 0;
                     item.GrNoAfectoActCalc = 0;
+                    item.MontoGastoNoAfectoAct = 0;
                     item.PsPorcentajeTotal = 0;
                 }
                 DonacionDal.GuardarDonacionesCalculoPlus(listaDonacionesCalc1B);
