@@ -64,9 +64,9 @@ namespace CL.CyvaVio.HyperRenta.Business
                         montoAnterior = montoAnterior + list1.Where(p => p.Id == elimId).Sum(p => (p.MontoPagado ?? 0));
                 }
 
-                // Only items referenced by the submitted usages are recalculated; the rest keep
-                // the balance returned by the data layer.
-                if (existe)
+                // Only items referenced by the submitted usages or deletions are recalculated; the
+                // rest keep the balance returned by the data layer.
+                if (existe || montoAnterior != 0)
                 {
                     // Saved rows whose id also appears in the submitted list are skipped, so an
                     // edited usage is counted once, at its submitted amount.
