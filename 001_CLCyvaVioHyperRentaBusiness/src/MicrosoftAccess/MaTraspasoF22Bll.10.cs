@@ -327,7 +327,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                             data.COD1383 = Math.Abs(item.GetLngN("Stu_Valor").Value);
                             break;
                         case "B_4.5.1.2":
-                            data.COD1387 = item.GetLngN("Stu_Valor").Value;
+                            data.COD1387 = (data.COD1387) + item.GetLngN("Stu_Valor").Value;
                             break;
                         case "B_2.6.1.1":
                             data.COD1387 = (data.COD1387) + item.GetLngN("Stu_Valor").Value;
