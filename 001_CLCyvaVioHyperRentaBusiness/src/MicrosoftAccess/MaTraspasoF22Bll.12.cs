@@ -210,7 +210,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
             r.COD1610 = Convert.ToInt64((r.COD1600 + r.COD1819 + r.COD1601 + r.COD1602 + r.COD1603 + r.COD1604 + r.COD1605 + r.COD1606 + r.COD1607 + r.COD1608 + r.COD1609).Value);
             // The deductions total is taken as an absolute value, so negative stored deductions
             // still reduce 1630. For example, if the listed codes sum to -200, 1629 becomes 200.
-            r.COD1629 = Convert.ToInt64(Math.Abs((r.COD1611 + r.COD1612 + r.COD1613 + r.COD1614 + r.COD1819 + r.COD1615 + r.COD1616 + r.COD1617 + r.COD1618 + r.COD1620 + r.COD1621 + r.COD1622 + r.COD1623 + r.COD1624 + r.COD1625 + r.COD1626 + r.COD1627 + r.COD1628).Value));
+            r.COD1629 = Convert.ToInt64(Math.Abs((r.COD1611 + r.COD1612 + r.COD1613 + r.COD1614 + r.COD1820 + r.COD1615 + r.COD1616 + r.COD1617 + r.COD1618 + r.COD1620 + r.COD1621 + r.COD1622 + r.COD1623 + r.COD1624 + r.COD1625 + r.COD1626 + r.COD1627 + r.COD1628).Value));
             // This must run after both totals above, because it reads their freshly computed
             // values, not the stored ones. With the figures above, 1630 = 800 - 200 = 600. The
             // result is negative when deductions exceed the total.
