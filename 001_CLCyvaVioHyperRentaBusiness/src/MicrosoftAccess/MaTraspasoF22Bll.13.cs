@@ -161,8 +161,8 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
             DateTime fchUltimoDia = (MesTerminoActividad) > 12 ? new DateTime(2022, 12, 31) : new DateTime(2022, MesTerminoActividad, 1).AddDays(-1);
             // Declared outside the loop on purpose: when no variation is found for a withdrawal
             // date, the factor from the previous (earlier-dated) withdrawal is reused, and before
-            // any match it is 0, which zeroes the amounts.
-            decimal pcVariacion = 0;
+            // any match it is 1, which leaves the amounts unadjusted.
+            decimal pcVariacion = 1;
             //Se determina el valor incremento al actual
             if (retirosSinCredito != null)
             {
