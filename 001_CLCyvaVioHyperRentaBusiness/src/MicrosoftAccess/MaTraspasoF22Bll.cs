@@ -362,10 +362,10 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                 if (Math.Abs(nafisustratrib.Monto) > 0)
                 {
                     nafisustratrib.Monto = Math.Abs(nafisustratrib.Monto);
-                    // The new entry is appended to lajust, the list created for code 989, and that
-                    // whole list is passed to CargaF22.
-                    lajust.Add(nafisustratrib);
-                    MaTraspasoF22Dal.CargaF22(lajust);
+                    // The new entry is appended to lnafisustratrib, the list created for code 993,
+                    // and that whole list is passed to CargaF22.
+                    lnafisustratrib.Add(nafisustratrib);
+                    MaTraspasoF22Dal.CargaF22(lnafisustratrib);
                 }
 
                 long adifustrg = 0;
@@ -663,10 +663,10 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                 if (Math.Abs(nafisustratrib.Monto) > 0)
                 {
                     nafisustratrib.Monto = Math.Abs(nafisustratrib.Monto);
-                    // The new entry is appended to lajust, the code-989 list, so both entries are
-                    // passed to CargaF22 together.
-                    lajust.Add(nafisustratrib);
-                    MaTraspasoF22Dal.CargaF22(lajust);
+                    // The new entry is appended to lnafisustratrib, the code-993 list, and passed
+                    // to CargaF22 on its own.
+                    lnafisustratrib.Add(nafisustratrib);
+                    MaTraspasoF22Dal.CargaF22(lnafisustratrib);
                 }
 
                 long adifustr = 0;
