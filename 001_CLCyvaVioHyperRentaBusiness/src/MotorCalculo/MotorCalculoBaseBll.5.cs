@@ -212,6 +212,8 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                 // The row is chosen by the ending month. SingleOrDefault throws if
                 // listVariacionIpcBase holds more than one row with that ContextoMes.
                 VarIpcDto varIpc = listVariacionIpcBase.SingleOrDefault(p => p.ContextoMes == fechaTermino.Value.Month);
+                if (varIpc == null)
+                    return listVariacionIpc;
                 // The column is chosen by the starting month. The month is always 1 to 12, so one
                 // case always matches and Valor is always set. For example, start in March and end
                 // in August reads ValorMesMar of the row whose ContextoMes is 8.
