@@ -256,7 +256,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             // Depends on FactorSacNuevoIDPCIPE already being set on V1 above, so V1 must be filled
             // first.
             TasaCreditoIpeV2.FactorSacNuevoIPE = (1m + TasaCreditoIpeV1.FactorSacNuevoIDPCIPE) * varTasaSacNuevoIPE;
-            TasaCreditoIpeV2.TasaSacAntiguoIPE = varTasaSacNuevoIPE;
+            TasaCreditoIpeV2.TasaSacAntiguoIPE = varTasaSacAntiguoIPE;
         }
 
         /// <summary>
