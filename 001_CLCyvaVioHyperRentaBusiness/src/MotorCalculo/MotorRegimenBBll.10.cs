@@ -165,7 +165,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         composicionData.Acum31ConDevDdanAnio = (long)Math.Round(System.Convert.ToDecimal(composionAcumRetDivDdanAnio.Acum31ConDev) * Proporcion, 0);
                         composicionData.Acum31SinDevDdanAnio = (long)Math.Round(System.Convert.ToDecimal(composionAcumRetDivDdanAnio.Acum31SinDev) * Proporcion, 0);
                         composicionData.Acum31CreditoIPEDdanAnio = (long)Math.Round(System.Convert.ToDecimal(composionAcumRetDivDdanAnio.Acum31CreditoIPE) * Proporcion, 0);
-                        composicionData.CreditoImpTasaEx21LirDdanAnio = (long)Math.Round(System.Convert.ToDecimal(composionAcumRetDiv.Acum31CreditoIPE) * RaiDdanAnioPropor, 0);
+                        composicionData.CreditoImpTasaEx21LirDdanAnio = (long)Math.Round(System.Convert.ToDecimal(composionAcumRetDiv.CreditoImpTasaEx21Lir) * RaiDdanAnioPropor, 0);
 
 
                         //Agrega a la lista Retiros en exceso
@@ -301,25 +301,16 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             ajuste1.RentasCapPopu = ajuste1.RentasCapPopu + ajusteData.difRentasCapPopu;
                             ajuste1.AcumNoRes2020SinDev = ajuste1.AcumNoRes2020SinDev + ajusteData.difAcumNoRes2020SinDev;
                             ajuste1.AcumNoRes2020ConDev = ajuste1.AcumNoRes2020ConDev + ajusteData.difAcumNoRes2020ConDev;
-                            ajuste1.AcumNoRes2020SinDevNoImp = ajuste1.AcumNoRes2020SinDevNoImp + ajusteData.difAcumNoRes2020SinDevNoImp;
-                            ajuste1.AcumNoRes2020ConDevNoImp = ajuste1.AcumNoRes2020ConDevNoImp + ajusteData.difAcumNoRes2020ConDevNoImp;
-                            ajuste1.AcumNoRes2020SinDevRaiAnio = ajuste1.AcumNoRes2020SinDevRaiAnio + ajusteData.difAcumNoRes2020SinDevRaiAnio;
-                            ajuste1.AcumNoRes2020ConDevRaiAnio = ajuste1.AcumNoRes2020ConDevRaiAnio + ajusteData.difAcumNoRes2020ConDevRaiAnio;
-                            ajuste1.AcumNoRes2020SinDevDdanAnio = ajuste1.AcumNoRes2020SinDevDdanAnio + ajusteData.difAcumNoRes2020SinDevDdanAnio;
-                            ajuste1.AcumNoRes2020ConDevDdanAnio = ajuste1.AcumNoRes2020ConDevDdanAnio + ajusteData.difAcumNoRes2020ConDevDdanAnio;
 
 
                             ajuste1.AcumNoRestSinDev01 = ajuste1.AcumNoRestSinDev01 + ajusteData.difAcum01NoRestSinDev;
                             ajuste1.AcumNoRestConDev01 = ajuste1.AcumNoRestConDev01 + ajusteData.difAcum01NoRestConDev;
-                            ajuste1.AcumNoRes2020SinDev = ajuste1.AcumNoRes2020SinDev + ajusteData.difAcumNoRes2020SinDev;
-                            ajuste1.AcumNoRes2020ConDev = ajuste1.AcumNoRes2020ConDev + ajusteData.difAcumNoRes2020ConDev;
                             ajuste1.AcumRestSinDev01 = ajuste1.AcumRestSinDev01 + ajusteData.difAcum01RestSinDev;
                             ajuste1.AcumRestConDev01 = ajuste1.AcumRestConDev01 + ajusteData.difAcum01RestConDev;
                             ajuste1.Acum01SinDev = ajuste1.Acum01SinDev + ajusteData.difAcum01SinDev;
                             ajuste1.Acum01ConDev = ajuste1.Acum01ConDev + ajusteData.difAcum01ConDev;
                             ajuste1.Acum31ConDev = ajuste1.Acum31ConDev + ajusteData.difAcum31ConDev;
                             ajuste1.Acum31SinDev = ajuste1.Acum31SinDev + ajusteData.difAcum31SinDev;
-                            ajuste1.ConCredito31 = ajuste1.ConCredito31 + ajusteData.difConCredito31;
                             // The Rap difference goes into ImputacionesRap, a field the loop above
                             // never sets.
                             ajuste1.ImputacionesRap = ajuste1.ImputacionesRap + ajusteData.difRap;
