@@ -845,8 +845,8 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     var newEjec = new ComposicionRetDivDto();
                     porcpPorEjec = 0;
                     // The annual ratio divides by the owner's full accrued base (dividends plus
-                    // executions), while the guard checks ejecAcum.
-                    if (ejecAcum != 0 && anio)
+                    // executions), and the guard checks that same base.
+                    if (totalDividendoDevengado.GetValueOrDefault() != 0 && anio)
                         porcpPorEjec = Math.Round((decimal)ejec.SinCreditoNoImp.GetValueOrDefault() * variacionIpc, 0) / Convert.ToDecimal(totalDividendoDevengado);
                     else
                     {
@@ -903,7 +903,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         newEjec.Acum31ConDevDdan = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31ConDevDdan) * porcpPorEjec, 0);
                         newEjec.Acum31SinDevDdan = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31SinDevDdan) * porcpPorEjec, 0);
                         newEjec.Acum31CreditoIPEDdan = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31CreditoIPEDdan) * porcpPorEjec, 0);
-                        newEjec.CreditoImpTasaEx21LirDdan = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirDdan) * porcPerDivImpNormal, 0);
+                        newEjec.CreditoImpTasaEx21LirDdan = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirDdan) * porcpPorEjec, 0);
                         newEjec.ConCredito01Rai = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito01Rai) * porcpPorEjec, 0);
                         newEjec.ConCredito31Rai = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito31Rai) * porcpPorEjec, 0);
                         newEjec.ConCreditoIDPCVoluntarioRai = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCreditoIDPCVoluntarioRai) * porcpPorEjec, 0);
@@ -918,7 +918,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         newEjec.Acum31ConDevRai = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31ConDevRai) * porcpPorEjec, 0);
                         newEjec.Acum31SinDevRai = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31SinDevRai) * porcpPorEjec, 0);
                         newEjec.Acum31CreditoIPERai = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31CreditoIPERai) * porcpPorEjec, 0);
-                        newEjec.CreditoImpTasaEx21LirRai = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirRai) * porcPerDivImpNormal, 0);
+                        newEjec.CreditoImpTasaEx21LirRai = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirRai) * porcpPorEjec, 0);
                         newEjec.ConCredito01NoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito01NoImp) * porcpPorEjec, 0);
                         newEjec.ConCredito31NoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito31NoImp) * porcpPorEjec, 0);
                         newEjec.ConCreditoIDPCVoluntarioNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCreditoIDPCVoluntarioNoImp) * porcpPorEjec, 0);
@@ -936,7 +936,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         newEjec.Acum31ConDevNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31ConDevNoImp) * porcpPorEjec, 0);
                         newEjec.Acum31SinDevNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31SinDevNoImp) * porcpPorEjec, 0);
                         newEjec.Acum31CreditoIPENoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31CreditoIPENoImp) * porcpPorEjec, 0);
-                        newEjec.CreditoImpTasaEx21LirNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirNoImp) * porcPerDivImpNormal, 0);
+                        newEjec.CreditoImpTasaEx21LirNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirNoImp) * porcpPorEjec, 0);
                     }
                     else
                     {
@@ -973,7 +973,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         newEjec.Acum31ConDevRaiAnio = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31ConDevRaiAnio) * porcpPorEjec, 0);
                         newEjec.Acum31SinDevRaiAnio = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31SinDevRaiAnio) * porcpPorEjec, 0);
                         newEjec.Acum31CreditoIPERaiAnio = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31CreditoIPERaiAnio) * porcpPorEjec, 0);
-                        newEjec.CreditoImpTasaEx21LirRaiAnio = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirRaiAnio) * porcPerDivImpNormal, 0);
+                        newEjec.CreditoImpTasaEx21LirRaiAnio = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirRaiAnio) * porcpPorEjec, 0);
                         newEjec.ConCredito01NoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito01NoImp) * porcpPorEjec, 0);
                         newEjec.ConCredito31NoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCredito31NoImp) * porcpPorEjec, 0);
                         newEjec.ConCreditoIDPCVoluntarioNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.ConCreditoIDPCVoluntarioNoImp) * porcpPorEjec, 0);
@@ -990,7 +990,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         newEjec.Acum31ConDevNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31ConDevNoImp) * porcpPorEjec, 0);
                         newEjec.Acum31SinDevNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31SinDevNoImp) * porcpPorEjec, 0);
                         newEjec.Acum31CreditoIPENoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.Acum31CreditoIPENoImp) * porcpPorEjec, 0);
-                        newEjec.CreditoImpTasaEx21LirNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirNoImp) * porcPerDivImpNormal, 0);
+                        newEjec.CreditoImpTasaEx21LirNoImp = (long)Math.Round(Convert.ToDecimal(retLetraD.CreditoImpTasaEx21LirNoImp) * porcpPorEjec, 0);
                     }
                     // Execution records are kept apart from listado; the rounding adjustment below
                     // never targets them.
@@ -1135,7 +1135,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     ajustar.SinCreditoRaiAnio += dife.difSinCreditoRaiAnio;
                     ajustar.Acum01SinDevRaiAnio += dife.difAcum01SinDevRaiAnio;
                     ajustar.Acum01ConDevRaiAnio += dife.difAcum01ConDevRaiAnio;
-                    ajustar.Acum01CreditoIPEAnio += dife.difAcum01CreditoIPERaiAnio;
+                    ajustar.Acum01CreditoIPERaiAnio += dife.difAcum01CreditoIPERaiAnio;
                     ajustar.Acum31ConDevRaiAnio += dife.difAcum31ConDevRaiAnio;
                     ajustar.Acum31SinDevRaiAnio += dife.difAcum31SinDevRaiAnio;
                     ajustar.Acum31CreditoIPERaiAnio += dife.difAcum31CreditoIPERaiAnio;
