@@ -143,7 +143,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     libroSacBll.AgregarValorSac(vOrdenISFUT, SacDtoIsfut, false);
 
-                    if (libroStutBll.Saldo - Math.Abs(AgpIsFutDto.CredIpeActualizado ?? 0) < 0)
+                    if (libroStutBll.Saldo - Math.Abs(AgpIsFutDto.MontoAcogidoIsfutAct ?? 0) < 0)
                         libroStutBll.AgregarValor(vOrdenISFUT, libroStutBll.Saldo * -1, false);
                     else
                         libroStutBll.AgregarValor(vOrdenISFUT, (Math.Abs(AgpIsFutDto.MontoAcogidoIsfutAct ?? 0) * -1), false);
@@ -153,7 +153,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     RexDtoImpRex.Orden = vOrdenRex;
                     // The capped charge for tax paid from REX is posted to the REX and control
                     // registers under its own order code, separate from the ISFUT order.
-                    if (libroRexBll.SaldoRtaIsFut - (Math.Abs(AgpIsFutDto.MontoImpRex ?? 0) * -1) < 0)
+                    if (libroRexBll.SaldoRtaIsFut - Math.Abs(AgpIsFutDto.MontoImpRex ?? 0) < 0)
                     {
                         montoRexImpIsfut = libroRexBll.SaldoRtaIsFut * -1;
                         RexDtoImpRex.RtaIsFut = libroRexBll.SaldoRtaIsFut * -1;
