@@ -130,7 +130,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             long credito31IpeSinDerechoDev = (long)Math.Round(creditoIpeCapital31SinDerechoDevolucionPesos);
                             long credito31IpeSinDerechoDevV2 = (long)Math.Round(creditoIpeCapital31SinDerechoDevolucionPesosV2);
 
-                            imputar = sacMonto31 * -1;
+                            imputar += sacCreditoIpeAux31SinDerechoDevolucion;
 
                             // This amount adds to the sin-derecho register reduction, which is
                             // stored as negative when the SAC entry is written.
@@ -268,7 +268,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     {
                         // The V2 credit already given on the sin-devolución part is subtracted
                         // before the rate is applied, so Tope2 is not counted twice.
-                        decimal creditoIpeCapital01ConDevolucionPesos = ((Convert.ToDecimal(Math.Abs(montogrRecha)) + Convert.ToDecimal(TasaCreditoIpeV1.Tope2) - sacCreditoIpeAux) * TasaVigente), creditoIpeCapital01ConDevolucionPesosV2 = Math.Min(Math.Min((Convert.ToDecimal((long)(Convert.ToDecimal(creditoIpeCapital01ConDevolucionPesos) / TasaCreditoIpeV2.FactorSacNuevoIDPC)) * TasaCreditoIpeV2.FactorSacNuevoIPE), libroSacBll.SaldoCredito01Ipe), TasaCreditoIpeV1.Tope2);
+                        decimal creditoIpeCapital01ConDevolucionPesos = ((Convert.ToDecimal(Math.Abs(montogrRecha)) + Convert.ToDecimal(TasaCreditoIpeV1.Tope2) - sacCreditoIpeAux) * TasaVigente), creditoIpeCapital01ConDevolucionPesosV2 = Math.Min(Math.Min((Convert.ToDecimal((long)(Convert.ToDecimal(creditoIpeCapital01ConDevolucionPesos) / TasaCreditoIpeV2.FactorSacNuevoIDPC)) * TasaCreditoIpeV2.FactorSacNuevoIPE), (libroSacBll.SaldoCredito01Ipe - sacCreditoIpeAux)), TasaCreditoIpeV1.Tope2);
 
                         long sacCreditoIpeAux01ConDev = 0;
                         if (TasaVigente > 0)
