@@ -289,9 +289,9 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                 this.composionAcumRetDivNoImp.Acum31SinDev = this.libroSacBll.CreditosNoImpAcum31SinDerechoDev;
                 this.composionAcumRetDivNoImp.Acum31CreditoIPE = this.libroSacBll.CreditosNoImpCreditoTotDisponible;
                 this.composionAcumRetDivNoImp.DevCapitalArt17 = 0;
-                // This total also adds SinCredito, unlike every other composition total. Example:
-                // 0 + 0 + 120 gives 120.
-                this.composionAcumRetDivNoImp.Total = this.composionAcumRetDivNoImp.ConCredito01 + this.composionAcumRetDivNoImp.ConCredito31 + this.composionAcumRetDivNoImp.SinCredito;
+                // Like every other composition total, this counts only amounts with credit and
+                // leaves out SinCredito. Example: 0 + 0 with SinCredito 120 gives 0.
+                this.composionAcumRetDivNoImp.Total = this.composionAcumRetDivNoImp.ConCredito01 + this.composionAcumRetDivNoImp.ConCredito31;
 
 
                 // The Art. 21 credit is checked only on the anio path, and only when the starting
