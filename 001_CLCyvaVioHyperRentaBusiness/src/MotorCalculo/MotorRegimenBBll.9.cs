@@ -711,8 +711,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         itemDiff.Acum31ConDev = itemDiff.Acum31ConDev + ajste.difAcum31ConDev;
                         itemDiff.Acum31SinDev = itemDiff.Acum31SinDev + ajste.difAcum31SinDev;
 
-                        itemDiff.ConCredito31 = itemDiff.ConCredito31 + ajste.difConCredito31;
-
                         itemDiff.CreditoImpTasaEx21Lir = itemDiff.CreditoImpTasaEx21Lir + ajste.difCreditoImpTasaEx21Lir;
 
                         itemDiff.ConCredito01Ddan = itemDiff.ConCredito01Ddan + ajste.difConCredito01Ddan;
@@ -787,7 +785,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         itemDiff.Acum01NoRestSinDevRaiAnio = itemDiff.Acum01NoRestSinDevRaiAnio + ajste.difAcum01NoRestSinDevRaiAnio;
                         itemDiff.Acum01RestSinDevRaiAnio = itemDiff.Acum01RestSinDevRaiAnio + ajste.difAcum01RestSinDevRaiAnio;
                         itemDiff.Acum01RestConDevRaiAnio = itemDiff.Acum01RestConDevRaiAnio + ajste.difAcum01RestConDevRaiAnio;
-                        itemDiff.Acum01CreditoIPEAnio = itemDiff.Acum01CreditoIPEAnio + ajste.difAcum01CreditoIPERaiAnio;
+                        itemDiff.Acum01CreditoIPERaiAnio = itemDiff.Acum01CreditoIPERaiAnio + ajste.difAcum01CreditoIPERaiAnio;
                         itemDiff.Acum01SinDevRaiAnio = itemDiff.Acum01SinDevRaiAnio + ajste.difAcum01SinDevRaiAnio;
                         itemDiff.Acum01ConDevRaiAnio = itemDiff.Acum01ConDevRaiAnio + ajste.difAcum01ConDevRaiAnio;
                         itemDiff.Acum31ConDevRaiAnio = itemDiff.Acum31ConDevRaiAnio + ajste.difAcum31ConDevRaiAnio;
