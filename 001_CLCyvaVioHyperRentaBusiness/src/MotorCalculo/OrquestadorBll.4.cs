@@ -175,7 +175,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     {
                         if (this.TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0)
                         {
-                            factorSacAntiguoIdpcV2 = (long)Math.Round(Math.Min(retirosImputados, Math.Max((Convert.ToDecimal(creditoRetDivAcum31UsadoIngPropVTASAANTIGUA) / this.TasaEfectiva) - Convert.ToDecimal(this.libroSacBll.SaldoCredito31Ipe), Convert.ToDecimal(creditoRetDivAcum31UsadoIngPropVTASAANTIGUA) / this.TasaCreditoIpeV2.FactorSacAntiguoIDPC)), 0);
+                            factorSacAntiguoIdpcV2 = (long)Math.Round(Math.Min(retirosImputados, Math.Max((Convert.ToDecimal(creditoRetDivAcum31UsadoIngPropVTASAANTIGUA) / this.TasaEfectiva) - Convert.ToDecimal(creditoRetDivAcum31UsadoIngPropIPEVTASAANT), Convert.ToDecimal(creditoRetDivAcum31UsadoIngPropVTASAANTIGUA) / this.TasaCreditoIpeV2.FactorSacAntiguoIDPC)), 0);
                         }
                     }
 
