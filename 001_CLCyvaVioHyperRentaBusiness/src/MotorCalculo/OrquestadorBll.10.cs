@@ -196,6 +196,20 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         composicionMax.Acum31ConDevDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31ConDevDdan) * porcentajeDivRetDist, 0));
                         composicionMax.Acum31SinDevDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31SinDevDdan) * porcentajeDivRetDist, 0));
                         composicionMax.Acum31CreditoIPEDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31CreditoIPEDdan) * porcentajeDivRetDist, 0));
+                        composicionMax.CreditoImpTasaEx21LirDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.CreditoImpTasaEx21LirDdan) * porcentajeDivRetDist, 0));
+
+                        //Datos para NO IMP- NO DDAN
+                        composicionMax.ConCredito01NoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.ConCredito01NoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.ConCredito31NoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.ConCredito31NoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.ConCreditoIDPCVoluntarioNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.ConCreditoIDPCVoluntarioNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.SinCreditoNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.SinCreditoNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum01SinDevNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum01SinDevNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum01ConDevNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum01ConDevNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum01CreditoIPENoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum01CreditoIPENoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum31ConDevNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31ConDevNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum31SinDevNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31SinDevNoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.Acum31CreditoIPENoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.Acum31CreditoIPENoImp) * porcentajeDivRetDist, 0));
+                        composicionMax.CreditoImpTasaEx21LirNoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composicionRetiroDividendo.CreditoImpTasaEx21LirNoImp) * porcentajeDivRetDist, 0));
 
                         // Records are collected for all partners before the adjustment, because
                         // the rounding differences are measured against the whole list.
