@@ -336,6 +336,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                     // The STUT charge is limited to the balance that is left. For example, with
                     // 500 paid and 200 left, the charge is -200 and the balance becomes 0.
+                    montoGasto = 0;
                     if (gastoProv.MontoPagadoAct > 0 && saldoStut > 0 && gastoProv.MontoPagadoAct >= saldoStut)
                     {
                         montoGasto = saldoStut * -1;
@@ -367,7 +368,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             // The charge is limited by the balance with the right to a refund. The
                             // credit is then limited by the credit 31 IPE balance and by Tope2.
                             decimal resultTope_01 = Math.Min((Convert.ToDecimal(montoGasto) + Convert.ToDecimal(TasaCreditoIpeV1.Tope2)) * TasaEfectiva, libroSacBll.SaldoAcum31ConDerechoDev);
-                            decimal resultTope_02 = Math.Min(Math.Min(Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC * TasaCreditoIpeV2.FactorSacAntiguoIPE, libroSacBll.SaldoCredito31Ipe), TasaCreditoIpeV1.Tope2);
+                            decimal resultTope_02 = TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0 ? Math.Min(Math.Min(Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC * TasaCreditoIpeV2.FactorSacAntiguoIPE, saldoSacCredito31Ipe), TasaCreditoIpeV1.Tope2) : 0;
                             long calMontoStut2 = 0;
                             // Both checks protect the divisions that follow from a zero divisor.
                             if (TasaEfectiva > 0)
@@ -385,6 +386,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             moviSacDevolver31Ipe += calMoviCredito31Ipe;
                            
                             montoTotalSac += Math.Abs(calMoviCredito31Ipe);
+                            saldoSacCredito31Ipe -= calMoviCredito31Ipe;
                         }
 
 
