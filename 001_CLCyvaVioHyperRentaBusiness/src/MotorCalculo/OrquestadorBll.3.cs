@@ -294,14 +294,14 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     if (TasaEfectiva > 0)
                     {
                         // The credit is limited three ways: by the factor-based amount, by
-                        // SaldoCredito31Ipe, and by Tope2.
+                        // SaldoCredito31Ipe, and by what is left of Tope2.
                         valorCreditoCont31CDev = Math.Min(
                             Math.Min(
                                 (long)(Convert.ToDecimal(valorCreditoContCDev) /
                                        TasaCreditoIpeV2.FactorSacAntiguoIDPC) *
                                 TasaCreditoIpeV2.FactorSacAntiguoIPE,
                                 libroSacBll.SaldoCredito31Ipe),
-                            TasaCreditoIpeV1.Tope2);
+                            TasaCreditoIpeV1.Tope2 - montoCreditoRetDiv);
                     }
                     else
                     {
