@@ -139,12 +139,12 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     // accumulated totals, which is why Ajuste is called afterwards.
                     actCertDiv.RentasIsFut = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.RentasIsFut) * totalMontoImp, 0));
                     actCertDiv.ImputacionesRap = Convert.ToInt64(Math.Round(Convert.ToDecimal(libroRapBll.TotalMontoImputado) * proporcionEjecucionBienes, 0));
-                    actCertDiv.RentasExentas = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.RentasExentas) * totalMontoImp, 0));
-                    actCertDiv.INR = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.INR) * totalMontoImp, 0));
-                    actCertDiv.OtrasRentas = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.OtrasRentas) * totalMontoImp, 0));
-                    actCertDiv.RentasExcesoDistrD = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.RentasExcesoDistrD) * totalMontoImp, 0));
-                    actCertDiv.RentasG31121983 = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.RentasG31121983) * totalMontoImp, 0));
-                    actCertDiv.RentasCapPopu = Convert.ToInt64(Math.Round(Convert.ToDecimal(nuevaComposicionRetDivDto.RentasCapPopu) * totalMontoImp, 0));
+                    actCertDiv.RentasExentas = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.RentasExentas) * totalMontoImp, 0));
+                    actCertDiv.INR = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.INR) * totalMontoImp, 0));
+                    actCertDiv.OtrasRentas = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.OtrasRentas) * totalMontoImp, 0));
+                    actCertDiv.RentasExcesoDistrD = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.RentasExcesoDistrD) * totalMontoImp, 0));
+                    actCertDiv.RentasG31121983 = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.RentasG31121983) * totalMontoImp, 0));
+                    actCertDiv.RentasCapPopu = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.RentasCapPopu) * totalMontoImp, 0));
                     actCertDiv.ConCredito01Ddan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDivDdan.ConCredito01) * proporcionEjecucionBienes, 0));
                     actCertDiv.ConCredito31Ddan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDivDdan.ConCredito31) * proporcionEjecucionBienes, 0));
                     actCertDiv.ConCreditoIDPCVoluntarioDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDivDdan.ConCreditoIDPCVoluntario) * proporcionEjecucionBienes, 0));
