@@ -24,9 +24,8 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             List<DetIdpcVolDto> listImptoVol = new List<DetIdpcVolDto>();
             var dependencias = RreeBll.CheckDependencias();
             if (dependencias.ChkRetiro == true) listImptoVol = SubCalculoMotorBll.DeterminaImpuestoVoluntarioRetiros(tipoRegimen);
-            // When both flags are set, this assignment replaces the withdrawal list, so only the
-            // dividend rows are returned.
-            if (dependencias.ChkDividendo == true) listImptoVol = SubCalculoMotorBll.DeterminaImpuestoVoluntarioDividendos(tipoRegimen);
+            // When both flags are set, the dividend rows are appended to the withdrawal rows.
+            if (dependencias.ChkDividendo == true) listImptoVol.AddRange(SubCalculoMotorBll.DeterminaImpuestoVoluntarioDividendos(tipoRegimen));
             if (!listImptoVol.Any()) return listImptoVol;
             long montoTotalSinCredito = listImptoVol.Sum(p => p.MontoCredAfectosSin.GetValueOrDefault());
             // If the persons' summed amounts without credit are nonzero, MontoCredIdpcSinResConDev
@@ -320,11 +319,10 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             }
                             else
                             {
-                                // Outside "14 A" and "14 G", the summed amounts, which already
-                                // include the indexed Calculo values, are multiplied by ipcUf
-                                // again.
-                                item2.SinCredito = Convert.ToInt64(Math.Round(Convert.ToDecimal(item2.SinCreditoRaiCalculo.GetValueOrDefault() + item2.SinCreditoRaiAnio.GetValueOrDefault() + item2.SinCreditoDdanCalculo.GetValueOrDefault() + item2.SinCreditoDdanAnio.GetValueOrDefault() + item2.SinCreditoNoImp.GetValueOrDefault()) * ipcUf, 0));
-                                montoCruceDdanSuma = montoCruceDdanSuma + Math.Round(((item2.SinCreditoRaiCalculo.GetValueOrDefault() + item2.SinCreditoRaiAnio.GetValueOrDefault() + item2.SinCreditoDdanCalculo.GetValueOrDefault() + item2.SinCreditoDdanAnio.GetValueOrDefault() + item2.SinCreditoNoImp.GetValueOrDefault())*ipcUf), 0);
+                                // Outside "14 A" and "14 G", the nominal amounts are summed and
+                                // multiplied by ipcUf once.
+                                item2.SinCredito = Convert.ToInt64(Math.Round(Convert.ToDecimal(item2.SinCreditoRai.GetValueOrDefault() + item2.SinCreditoRaiAnio.GetValueOrDefault() + item2.SinCreditoDdan.GetValueOrDefault() + item2.SinCreditoDdanAnio.GetValueOrDefault() + item2.SinCreditoNoImp.GetValueOrDefault()) * ipcUf, 0));
+                                montoCruceDdanSuma = montoCruceDdanSuma + Math.Round(((item2.SinCreditoRai.GetValueOrDefault() + item2.SinCreditoRaiAnio.GetValueOrDefault() + item2.SinCreditoDdan.GetValueOrDefault() + item2.SinCreditoDdanAnio.GetValueOrDefault() + item2.SinCreditoNoImp.GetValueOrDefault())*ipcUf), 0);
                             }                            
                         }
                     }
@@ -482,8 +480,8 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         }
                         else
                         {
-                            itemd.SinCredito = Convert.ToInt64(Math.Round(Convert.ToDecimal(itemd.SinCreditoRaiCalculo.GetValueOrDefault() + itemd.SinCreditoRaiAnio.GetValueOrDefault() + itemd.SinCreditoDdanCalculo.GetValueOrDefault() + itemd.SinCreditoDdanAnio.GetValueOrDefault() + itemd.SinCreditoNoImp.GetValueOrDefault()) * ipcUf, 0));
-                            montoCruceDdanSuma = montoCruceDdanSuma + Convert.ToInt64(Math.Round(((itemd.SinCreditoRaiCalculo.GetValueOrDefault() + itemd.SinCreditoRaiAnio.GetValueOrDefault() + itemd.SinCreditoDdanCalculo.GetValueOrDefault() + itemd.SinCreditoDdanAnio.GetValueOrDefault() + itemd.SinCreditoNoImp.GetValueOrDefault())*ipcUf), 0));
+                            itemd.SinCredito = Convert.ToInt64(Math.Round(Convert.ToDecimal(itemd.SinCreditoRai.GetValueOrDefault() + itemd.SinCreditoRaiAnio.GetValueOrDefault() + itemd.SinCreditoDdan.GetValueOrDefault() + itemd.SinCreditoDdanAnio.GetValueOrDefault() + itemd.SinCreditoNoImp.GetValueOrDefault()) * ipcUf, 0));
+                            montoCruceDdanSuma = montoCruceDdanSuma + Convert.ToInt64(Math.Round(((itemd.SinCreditoRai.GetValueOrDefault() + itemd.SinCreditoRaiAnio.GetValueOrDefault() + itemd.SinCreditoDdan.GetValueOrDefault() + itemd.SinCreditoDdanAnio.GetValueOrDefault() + itemd.SinCreditoNoImp.GetValueOrDefault())*ipcUf), 0));
                         }
                     }
                 }
