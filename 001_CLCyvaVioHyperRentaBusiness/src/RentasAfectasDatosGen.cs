@@ -106,10 +106,9 @@ namespace CL.CyvaVio.HyperRenta.Business
             {
                 long monto = row.GetLng("monto");
                 DateTime fechaPago = Convert.ToDateTime(row.GetStr("fechaPago"));
-                // Voluntary payments are truncated by the cast rather than rounded, and have no
-                // January 2023 exception, so equal inputs can give a different total from the
-                // mandatory loop.
-                long reajustePPM = (long)(monto * VariacionBll.ObtenerVariacion(fechaPago, c.FechaFinActividad, false).SingleOrDefault().Valor);
+                // Voluntary payments are rounded like the mandatory loop but have no January 2023
+                // exception, as on the PPM adjustment screen.
+                long reajustePPM = (monto * VariacionBll.ObtenerVariacion(fechaPago, c.FechaFinActividad, false).SingleOrDefault().Valor).ToLongAproximado();
 
                 PpmVol += reajustePPM;
             }
