@@ -166,6 +166,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                                 {
                                     // In manual mode the user's entered amount is scaled instead
                                     // of the computed one.
+                                    retencionF50.RetencionIAPagarUsuario = ObtenerValorRetUsuario(rutdvContrib, mes, retencionF50.GlosaColumna);
                                     if (TasaActualizacionDto != null) retencionF50.RetencionIAPagarTotal = (long)Math.Round((retencionF50.RetencionIAPagarUsuario.GetValueOrDefault() * TasaActualizacionDto.Valor), 0);
                                 }
 
@@ -208,6 +209,7 @@ namespace CL.CyvaVio.HyperRenta.Business
 
                             else
                             {
+                                retencionF50.RetencionIAPagarUsuario = ObtenerValorRetUsuario(retencionF50.RutFormat, mes, retencionF50.GlosaColumna);
                                 if (TasaActualizacionDto != null) retencionF50.RetencionIAPagarTotal = (long)Math.Round((retencionF50.RetencionIAPagarUsuario.GetValueOrDefault() * TasaActualizacionDto.Valor), 0);
                             }
                             listRetencionF50.Add(retencionF50);
