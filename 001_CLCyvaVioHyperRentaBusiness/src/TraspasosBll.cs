@@ -1246,6 +1246,8 @@ namespace CL.CyvaVio.HyperRenta.Business
         /// </summary>
         public static void NodoTask(EstructuraDto nodo, ref List<DetalleRLICompleto> listResult, DateTime fechaCierre)
         {
+            if (nodo == null) return;
+
             // PPUA NODOS
             if (nodo.Id.In(DrareNor.Constantes.GetNodosPorNombre("PpuaDeduc")) || nodo.Id.In(DrareNor.Constantes.GetNodosPorNombre("PpuaResul")))
             {
