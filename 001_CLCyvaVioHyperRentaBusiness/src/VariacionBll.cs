@@ -59,7 +59,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                     {
                         // Falls back to the value from two months back. If that month is also
                         // absent, SingleOrDefault yields null and .Valor throws.
-                        if (valorMesActual == null) valorMesActual = ipc.Where(p => p.Mes == varipc.ContextoMes - 2).SingleOrDefault().Valor;
+                        if (valorMesActual == null) valorMesActual = varipc.ContextoMes == 2 ? ipc21dic.Valor : ipc.Where(p => p.Mes == varipc.ContextoMes - 2).SingleOrDefault().Valor;
                         valorBase = valorMesActual.Value;
                     }
                 }
