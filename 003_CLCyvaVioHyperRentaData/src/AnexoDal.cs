@@ -197,8 +197,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // FechaFinal is the last day of the end activity month. For example, an
                         // end month of 6 gives 7, and 1 July minus one day is 30 June 2022. An end
                         // month of 12 gives 13, which falls into the 31 December branch. An end
-                        // month of 0 gives 1 January minus one day, which is 31 December 2021.
-                        int mesInicio = mesTerminoActividad + 1;
+                        // month of 0 is treated as 12 and also gives 31 December 2022.
+                        int mesInicio = mesTerminoActividad == 0 ? 13 : mesTerminoActividad + 1;
                         if (mesInicio > 12) saldoAct.FechaFinal = new DateTime(2022, 12, 31); 
                         else saldoAct.FechaFinal = (new DateTime(2022, mesInicio, 1)).AddDays(-1);
                         // Operation 200 rows (group 14) are always dated 31 December 2021, one
@@ -232,10 +232,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Each set is later matched to its own source list by id.
                         List<ShrT_AjusteSituacionTributaria> listAjuTriRetRemEjer = traccess.ShrT_AjusteSituacionTributaria.GetAll().Where(p => p.Aju_Origen == 1).ToList();
                         List<ShrT_AjusteSituacionTributaria> listAjuTriDividendo = traccess.ShrT_AjusteSituacionTributaria.GetAll().Where(p => p.Aju_Origen == 2).ToList();
-                        // Here the SAC row is matched on its ShrT_Secuencia member rather than on
-                        // Sec_Orden as in the other lookups. A null result only skips the Art21
+                        // Here the SAC row is matched on Sec_Orden, as in the other lookups. A
+                        // null result only skips the Art21
                         // rate amounts below.
-                        ShrT_LibroSAC sac1AD = traccess.ShrT_LibroSAC.GetAll().Where(p => p.ShrT_Secuencia.Equals("B_5.1.1.1")).SingleOrDefault();
+                        ShrT_LibroSAC sac1AD = traccess.ShrT_LibroSAC.GetAll().Where(p => p.Sec_Orden.Equals("B_5.1.1.1")).SingleOrDefault();
 
                         #region RetiroRemesaEjercicio/Preestamo
 
@@ -1176,7 +1176,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             // FechaRetiro.Value and Stu_Fecha.Value throw on null dates. Only the
                             // date part is compared, so times of day are ignored.
-                            var listRetRemEjerFecha = pjson.Where(p => DateTime.Equals(p.FechaRetiro.Value.Date, stut.Stu_Fecha.Value.Date));
+                            var listRetRemEjerFecha = listRetRemEjer.Where(p => DateTime.Equals(p.FechaRetiro.Value.Date, stut.Stu_Fecha.Value.Date));
                             long valorStut = Math.Abs(stut.Stu_Valor.GetValueOrDefault());
                             long valorStutFecha = Math.Abs(listRetRemEjerFecha.Sum(p => p.SaldoTotalStut.GetValueOrDefault()));
                             // Rows are only rescaled when their combined STUT amount for that date
