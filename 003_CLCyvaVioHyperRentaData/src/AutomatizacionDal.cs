@@ -323,7 +323,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Monthly adjustment factors are read for the fixed year 2022, whatever
                         // the commercial year passed in.
                         var listFactor = FactorDal.ObtenerFactor(1, 2022);
-                        var dividendoAccionista = unitOfWork.ShrT_DividendoAccionista.GetAll().ToList();
+                        var dividendoAccionista = unitOfWork.ShrT_DividendoAccionista.GetAll()
+                            .Where(p => p.ShrT_DividendoGeneral.Cnt_Id == idContrib).ToList();
                         long totalFinalAcctGlo = 0;
                         foreach (var div in dividendoAccionista.ToList())
                         {
