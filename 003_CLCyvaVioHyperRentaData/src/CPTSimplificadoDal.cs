@@ -1531,8 +1531,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         ObtenerRecuadroCPT2314D8Dto.COD1573 = (long)rw.GetLngN("CPT_MONTO");
                         break;
                     case 11:
-                        // This box is read with GetInt, while the other boxes use GetLngN.
-                        ObtenerRecuadroCPT2314D8Dto.COD1574 = rw.GetInt("CPT_MONTO");
+                        // This box is read with GetLngN, like the other boxes.
+                        ObtenerRecuadroCPT2314D8Dto.COD1574 = (long)rw.GetLngN("CPT_MONTO");
                         break;
 
                     case 15:
@@ -1634,8 +1634,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                     }
                     if (reg.GetLngN("CPT_MONTO").HasValue)
                     {
-                        // The amount is narrowed to int when it is placed in the DTO.
-                        misitemsCP.Monto = (int)reg.GetLngN("CPT_MONTO");
+                        // The amount is kept as long when it is placed in the DTO.
+                        misitemsCP.Monto = (long)reg.GetLngN("CPT_MONTO");
                     }
                     if (reg.GetLngN("CPT_METODO").HasValue)
                     {
