@@ -250,8 +250,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         foreach (SqlRow Fila in Filas)
                         {
-                            // Each case overwrites Capy, so after the ordered loop it holds the
-                            // amount of the highest id present among 2 to 7.
+                            // Each line from 2 to 7 is read into the variable for its component.
                             switch (Fila.GetIntN("CPT_Id"))
                             {
                                 case 2:
@@ -260,19 +259,19 @@ namespace CL.CyvaVio.HyperRenta.Data
                                     Capy = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 3:
-                                    Capy = Fila.GetLngN("CPT_MONTO").Value;
+                                    Bases = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 4:
-                                    Capy = Fila.GetLngN("CPT_MONTO").Value;
+                                    rentas = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 5:
-                                    Capy = Fila.GetLngN("CPT_MONTO").Value;
+                                    disminucion = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 6:
-                                    Capy = Fila.GetLngN("CPT_MONTO").Value;
+                                    gastos = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 7:
-                                    Capy = Fila.GetLngN("CPT_MONTO").Value;
+                                    retiros = Fila.GetLngN("CPT_MONTO").Value;
                                     break;
                                 case 1:
                                     break;
@@ -282,10 +281,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                 }
 
 
-                // retiros, gastos and Bases are never assigned here, so disminucion stays 0.
-                disminucion = retiros + gastos + Bases;
+                // Withdrawals, non-taxed expenses and capital reductions are subtracted.
+                disminucion = retiros + gastos + disminucion;
 
-                iniciitot = Capy + rentas + 0;
+                iniciitot = Capy + rentas + Bases;
  
                 // Example: Capy 1000 with rentas and disminucion at 0 stores 1000 on line 1.
                 Capitalinicial = iniciitot - disminucion;
