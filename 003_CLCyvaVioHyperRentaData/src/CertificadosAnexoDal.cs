@@ -865,11 +865,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                 || p.Est_Parent == 52 || p.Est_Parent == 64 || p.Est_Parent == 73 || p.Est_Parent == 313));
 
                          if (TipoEstr == 4) //Parcial Integrada
-                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 409 || p.Est_Parent == 417 || p.Est_Parent == 425 || p.Est_Parent == 428 || p.Est_Parent == 603 || p.Est_Parent == 433 || p.Est_Parent == 449
+                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 409 || p.Est_Parent == 417 || p.Est_Parent == 425 || p.Est_Parent == 428 || p.Est_Parent == 431 || p.Est_Parent == 433 || p.Est_Parent == 449
                                                 || p.Est_Parent == 455 || p.Est_Parent == 464 || p.Est_Parent == 472 || p.Est_Parent == 647));
 
                          if (TipoEstr == 5) //Semi Integrado
-                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 584 || p.Est_Parent == 592 || p.Est_Parent == 600 || p.Est_Parent == 431 || p.Est_Parent == 606 || p.Est_Parent == 608 || p.Est_Parent == 624
+                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 584 || p.Est_Parent == 592 || p.Est_Parent == 600 || p.Est_Parent == 603 || p.Est_Parent == 606 || p.Est_Parent == 608 || p.Est_Parent == 624
                                                 || p.Est_Parent == 630 || p.Est_Parent == 639 || p.Est_Parent == 647 || p.Est_Parent == 715));
 
                          if (TipoEstr == 6) //Pro Pyme 14 D
