@@ -1030,12 +1030,12 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                 using (UnitOfWork context = new UnitOfWork())
                 {
-                    // With no compositions at all, objCompSoc is null and the date check below
-                    // throws.
+                    // With no compositions at all, objCompSoc is null and there are no partners to
+                    // check, so the result is valid.
                     var objCompSoc = context.ShrT_CompSociet.GetAll().OrderBy(p => p.Cso_Fecha).FirstOrDefault(); //SQL EXPLICIT
 
                     //si el objCompSoc.Cso_Fecha es distinto a 1-1-2022, significa que los socios no van a ser considerados para este anexo por tanto no se necesita validar contra los tipos de persona
-                    if (!DateTime.Equals(objCompSoc.Cso_Fecha.Date, new DateTime(2022, 1, 1).Date))
+                    if (objCompSoc == null || !DateTime.Equals(objCompSoc.Cso_Fecha.Date, new DateTime(2022, 1, 1).Date))
                         return true;
 
                     var c = objCompSoc.ShrT_SocioAccionista;
