@@ -19,9 +19,9 @@ namespace CL.CyvaVio.HyperRenta.Data
           contribuyente.Cnt_TipoContrib = dto.IdTipoContrib_Aux;
           contribuyente.Cnt_Regimen = dto.TipoRegimen;
           contribuyente.Cnt_FranquiciaRebaja = dto.FranquiciaRebaja;
-          // The start month is always saved as 0 whatever the DTO holds; the record has no user id
+          // The start month is saved as the DTO holds it; the record has no user id
           // or franchise fields when read back.
-          contribuyente.Cnt_MesInicioActividad = 0;
+          contribuyente.Cnt_MesInicioActividad = dto.MesInicioActividad;
           contribuyente.Cnt_MesTerminoActividad = dto.MesTerminoActividad;
 
           uow.ShrT_Contribuyente.Add(contribuyente);
