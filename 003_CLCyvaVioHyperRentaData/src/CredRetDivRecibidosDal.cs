@@ -188,7 +188,12 @@ namespace CL.CyvaVio.HyperRenta.Data
                 ExceptionPolicy.HandleException(e, "DAL");
                 // Rollback runs after the exception is handled and before it is rethrown wrapped
                 // in SelnoRixException.
-                if (transaction != null) transaction.Rollback();
+                if (transaction != null)
+                {
+                    // Leaving the using block disposes the transaction, which already rolls it back.
+                    try { transaction.Rollback(); }
+                    catch (Exception) { }
+                }
                 throw new SelnoRixException(e.Message, e, "DAL");
             }
         }
