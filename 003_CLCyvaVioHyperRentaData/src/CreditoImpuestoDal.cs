@@ -828,8 +828,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         locator5 = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasOtrasIGCIA")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
                         topsumhabilitadastc14DbisyC3 = topentiendaTP + locator3 + locator4 + locator5;
 
-                        // The rate is stored here as a fraction, not a percentage.
-                        porcPartCredIdpc = Constantes.GetTasaSegunTipoRegimen() / 100;
+                        // The rate is stored here as a percentage, not a fraction.
+                        porcPartCredIdpc = Constantes.GetTasaSegunTipoRegimen();
 
                         estrucDatos = EstructuraDal.ObtenerEstructuraContribuyenteByTipoEstructura(2);
                     }
