@@ -246,6 +246,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                         estructura3.Eco_MonTotAcum = depreciacionAcelerada;
                         uow.Save();
 
+                        int nodoDepreciacionInstantania = DrareNor.Constantes.GetNodo(regimen, "DepreciacionIntantanea");
+                        var estructura4 = uow.ShrT_EstructuraContrib.GetAll().Where(p => p.Cnt_Id == idContrib && p.Est_Id == nodoDepreciacionInstantania).SingleOrDefault();
+                        estructura4.Eco_MonTotAcum = 0;
+                        uow.Save();
+
                         tran.Commit();
                     }
                 }
