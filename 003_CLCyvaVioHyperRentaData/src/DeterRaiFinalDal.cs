@@ -30,8 +30,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         secuencia = new List<ShrT_Secuencia>();
                         {
                             // For the prior year, the sequence rows are rebuilt from a raw query.
-                            // The inner joins drop any sequence row that lacks either a REX or a
-                            // control entry, whereas the current-year path returns every sequence
+                            // The left joins keep every sequence row, even one that lacks a REX or
+                            // a control entry, just as the current-year path returns every sequence
                             // row.
                             var res = SqlZ.ExcQryAnioAnt(@"
             SELECT
@@ -54,9 +54,9 @@ namespace CL.CyvaVio.HyperRenta.Data
               Rex_RenCapPopu,
               Ctl_Valor
             FROM ShrT_Secuencia S
-            JOIN ShrT_LibroREX R
+            LEFT JOIN ShrT_LibroREX R
               ON S.Sec_Orden = R.Sec_Orden
-            JOIN ShrT_LibroControl C
+            LEFT JOIN ShrT_LibroControl C
               ON S.Sec_Orden = C.Sec_Orden", true);
                             foreach (var r in res)
                                 ((List<ShrT_Secuencia>)secuencia).Add(new ShrT_Secuencia
