@@ -154,6 +154,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 else
                 {
                     //Dividendo Accionista
+                    SqlZ.AddPar("Cnt_Id", idContrib);
                     SqlRows rowsDA = SqlZ.ExcQryAnioAnt(
                       @"
           SELECT
@@ -169,7 +170,8 @@ namespace CL.CyvaVio.HyperRenta.Data
 	          JOIN ShrT_DividendoAccionista DA
 		          ON DG.Dvg_Id = DA.Dvg_Id
 	          JOIN ShrT_SocioAccionista SA
-		          ON DA.Sac_Id = SA.Sac_Id", true);
+		          ON DA.Sac_Id = SA.Sac_Id
+          WHERE DG.Cnt_Id = @Cnt_Id", true);
 
                     foreach (var row in rowsDA)
                     {
@@ -328,6 +330,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         //ELIMINAR CODIGOS ELIMINADOS
                         foreach (int idDvg in listaEliminados)
                         {
+                            if (!db.ShrT_DividendoGeneral.GetAll().Where(p => p.Dvg_Id == idDvg && p.Cnt_Id == idContrib).Any())
+                                continue;
                             var dvgAccDelete = db.ShrT_DividendoAccionista.GetAll().Where(p => p.Dvg_Id == idDvg);
                             if (dvgAccDelete.Any())
                             {
@@ -357,7 +361,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // when the context cannot be opened. The null check keeps the catch block from
                 // throwing a second exception.
                 if (dbTran != null)
-                    dbTran.Rollback();
+                {
+                    try { dbTran.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -480,7 +487,10 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (dbTran != null)
-                    dbTran.Rollback();
+                {
+                    try { dbTran.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
