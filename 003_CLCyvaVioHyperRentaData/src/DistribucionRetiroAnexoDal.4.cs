@@ -148,13 +148,13 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // Resetting here means a factor from the dividend loop is never used for
                     // execution rows. Each execution row fetches its own factor.
                     factorMes = 0;
-                    // Here the single-shareholder filter compares IdSocio with Sac_Id, while the
-                    // dividend query compares it with Per_Id. Execution rows have no
+                    // Here the single-shareholder filter compares IdSocio with Per_Id, as the
+                    // dividend query does. Execution rows have no
                     // positive-amount filter.
                     if (IdSocio == -1)
                         lstEjecucionBienes = objConexion.ShrT_EjecucionBienes.GetAll();
                     else
-                        lstEjecucionBienes = objConexion.ShrT_EjecucionBienes.GetAll().Where(p => p.ShrT_SocioAccionista.Sac_Id == IdSocio);
+                        lstEjecucionBienes = objConexion.ShrT_EjecucionBienes.GetAll().Where(p => p.ShrT_SocioAccionista.Per_Id == IdSocio);
 
                     // With no executions, the result holds only the dividend rows.
                     if (lstEjecucionBienes.Any())
@@ -248,6 +248,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                             DvRut = per.RutDv,
                             Nombre = per.NombreBusqueda,
                             DtrConcepto = com.DtrConcepto,
+                            DtrMonto = com.DtrMonto,
+                            GlsConcepto = com.GlsConcepto,
                             DtrMontoHistorico = com.DtrMontoHistorico,
                             DtrMontoActualizado = com.DtrMontoActualizado,
                             DtrTotal = com.DtrTotal,
