@@ -394,9 +394,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         // Excess balances are dated 31 December of the year two before
                         // AnnioTributario. For example, AnnioTributario 2024 gives "31/12/2022".
-                        // DateTime.Parse reads this text using the current culture.
+                        // The date is built from its parts, so the current culture does not affect it.
                         int anioTributarioPasado = AnnioTributario - 2;
-                        DateTime fechaTraspasoSaldoExceso = DateTime.Parse("31/12/" + anioTributarioPasado);
+                        DateTime fechaTraspasoSaldoExceso = new DateTime(anioTributarioPasado, 12, 31);
 
                         foreach (var objEnt in listRetirosExceso)
                         {
