@@ -338,13 +338,13 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 obj.DtrRentasExentas = (objEnt.Exc_RentasExentas ?? 0);
                                 obj.DtrINR = (objEnt.Exc_INR ?? 0);
                                 obj.DtrOtrasRentas = (objEnt.Exc_OtrasRentas ?? 0);
-                                // For excess rows, several output income fields are filled from
-                                // different source columns than in the withdrawal branch.
-                                // Dtr_Ren1983AfecISFUT takes Exc_RentasRAP, Dtr_RenExeIGC takes
-                                // Exc_RentasIsFut, and Dtr_ExeDisDespro takes Exc_OtrasRentas.
-                                obj.Dtr_Ren1983AfecISFUT = (objEnt.Exc_RentasRAP);
-                                obj.Dtr_RenExeIGC = (objEnt.Exc_RentasIsFut ?? 0);
-                                obj.Dtr_ExeDisDespro = (objEnt.Exc_OtrasRentas ?? 0);
+                                // For excess rows, these output income fields are filled from the
+                                // matching source columns, as in the withdrawal branch.
+                                // Dtr_Ren1983AfecISFUT takes Exc_RentasG31121983, Dtr_RenExeIGC takes
+                                // Exc_RentasCapPopu, and Dtr_ExeDisDespro takes Exc_RentasExcesoDistrD.
+                                obj.Dtr_Ren1983AfecISFUT = (objEnt.Exc_RentasG31121983 ?? 0);
+                                obj.Dtr_RenExeIGC = (objEnt.Exc_RentasCapPopu ?? 0);
+                                obj.Dtr_ExeDisDespro = (objEnt.Exc_RentasExcesoDistrD ?? 0);
                                 obj.DtrRentasRAP = (objEnt.Exc_RentasRAP);
                                 obj.DtrRentasIsFut = (objEnt.Exc_RentasIsFut ?? 0);
 
