@@ -199,7 +199,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // The transaction is still null if the failure came before BeginTransaction.
                 if (transaction != null)
-                    transaction.Rollback();
+                {
+                    // Leaving the using block without Commit has already rolled the transaction
+                    // back, so a failure of this call is ignored and the original error is kept.
+                    try { transaction.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
