@@ -238,8 +238,14 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception exc)
             {
                 // The transaction is declared outside the try so it can be rolled back here. It
-                // stays null if the failure happens before BeginTransaction.
-                if (tranOpcion != null) tranOpcion.Rollback();
+                // stays null if the failure happens before BeginTransaction. Once the using has
+                // disposed it, it is already rolled back and Rollback may throw. That error is
+                // ignored so the original one is reported.
+                if (tranOpcion != null)
+                {
+                    try { tranOpcion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(exc, "DAL");
                 throw new SelnoRixException(exc.Message, exc, "DAL");
             }
