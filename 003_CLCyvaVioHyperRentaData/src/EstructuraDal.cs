@@ -155,6 +155,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 						est.Descripcion = estrucConMontDeclarado.ShrT_Estructura.Est_Descripcion;
 						est.Imputable = estrucConMontDeclarado.ShrT_Estructura.Est_Imputable;
 						est.OpcIncisoPrimero = estrucConMontDeclarado.ShrT_Estructura.Est_OpcIncisoPrimero;
+						est.OpcSaldoInicial = estrucConMontDeclarado.ShrT_Estructura.Est_OpcSaldoInicial;
 						est.Nivel = (int)estrucConMontDeclarado.ShrT_Estructura.Est_Nivel;
 						est.MontoTotalAcum = estrucConMontDeclarado.Eco_MonTotAcum;
 						est.IdEstructuraMirror = estrucConMontDeclarado.ShrT_Estructura.Est_IdMirror;
@@ -279,11 +280,11 @@ namespace CL.CyvaVio.HyperRenta.Data
 					// transaction, so a failure partway leaves nothing committed.
 					using (var tran = db.Database().BeginTransaction(System.Data.IsolationLevel.Serializable))
 					{
-						// The contributor read here is the one in VarGlobal.IdContribuyente, while
-						// the new rows use idContrib. If the global contributor does not exist,
+						// The contributor read here is idContrib, the same one the new rows use.
+						// If that contributor does not exist,
 						// contrib is null and the next line throws.
 						var contrib  = db.ShrT_Contribuyente.GetAll().
-							Where(p => p.Cnt_Id == VarGlobal.IdContribuyente).SingleOrDefault();
+							Where(p => p.Cnt_Id == idContrib).SingleOrDefault();
 						// The contributor's regime decides which structure type, and so which set
 						// of nodes, gets created.
 						var tipoEst = Constantes.GetTipoEstructura(contrib.Cnt_Regimen);
