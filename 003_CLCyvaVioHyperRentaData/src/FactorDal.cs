@@ -226,6 +226,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             foreach (var nodo in nodosProv)
                             {
                                 var infoGprovs = nodo.ShrT_GastoProvisionado;
+                                long totalProv = 0;
                                 foreach (var item in infoGprovs)
                                 {
                                     var tipFact = 1;
@@ -268,15 +269,16 @@ namespace CL.CyvaVio.HyperRenta.Data
                                             break;
                                         }
 
-                                    // The node total is reassigned for each expense, so after the
-                                    // loop it holds the adjusted amount of the last expense
-                                    // processed. A value of 0 is stored as null.
+                                    // The node total accumulates the adjusted amounts of the
+                                    // expenses processed so far, so after the loop it holds their
+                                    // sum. A value of 0 is stored as null.
+                                    totalProv += (long) mActualizado;
                                     var nodoModif = suow.ShrT_EstructuraContrib.GetAll()
                                         .Where(p => p.Eco_Id == nodo.Eco_Id).SingleOrDefault();
-                                    if ((long) mActualizado == 0)
+                                    if (totalProv == 0)
                                         nodoModif.Eco_MonTotAcum = null;
                                     else
-                                        nodoModif.Eco_MonTotAcum = (long) mActualizado;
+                                        nodoModif.Eco_MonTotAcum = totalProv;
 
                                     suow.Save();
                                 }
@@ -608,7 +610,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     using (var dbContextTransaction = suow.Database().BeginTransaction(IsolationLevel.Serializable))
                     {
 //Borrado de datos años anteriores
-                        var anio = 2021;
+                        var anio = list.Any() ? Math.Max(2021, list.Max(p => p.Anio)) : 2021;
                         var entFactorItemRems = suow.ShrT_Factor.GetAll().Where(p => p.Fct_Anio <= anio);
                         IList<ShrT_Factor> entFactorItemRem;
                         if (entFactorItemRems.Any())
