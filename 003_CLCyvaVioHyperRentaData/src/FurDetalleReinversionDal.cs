@@ -342,8 +342,8 @@ namespace CL.CyvaVio.HyperRenta.Data
         }
 
         /// <summary>
-        /// The DTOs built here keep IdDetalleExento at its default, so the inner look-up matches
-        /// non-income balances against that default, not against IdExento.
+        /// The DTOs built here carry IdExento as IdDetalleExento, so the inner look-up matches
+        /// non-income balances against IdExento.
         /// </summary>
         public static List<FurDetalleReinversionExentoDto> ObtieneDetalleSdoExento(int IdExento)
         {
@@ -362,6 +362,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         foreach (var item in tmpLista)
                         {
                             FurDetalleReinversionExentoDto malibu = new FurDetalleReinversionExentoDto();
+                            malibu.IdDetalleExento = IdExento;
                             malibu.DblUtilidadBruta = item.Sde_DblUtilidadBruta;
                             malibu.DblIncremento = item.Sde_DblIncremento;
                             malibu.DblCreditoConDerecho = item.Sde_DblCreditoConDerecho;
@@ -622,8 +623,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                             IdTotales = reinvTotales.Rdt_IdDetalleTotales;
 
                             // A share-balance row is created only when shares were bought. With
-                            // zero shares no row exists, and ActualizaReinversiones then finds
-                            // nothing to update for that totals id.
+                            // zero shares no row exists until ActualizaReinversiones sets a
+                            // non-zero count for that totals id.
                             if (detalle.Rdt_DblAccionesCompradas!=0)
                             {
                                 ShrT_FurAccionesCompradasSdo acciones = new ShrT_FurAccionesCompradasSdo();
@@ -1176,20 +1177,20 @@ namespace CL.CyvaVio.HyperRenta.Data
                 Int64 ultimoId = 0;
                 foreach (var detReajuste in entReajuste)
                 {
-                    // The explicit Int64 casts throw InvalidOperationException if the id or any
-                    // amount is null. Unlike the insert path in GuardaReinversionesRea, null
-                    // amounts are not turned into 0 here.
+                    // The explicit Int64 casts throw InvalidOperationException if an id is null.
+                    // The update branch counts a null amount as 0, as GuardaReinversionesRea
+                    // does; the insert branch does not turn null amounts into 0.
                     ultimoId = BuscaIdReajuste((Int64)detReajuste.RdtIdDetalleTotalesRea, (Int64)detReajuste.RdaIdDetalleAfecto, "ShrT_FurReinversionDetalleAfectoRea");
                     if (ultimoId!=0)
                     {
-                        SqlZ.AddPar("Rea_DblUtilidadBruta", ReajusteFurInicial((Int64)detReajuste.RdaDblUtilidadBrutaRea));
-                        SqlZ.AddPar("Rea_DblUtilidadNetaConCredito", ReajusteFurInicial((Int64)detReajuste.RdaDblUtilidadNetaConCreditoRea));
-                        SqlZ.AddPar("Rea_DblUtilidadNetaSinCredito", ReajusteFurInicial((Int64)detReajuste.RdaDblUtilidadNetaSinCreditoRea));
-                        SqlZ.AddPar("Rea_DblIncremento", ReajusteFurInicial((Int64)detReajuste.RdaDblIncrementoRea));
-                        SqlZ.AddPar("Rea_DblCreditoConDerecho", ReajusteFurInicial((Int64)detReajuste.RdaDblCreditoConDerechoRea));
-                        SqlZ.AddPar("Rea_DblCreditoSinDerecho", ReajusteFurInicial((Int64)detReajuste.RdaDblCreditoSinDerechoRea));
-                        SqlZ.AddPar("Rea_DblCreditoImpuestoExterior", ReajusteFurInicial((Int64)detReajuste.RdaDblCreditoImpuestoExteriorRea));
-                        SqlZ.AddPar("Rea_DblCreditoExteriorArt21", ReajusteFurInicial((Int64)detReajuste.RdaDblCreditoExteriorArt21Rea));
+                        SqlZ.AddPar("Rea_DblUtilidadBruta", ReajusteFurInicial(detReajuste.RdaDblUtilidadBrutaRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblUtilidadNetaConCredito", ReajusteFurInicial(detReajuste.RdaDblUtilidadNetaConCreditoRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblUtilidadNetaSinCredito", ReajusteFurInicial(detReajuste.RdaDblUtilidadNetaSinCreditoRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblIncremento", ReajusteFurInicial(detReajuste.RdaDblIncrementoRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblCreditoConDerecho", ReajusteFurInicial(detReajuste.RdaDblCreditoConDerechoRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblCreditoSinDerecho", ReajusteFurInicial(detReajuste.RdaDblCreditoSinDerechoRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblCreditoImpuestoExterior", ReajusteFurInicial(detReajuste.RdaDblCreditoImpuestoExteriorRea.GetValueOrDefault()));
+                        SqlZ.AddPar("Rea_DblCreditoExteriorArt21", ReajusteFurInicial(detReajuste.RdaDblCreditoExteriorArt21Rea.GetValueOrDefault()));
                         // The update leaves Ejc_IAnnioOrigen and Rea_DblTasa as they were. Only
                         // the insert branch writes them.
                         SqlZ.Update("ShrT_FurReinversionDetalleAfectoRea", "Rea_IdDetalleAfecto", ultimoId);
@@ -1336,15 +1337,18 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             unitOfWork.Save();
 
-                            // The share balance is updated only when the new count is non-zero. A
-                            // row must already exist; one is created only by an insert with
-                            // non-zero shares. When the new count is zero, the stored balance
-                            // keeps its previous value.
-                            if (detalleTotales.Rdt_DblAccionesCompradas!=0)
+                            // The share balance follows the new count. When no row exists yet, one
+                            // is created for a non-zero count; a zero count with no row needs none.
+                            ShrT_FurAccionesCompradasSdo acciones = unitOfWork.ShrT_FurAccionesCompradasSdo.GetAll()
+                            .Where(p => p.Rdt_IdDetalleTotales == detalleTotales.Rdt_IdDetalleTotales).SingleOrDefault();
+                            if (acciones == null && detalleTotales.Rdt_DblAccionesCompradas != 0)
                             {
-                                ShrT_FurAccionesCompradasSdo acciones = unitOfWork.ShrT_FurAccionesCompradasSdo.GetAll()
-                                .Where(p => p.Rdt_IdDetalleTotales == detalleTotales.Rdt_IdDetalleTotales).SingleOrDefault();
-
+                                acciones = new ShrT_FurAccionesCompradasSdo();
+                                acciones.Rdt_IdDetalleTotales = detalleTotales.Rdt_IdDetalleTotales;
+                                unitOfWork.ShrT_FurAccionesCompradasSdo.Add(acciones);
+                            }
+                            if (acciones != null)
+                            {
                                 acciones.Asd_TotalSaldoAcciones = detalleTotales.Rdt_DblAccionesCompradas;
                                 unitOfWork.Save();
                             }
@@ -1574,6 +1578,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 detReinExento.Rde_DblCreditoSinDerecho = detalleReinExento.DblCreditoSinDerecho;
                                 detReinExento.Rde_DblCreditoImpuestoExterior = detalleReinExento.DblCreditoImpuestoExterior;
                                 detReinExento.Rde_DblCreditoExteriorArt21 = detalleReinExento.DblCreditoExterior21;
+                                detReinExento.Rde_DblIngresoNoRenta = detalleReinExento.INRAcogido;
                                 detReinExento.Rde_DblExcesoRetiros = detalleReinExento.DblExcesoRetiros;
                                 unitOfWork.ShrT_FurReinversionDetalleExento.Add(detReinExento);
                                 unitOfWork.Save();
@@ -1600,6 +1605,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 detSaldoReinExento.Sde_DblCreditoSinDerecho = detalleReinExento.DblCreditoSinDerecho;
                                 detSaldoReinExento.Sde_DblCreditoImpuestoExterior = detalleReinExento.DblCreditoImpuestoExterior;
                                 detSaldoReinExento.Sde_DblCreditoExteriorArt21 = detalleReinExento.DblCreditoExterior21;
+                                detSaldoReinExento.Sde_DblIngresoNoRenta = detalleReinExento.INRAcogido;
                                 detSaldoReinExento.Sde_DblExcesoRetiros = detalleReinExento.DblExcesoRetiros;
                                 unitOfWork.ShrT_FurReinversionDetalleSdoExento.Add(detSaldoReinExento);
                                 unitOfWork.Save();
