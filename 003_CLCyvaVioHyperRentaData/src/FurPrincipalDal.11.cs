@@ -125,7 +125,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
             catch (Exception ex)
             {
-                if (transaction != null) transaction.Rollback();
+                if (transaction != null) { try { transaction.Rollback(); } catch { } }
                 // The exception is first passed to the "DAL" handling policy, then rethrown
                 // wrapped in SelnoRixException with the same message and the original as inner
                 // exception.
