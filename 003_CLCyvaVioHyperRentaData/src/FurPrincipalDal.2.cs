@@ -357,17 +357,17 @@ namespace CL.CyvaVio.HyperRenta.Data
 
 
                 {
-                    // This query has no shareholder filter, so the reference date is the latest
-                    // return over all stored rows.
+                    // The reference date is the latest return for this shareholder.
                     var fechaD = unit.ShrT_FurDevolucionesCalculadas.GetAll()
+                     .Where(p => p.XXX_SRutSocioAccionista == dtoDevolCap.RutSoc)
                      .OrderByDescending(p => p.Cld_DFechaDevolucion).FirstOrDefault();
 
                     fechaDevCapital = fechaD == null ? Convert.ToDateTime("01-01-1992") : fechaD.Cld_DFechaDevolucion.Value;
 
 
-                    // This reads every calculated share sale with no filter, ordered by sale date
-                    // so that callers get them in chronological order.
-                    var devDtoPh = unit.ShrT_FurEnajenacionesCalculadas.GetAll().OrderBy(p => p.Ejc_DFechaVenta);
+                    // This reads the shareholder's calculated share sales for the year, ordered by
+                    // sale date so that callers get them in chronological order.
+                    var devDtoPh = unit.ShrT_FurEnajenacionesCalculadas.GetAll().Where(p => p.Com_IAnnioEjercicio == dtoDevolCap.IAnnioEjercicio && p.Sac_SRutSocioAccionista == dtoDevolCap.RutSoc).OrderBy(p => p.Ejc_DFechaVenta);
                     if (devDtoPh.Any())
                     {
                         foreach (var listEnajenDVendiada in devDtoPh)
