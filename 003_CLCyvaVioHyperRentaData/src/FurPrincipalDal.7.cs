@@ -280,8 +280,9 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 // The check is needed because an exception thrown before BeginTransaction leaves
-                // dbContextTransaction null.
-                if (dbContextTransaction != null)
+                // dbContextTransaction null, and leaving the using blocks has already disposed
+                // (and so rolled back) an uncommitted transaction.
+                if (dbContextTransaction != null && dbContextTransaction.UnderlyingTransaction.Connection != null)
                 {
                     dbContextTransaction.Rollback();
                 }
