@@ -101,10 +101,12 @@ namespace CL.CyvaVio.HyperRenta.Data
                         }
 
 
-                        // The row is matched on the return date alone. When one exists, its
-                        // shareholder, year and percentage are overwritten with this call's
-                        // values, while the amounts are accumulated.
-                        var devoluciones = db.ShrT_FurDevolucionesCalculadas.GetAll().Where(p => p.Cld_DFechaDevolucion == Tot.FechaDevCap);
+                        // The row is matched on the return date, shareholder and year. When one
+                        // exists, its percentage is overwritten with this call's value, while the
+                        // amounts are accumulated.
+                        var devoluciones = db.ShrT_FurDevolucionesCalculadas.GetAll().Where(p => p.Cld_DFechaDevolucion == Tot.FechaDevCap
+                            && p.XXX_SRutSocioAccionista == Tot.Sac_SRutAccionista
+                            && p.Com_IAnnioEjercicio == Tot.Com_IAnnioEjercicio);
 
                         if (devoluciones.Any())
                         {
@@ -283,7 +285,13 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // The transaction is declared outside the using so that the catch can still reach
                 // it. It is null when the failure happened before BeginTransaction.
-                if (transaction != null) transaction.Rollback();
+                // Disposing an uncommitted transaction has already rolled it back, so a failure
+                // of this call is ignored.
+                if (transaction != null)
+                {
+                    try { transaction.Rollback(); }
+                    catch (Exception) { }
+                }
                 //Manejo de Excepción a traves de la politicas
                 ExceptionPolicy.HandleException(ex, "DAL");
                 // The exception first goes through the "DAL" handling policy and is then rethrown
