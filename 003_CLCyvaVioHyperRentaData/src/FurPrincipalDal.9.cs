@@ -81,10 +81,14 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 dsNoRt.Rdd_DbMontoRetiroIngNoRtaAis = dsNoRt.Rdd_DbMontoRetiroIngNoRtaAis - NoRe.Rdt_DblMontoRetiroIngNoRtaAis;
                             }
                         }
-                        // The calculated sale row is found by sale date alone. A second sale on
-                        // the same date adds into the same row. If more than one row matches,
+                        // The calculated sale row is found by sale date, shareholder, contributor
+                        // and tax year. A second sale on the same date for the same owner adds
+                        // into the same row. If more than one row matches,
                         // SingleOrDefault throws and everything is rolled back.
-                        var consecutivo = unitOfWork.ShrT_FurEnajenacionesCalculadasDs.GetAll().Where(p => p.Ecd_DFechaVenta == Tot.FechaVenta);
+                        var consecutivo = unitOfWork.ShrT_FurEnajenacionesCalculadasDs.GetAll().Where(p => p.Ecd_DFechaVenta == Tot.FechaVenta
+                            && p.Sac_SRutSocioAccionista == Tot.Sac_SRutAccionista
+                            && p.Cnt_SRutContribuyente == Tot.Cnt_SRutContribuyente
+                            && p.Com_IAnnioEjercicio == Tot.Com_IAnnioEjercicio);
                         if (consecutivo.Any())
                         {
                             ShrT_FurEnajenacionesCalculadasDs FurEnajenacionesCalculadas = consecutivo.SingleOrDefault();
@@ -126,7 +130,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             FurEnajenacionesCalculadas.Ecd_DblImpto1raCcDerecho = Tot.DblImpto1raCcDerechoToT;
                             FurEnajenacionesCalculadas.Ecd_DblImpto1raCsDerecho = Tot.DblImpto1raCsDerechoToT;
                             FurEnajenacionesCalculadas.Ecd_DblImptoArt21 = Tot.Rdt_DblImptoArt21ToT;
-                            FurEnajenacionesCalculadas.Ecd_DFechaVenta = Tot.FechaVenta;
+                            FurEnajenacionesCalculadas.Ecd_IPorcentajeEnaj = Convert.ToDecimal(Tot.IPorcentaje);
                             FurEnajenacionesCalculadas.Sac_SRutSocioAccionista = Tot.Sac_SRutAccionista;
                             FurEnajenacionesCalculadas.Com_IAnnioEjercicio = Tot.Com_IAnnioEjercicio;
                             FurEnajenacionesCalculadas.Cnt_SRutContribuyente = Tot.Cnt_SRutContribuyente;
@@ -253,7 +257,13 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // transaction is still null if the failure happened before BeginTransaction. In
                 // that case there is nothing to roll back.
-                if (transaction != null) transaction.Rollback();
+                if (transaction != null)
+                {
+                    // Leaving the using block has already disposed and rolled back the
+                    // transaction, so a failing Rollback here must not hide the original error.
+                    try { transaction.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 // After the "DAL" policy has handled the exception, it is always rethrown wrapped,
                 // so callers see only SelnoRixException, with the original as the inner exception.
