@@ -123,6 +123,17 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // off it.
                                 itemDto.MontoDifPag = itemDal.Gpr_MontoPagado - itemDto.MontoPagado.Value;
 
+                                if (itemDal.Agr_Id != itemDto.IdAgregadoAdeudado)
+                                {
+                                    var idAgrAnterior = itemDal.Agr_Id;
+                                    if (idAgrAnterior != null)
+                                    {
+                                        var agregadoAnt = unitOfWork.ShrT_AgregadoAdeudado.GetAll().Where(p => p.Agr_Id == idAgrAnterior).SingleOrDefault();
+                                        agregadoAnt.Agr_SaldoMonto = agregadoAnt.Agr_SaldoMonto + itemDal.Gpr_MontoPagado;
+                                    }
+                                    itemDto.MontoDifPag = -itemDto.MontoPagado.Value;
+                                }
+
                                 itemDal.Agr_Id = itemDto.IdAgregadoAdeudado;
                                 itemDal.Gpr_AnnioProv = Convert.ToDecimal(itemDto.AnnioProv);
                                 itemDal.Gpr_Descripcion = itemDto.Descripcion;
@@ -252,8 +263,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Runs after every record has been saved, so new records already have
                         // their Id. A new record takes its whole paid amount off the balance; an
                         // edited one applies only the difference. The edited record may now point
-                        // to a different owed addition from the one it had before; that earlier
-                        // one's balance is not touched here.
+                        // to a different owed addition from the one it had before; then its whole
+                        // paid amount is taken, and the earlier one's balance was restored above.
                         foreach (var item in listDto.Where(p => p.IdAgregadoAdeudado != null))
                         {
                             var query = unitOfWork.ShrT_AgregadoAdeudado.GetAll().Where(p => p.Agr_Id == item.IdAgregadoAdeudado);
@@ -365,8 +376,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 //Rollback
+                // Disposing the uncommitted transaction in the using block already rolled it back.
                 if (dbCtxTran != null)
-                    dbCtxTran.Rollback();
+                {
+                    try { dbCtxTran.Rollback(); }
+                    catch (Exception) { }
+                }
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
@@ -503,6 +518,16 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 var itemDal = query.SingleOrDefault();
 
                                 itemDto.MontoDifPag = itemDal.Gnd_MontoPagado - itemDto.MontoPagado.Value;
+                                if (itemDal.Agr_Id != itemDto.IdAgregadoAdeudado)
+                                {
+                                    var idAgrAnterior = itemDal.Agr_Id;
+                                    if (idAgrAnterior != null)
+                                    {
+                                        var agregadoAnt = unitOfWork.ShrT_AgregadoAdeudado.GetAll().Where(p => p.Agr_Id == idAgrAnterior).SingleOrDefault();
+                                        agregadoAnt.Agr_SaldoMonto = agregadoAnt.Agr_SaldoMonto + itemDal.Gnd_MontoPagado;
+                                    }
+                                    itemDto.MontoDifPag = -itemDto.MontoPagado.Value;
+                                }
                                 itemDal.Agr_Id = itemDto.IdAgregadoAdeudado;
                                 // An edited detail is moved to idCab even if it used to belong to
                                 // another header.
@@ -608,8 +633,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 //Rollback
+                // Disposing the uncommitted transaction in the using block already rolled it back.
                 if (dbCtxTran != null)
-                    dbCtxTran.Rollback();
+                {
+                    try { dbCtxTran.Rollback(); }
+                    catch (Exception) { }
+                }
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
