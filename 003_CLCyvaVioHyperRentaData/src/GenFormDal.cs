@@ -250,14 +250,14 @@ namespace CL.CyvaVio.HyperRenta.Data
                         estructura.Est_Orden = (short)dto.Orden;
                         estructura.Est_Descripcion = dto.Descripcion;
                         estructura.Est_Imputable = dto.Imputable;
-                        // Saving always resets the first-subsection option, the level, the opening
-                        // balance option and the mirror link, on edit as well as on insert, so
-                        // values loaded into the DTO are not kept.
-                        estructura.Est_OpcIncisoPrimero = false;
-                        estructura.Est_Nivel = 0;
-                        estructura.Est_OpcSaldoInicial = false;
+                        // On edit the first-subsection option, the level, the opening balance
+                        // option and the mirror link are taken from the DTO, so values loaded
+                        // into it are kept.
+                        estructura.Est_OpcIncisoPrimero = dto.OpcIncisoPrimero;
+                        estructura.Est_Nivel = dto.Nivel;
+                        estructura.Est_OpcSaldoInicial = dto.OpcSaldoInicial;
                         estructura.Est_SignoPositivo = dto.SignoPositivo;
-                        estructura.Est_IdMirror = null;
+                        estructura.Est_IdMirror = dto.IdEstructuraMirror;
 
                         unidadTrabajo.Save();
                     }
