@@ -286,7 +286,16 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // transaction is still null if the unit of work or BeginTransaction failed, so the
                 // rollback is skipped in that case.
                 if (transaction != null)
-                    transaction.Rollback();
+                {
+                    try
+                    {
+                        transaction.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                        // Leaving the using block disposed the transaction, which already rolled it back.
+                    }
+                }
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
