@@ -243,7 +243,12 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // The transaction is rolled back only when it was actually opened. A failure while
                 // opening leaves it null.
                 if (transaction != null)
-                    transaction.Rollback();
+                {
+                    // Disposing the transaction has already undone uncommitted work, so a
+                    // rollback that fails here must not replace the original exception.
+                    try { transaction.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
