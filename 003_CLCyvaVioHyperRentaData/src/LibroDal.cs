@@ -125,8 +125,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
         /// <summary>
         /// Returns accumulated tax-credit records from the current store or from the prior year's
-        /// database. The two sources differ in how many rows they can return, as explained at the
-        /// GetRow call.
+        /// database. Both sources return one entry per matching row.
         /// </summary>
         public static List<LibroSACDto> ObtenerLibroSAC(string secuencia, bool anioAnterior = false)
         {
@@ -201,13 +200,9 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                     var sqtRow = SqlZ.ExcQryAnioAnt(strQuery, true);
 
-                    // Only the first returned row becomes an entry, so when no sequence number is
-                    // given the prior-year branch yields one record, while the current-year branch
-                    // yields one per row. With no matching row the list stays empty.
-                    var dto = sqtRow.GetRow(0);
-                    // GetRow may return null when the query found nothing. In that case no entry
-                    // is added.
-                    if (dto != null)
+                    // Every returned row becomes an entry, matching the behaviour of the
+                    // current-year branch. With no matching row the list stays empty.
+                    foreach (var dto in sqtRow)
                     {
                         var sacAcum01SinDerechoDev = dto.GetLng("Sac_Acum01SinDerechoDev");
                         var sacAcum01ConDerechoDev = dto.GetLng("Sac_Acum01ConDerechoDev");
