@@ -129,7 +129,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MicrosoftAccess
                 Sac_SRutAccionista = salida.GetField("sRutContribuyente", string.Empty).Replace(".", ""),
 
                 Rdt_IdCertificado = salida.GetField("iIdCertificado", 0),
-                Rdt_DFechaRecepcionFondos = salida.GetField("dFechaRecepcionFondos", DateTime.Parse(DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year)),
+                Rdt_DFechaRecepcionFondos = salida.GetField("dFechaRecepcionFondos", DateTime.Today),
                 Rdt_DblMontoRetiroIngNoRtaAis = salida.GetField("dblMontoRetiroIngNoRtaAIS", 0L),
                 Rdt_DblAccionesCompradas = salida.GetField("dblAccionesCompradas1", 0L),
                 Rdt_DblMontoRtaAfectaIgc = salida.GetField("dblMontoRtaAfectaIGC", 0L),
