@@ -696,7 +696,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MotorCalculo
                                 // The stored value, with null read as zero, plus the item's value.
                                 shrTEjRetiroBien.Ejb_ConCredito01 = (shrTEjRetiroBien.Ejb_ConCredito01 ?? 0) + item.ConCredito01;
                                 shrTEjRetiroBien.Ejb_ConCredito31 = (shrTEjRetiroBien.Ejb_ConCredito31 ?? 0) + item.ConCredito31;
-                                shrTEjRetiroBien.Ejb_ConCreditoIDPCVoluntario = shrTEjRetiroBien.Ejb_ConCreditoIDPCVoluntario ?? 0;
+                                shrTEjRetiroBien.Ejb_ConCreditoIDPCVoluntario = (shrTEjRetiroBien.Ejb_ConCreditoIDPCVoluntario ?? 0) + item.ConCreditoIDPCVoluntario;
                                 shrTEjRetiroBien.Ejb_SinCredito = item.SinCredito;
                                 shrTEjRetiroBien.Ejb_RentasExentasAnio = item.RentasExentas;
                                 shrTEjRetiroBien.Ejb_INRAnio = item.INR;
