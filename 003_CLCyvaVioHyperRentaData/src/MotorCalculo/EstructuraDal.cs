@@ -191,12 +191,14 @@ namespace CL.CyvaVio.HyperRenta.Data.MotorCalculo
                     if (temp != null)
                     {
                         montoPagado = temp.MontoPagadasEneroAbril;
-                        // Only deducts the January–April contribution when it does not exceed the
-                        // added-tax credit; otherwise the credit is kept whole rather than going
-                        // negative, e.g. credit 500 and paid 700 leaves 500, credit 900 and paid
+                        // Deducts the January–April contribution from the added-tax credit; when
+                        // it exceeds the credit, the credit becomes zero rather than going
+                        // negative, e.g. credit 500 and paid 700 leaves 0, credit 900 and paid
                         // 700 leaves 200.
                         if (tempSumaImpAgregado - montoPagado >= 0)
                             tempSumaImpAgregado = tempSumaImpAgregado - montoPagado;
+                        else
+                            tempSumaImpAgregado = 0;
 
                         // The tax-credit line is appended only when a contribution record exists
                         // for the taxpayer; with no record, the credit sums are computed but
