@@ -747,7 +747,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MotorCalculo
                                 p.Dtr_SinCreditoDdan = item.SinCreditoDdan;
                                 p.Dtr_Acum01SinDevDdan = item.Acum01SinDevDdan;
                                 p.Dtr_Acum01ConDevDdan = item.Acum01ConDevDdan;
-                                p.Dtr_Acum31CreditoIPEDdan = item.Acum01CreditoIPEDdan;
+                                p.Dtr_Acum01CreditoIPEDdan = item.Acum01CreditoIPEDdan;
                                 p.Dtr_Acum31ConDevDdan = item.Acum31ConDevDdan;
                                 p.Dtr_Acum31SinDevDdan = item.Acum31SinDevDdan;
                                 p.Dtr_Acum31CreditoIPEDdan = item.Acum31CreditoIPEDdan;
@@ -778,7 +778,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MotorCalculo
                                 p.Dtr_Acum01RestSinDevRaiAnio = item.Acum01RestSinDevRaiAnio;
                                 p.Dtr_Acum01RestConDevRaiAnio = item.Acum01RestConDevRaiAnio;
                                 p.Dtr_Acum01CreditoIPE = item.Acum01CreditoIPE;
-                                p.Dtr_Acum31CreditoIPERaiAnio = item.Acum01CreditoIPERaiAnio;
+                                p.Dtr_Acum01CreditoIPERaiAnio = item.Acum01CreditoIPERaiAnio;
                                 p.Dtr_Acum31ConDevRaiAnio = item.Acum31ConDevRaiAnio;
                                 p.Dtr_Acum31SinDevRaiAnio = item.Acum31SinDevRaiAnio;
                                 p.Dtr_Acum31CreditoIPERaiAnio = item.Acum31CreditoIPERaiAnio;
