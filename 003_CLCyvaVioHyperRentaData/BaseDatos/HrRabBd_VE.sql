@@ -2038,6 +2038,6 @@ INSERT INTO [dbo].[ShrT_VariableContexto] ([Vcx_Id], [Vcx_FechaCreacion]) VALUES
 INSERT INTO [dbo].[ShrT_Factor] ([Fct_Tipo], [Fct_Mes], [Fct_Anio], [Fct_Valor])
 SELECT 1, m.n, 2022, 1 FROM (VALUES (1), (2), (3), (4), (5), (6), (7), (8), (9), (10), (11), (12)) AS m(n);
 
--- The one configuration row (ParametroDal.ObtenerConfiguracion reads it and stops without it): no
--- PPUA recognition, no CDTI country, and no proposed credit (ConfigPercepciones.SinPropuesta).
+-- The one configuration row (ParametroDal.ObtenerConfiguracion reads it): no PPUA recognition, no CDTI
+-- country, and no proposed credit (ConfigPercepciones.SinPropuesta).
 INSERT INTO [dbo].[ShrT_Configuracion] ([Cfg_Id], [Cfg_ReconPpua], [Cfg_PaisCdti], [Cfg_CredContar01EmpFueRegA], [Cfg_CredHasta31EmpFueRegA], [Cfg_CredPagVolEmpFueRegA], [Cfg_CredContar01EmpFueRegB], [Cfg_CredHasta31EmpFueRegB], [Cfg_CredPagVolEmpFueRegB]) VALUES (1, 0, 0, 0, 0, 0, 0, 0, 0);

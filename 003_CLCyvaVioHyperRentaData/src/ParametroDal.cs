@@ -87,7 +87,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
         /// <summary>
         /// Reads the single configuration row. SingleOrDefault throws when there is more than one
-        /// row. When the table is empty, config is null and the next line throws.
+        /// row. When the table is empty, an empty ConfigDto is returned.
         /// </summary>
         public static ConfigDto ObtenerConfiguracion()
         {
@@ -97,6 +97,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                 using (var unidadTrabajo = new UnitOfWork())
                 {
                     var config = unidadTrabajo.ShrT_Configuracion.GetAll().SingleOrDefault();
+                    if (config == null)
+                        return varRet;
                     varRet.Id = config.Cfg_Id;
                     varRet.ReconPpua = config.Cfg_ReconPpua;
                     varRet.PaisCdti = config.Cfg_PaisCdti;
