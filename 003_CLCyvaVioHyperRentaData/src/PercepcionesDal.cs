@@ -640,11 +640,11 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             ctb_parc_atrib = ctbPartCompRegB != null ? ctbPartCompRegB.MtoTotal : null;
 
-                            // This filter lists regimes 3, 4, 5 and 1. The one in
-                            // TraspasoPercepciones also includes 2, so the two methods can store
-                            // different totals for the same certificates.
+                            // This filter lists regimes 3, 4, 5, 1 and 2, the same as the one in
+                            // TraspasoPercepciones, so the two methods store the same totals for
+                            // the same certificates.
                             var ctbPartCompRegACreditoHorPosInc = percep.Where(p => (p.Pcp_RegimenEmpresa == 3 || p.Pcp_RegimenEmpresa == 4
-                                || p.Pcp_RegimenEmpresa == 5 || p.Pcp_RegimenEmpresa == 1) && p.Pcp_Contabilizacion == 2)
+                                || p.Pcp_RegimenEmpresa == 5 || p.Pcp_RegimenEmpresa == 1 || p.Pcp_RegimenEmpresa == 2) && p.Pcp_Contabilizacion == 2)
                                 .GroupBy(s => s.Cnt_Id)
                                 .Select(group => new
                                 {
