@@ -138,21 +138,27 @@ namespace CL.CyvaVio.HyperRenta.Data
                             unidadTrabajo.Save();
                         }
 
-                        // Here the node comes from the regime stored on the taxpayer row and is
-                        // always the PerdidaTribArrastre node, not the regime-dependent node
-                        // chosen when saving.
+                        // The default node comes from the regime stored on the taxpayer row;
+                        // regimes 14 D3 and 14 D8 use the same regime-dependent node chosen
+                        // when saving.
                         ShrT_Contribuyente contrib = unidadTrabajo.ShrT_Contribuyente.GetAll().Where(p => p.Cnt_Id == idContrib).SingleOrDefault();
                         string regimenTrib = contrib.Cnt_Regimen;
 
                         int nodoPerdidaTribArrastre = 0;
                         nodoPerdidaTribArrastre = Constantes.GetNodo(regimenTrib, "PerdidaTribArrastre");
+                        if (VarGlobal.TipoRegimenContribuyente.In(new[] { "14 D3", "14 D8" }))
+                            if (VarGlobal.TipoRegimenContribuyente == VarGlobal.TipoRegimenContribuyenteAnioAnterior)
+                                nodoPerdidaTribArrastre = Constantes.GetNodo("PerdidaDelAnioAnterior");
+                            else
+                                nodoPerdidaTribArrastre = Constantes.GetNodo("GastoPerdidaTributariaCambioRegimen");
 
                         ShrT_EstructuraContrib entidad2 = unidadTrabajo.ShrT_EstructuraContrib.GetAll().
                                                                                                 Where(p => p.Cnt_Id == idContrib && p.Est_Id == nodoPerdidaTribArrastre).
                                                                                                 SingleOrDefault();
                         // This clears the total even when there was no loss row to delete. It
-                        // fails with a null reference if the taxpayer has no row for this node.
-                        entidad2.Eco_MonTotAcum = null;
+                        // does nothing if the taxpayer has no row for this node.
+                        if (entidad2 != null)
+                            entidad2.Eco_MonTotAcum = null;
 
                         unidadTrabajo.Save();
                         trans.Commit();
