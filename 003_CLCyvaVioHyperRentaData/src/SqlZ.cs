@@ -111,7 +111,9 @@ namespace CL.CyvaVio.HyperRenta.Data
             // text does not use are still attached to the command.
             if (dctPar.Count > 0) foreach (var par in dctPar) sqlReader.Parameters.AddWithValue("@" + par.Key, par.Value ?? DBNull.Value);
 
-            SqlDataReader rdtRows;
+            SqlDataReader rdtRows = null;
+            try
+            {
             try { rdtRows = sqlReader.ExecuteReader(); }
             catch (Exception ex) { throw new Exception("Problema al ejecutar consulta.\nRevisar procedimiento SQL: " + sql + "\n" + ex.Message); }
 
@@ -129,9 +131,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                 lstRows.Add(row);
             }
 
-            // Cleanup runs only on success. An exception above leaves the reader and connection
-            // open, and the parameter list is not cleared.
-            rdtRows.Close();
+            }
+            finally
+            {
+            // Cleanup runs whether the query succeeds or throws.
+            rdtRows?.Close();
             sqlReader.Dispose();
             sqlConn.Close();
             sqlConn.Dispose();
@@ -139,6 +143,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             // With clrPar false the parameters stay for the next call, which lets one set be
             // reused across several statements.
             if (clrPar) ClrPar();
+            }
 
             return lstRows;
         }
@@ -147,7 +152,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         {
             var lstRows = new SqlRows();
             SqlCeConnection sqlConn;
-            SqlCeDataReader rdtRows;
+            SqlCeDataReader rdtRows = null;
             SqlCeCommand sqlReader;
 
             try { sqlConn = new SqlCeConnection(conn); }
@@ -159,6 +164,8 @@ namespace CL.CyvaVio.HyperRenta.Data
             sqlReader = new SqlCeCommand(sql, sqlConn) { CommandType = CommandType.Text };
             if (dctPar.Count > 0) foreach (var par in dctPar) sqlReader.Parameters.AddWithValue("@" + par.Key, par.Value ?? DBNull.Value);
 
+            try
+            {
             try { rdtRows = sqlReader.ExecuteReader(); }
             catch (Exception ex) { throw new Exception("Problema al ejecutar consulta.\nRevisar procedimiento SQL:\n" + sql + "\n" + ex.Message); }
 
@@ -174,12 +181,16 @@ namespace CL.CyvaVio.HyperRenta.Data
                 lstRows.Add(row);
             }
 
-            rdtRows.Close();
+            }
+            finally
+            {
+            rdtRows?.Close();
             sqlReader.Dispose();
             sqlConn.Close();
             sqlConn.Dispose();
 
             if (clrPar) ClrPar();
+            }
 
             return lstRows;
         }
@@ -189,7 +200,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             var strConn = VarGlobal.DbMdbHrAdmin;
             var lstRows = new SqlRows();
             OleDbConnection sqlConn;
-            OleDbDataReader rdtRows;
+            OleDbDataReader rdtRows = null;
             OleDbCommand sqlReader;
             try
             {
@@ -209,6 +220,8 @@ namespace CL.CyvaVio.HyperRenta.Data
 
             try
             {
+            try
+            {
                 rdtRows = sqlReader.ExecuteReader();
             }
             catch (Exception ex) { throw new Exception("Problema al ejecutar consulta.\nRevisar procedimiento SQL:\n" + sql + "\n" + ex.Message); }
@@ -225,12 +238,16 @@ namespace CL.CyvaVio.HyperRenta.Data
                 lstRows.Add(row);
             }
 
-            rdtRows.Close();
+            }
+            finally
+            {
+            rdtRows?.Close();
             sqlReader.Dispose();
             sqlConn.Close();
             sqlConn.Dispose();
 
             if (clrPar) ClrPar();
+            }
             return lstRows;
         }
 
