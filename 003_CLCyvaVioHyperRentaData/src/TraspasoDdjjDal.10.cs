@@ -168,9 +168,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Excess entries are dated at year end two years before the tax year. For
                         // tax year 2023, an is 2021 and the date is 31/12/2021.
                         var an = AnnioTributario - 2;
-                        // The text is day/month/year, so the result depends on the current culture
-                        // parsing dates in that order.
-                        var fecha = DateTime.Parse("31/12/" + an);
+                        // The date is built from its parts, so it does not depend on the current culture.
+                        var fecha = new DateTime(an, 12, 31);
 
                         if (factorHistorico == 0)
                         {
