@@ -192,11 +192,15 @@ namespace CL.CyvaVio.HyperRenta.Data
                             //Se recupera el mes el cual se obtendrá el factor y se aplicará el método SingleOrDefault para obtener 
                             //los registros en el rango de fechas definido.
                             var mes = item.Ejb_Fecha.Month;
-                            // The factor comes from the month of the execution date. Unlike
-                            // dividends, these entries never get the "14 D3" override, so the
-                            // monthly factor always applies here.
+                            // The factor comes from the month of the execution date. As with
+                            // dividends, the "14 D3" regime uses a factor of 1 instead of the
+                            // monthly factor.
                             FactorDto factor = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
                             Factor = factor.Valor;
+                            if (tiporeg.ToUpper().In("14 D3"))
+                            {
+                                Factor = 1;
+                            }
 
                             // Execution entries carry no dividend number or share count, so those
                             // fields keep their defaults in the output.
