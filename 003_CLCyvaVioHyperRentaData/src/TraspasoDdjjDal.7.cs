@@ -39,7 +39,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     Ddjj1940Dto objInputJoin;
                     // Only dividend rows with a positive historic amount are read. Execution rows
                     // further down are read without any amount filter.
-                    listaDvaDetalle = context.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoHist > 0);
+                    listaDvaDetalle = context.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoHist > 0 && p.ShrT_DividendoGeneral.Dvg_Fecha.Year == AnnioComercial);
 
                     if (listaDvaDetalle.Any())
                     {
@@ -95,9 +95,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // this reset does not carry a value between the two loops.
                     factor = 0;
 
-                    // Every execution row is included. Its factor month comes from Ejb_Fecha
-                    // instead of a parent record.
-                    listaejec = context.ShrT_EjecucionBienes.GetAll();
+                    // Only execution rows dated in AnnioComercial are included. Their factor month
+                    // comes from Ejb_Fecha instead of a parent record.
+                    listaejec = context.ShrT_EjecucionBienes.GetAll().Where(p => p.Ejb_Fecha.Year == AnnioComercial);
                     if (listaejec.Any())
                     {
                         foreach (var item in listaejec)
