@@ -72,9 +72,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                             ddj1941.AcumNoRestConDev01 = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum01NoRestConDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum01NoRestConDevNoImp ?? 0)) / Factor);
                             ddj1941.AcumRestSinDev01 = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum01RestSinDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum01RestSinDevNoImp ?? 0)) / Factor);
                             ddj1941.AcumRestConDev01 = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum01RestConDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum01RestConDevNoImp ?? 0)) / Factor);
-                            ddj1941.Acum31ConDev = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31ConDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31ConDevDdan ?? 0)) / Factor);
-                            ddj1941.Acum31SinDev = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31SinDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31SinDevDdan ?? 0)) / Factor);
-                            ddj1941.Acum01CreditoIpe = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31CreditoIPEDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31CreditoIPENoImp ?? 0)) / Factor);
+                            ddj1941.Acum31ConDev = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31ConDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31ConDevNoImp ?? 0)) / Factor);
+                            ddj1941.Acum31SinDev = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31SinDevDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31SinDevNoImp ?? 0)) / Factor);
+                            ddj1941.Acum31CreditoIpe = (long)Math.Round((Convert.ToDecimal(item.Dtr_Acum31CreditoIPEDdan ?? 0) + Convert.ToDecimal(item.Dtr_Acum31CreditoIPENoImp ?? 0)) / Factor);
                             ddj1941.CredImpTasaEx21Lir = (long)Math.Round((Convert.ToDecimal(item.Dtr_CreditoImpTasaEx21LirDdan ?? 0) + Convert.ToDecimal(item.Dtr_CreditoImpTasaEx21LirNoImp ?? 0)) / Factor);
                             ddj1941.DevCapitalArt17 = Convert.ToInt64((item.Dtr_DevCapitalArt17 ?? 0) / Factor);
                             ddj1941.CantAcciones = item.ShrT_SocioAccionista.Sac_CantAcciones;
@@ -189,9 +189,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 ddj1941.AcumNoRestConDev01 = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum01NoRestConDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum01NoRestConDevNoImp ?? 0)) / Factor);
                                 ddj1941.AcumRestSinDev01 = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum01RestSinDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum01RestSinDevNoImp ?? 0)) / Factor);
                                 ddj1941.AcumRestConDev01 = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum01RestConDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum01RestConDevNoImp ?? 0)) / Factor);
-                                ddj1941.Acum31ConDev = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31ConDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31ConDevDdan ?? 0)) / Factor);
-                                ddj1941.Acum31SinDev = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31SinDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31SinDevDdan ?? 0)) / Factor);
-                                ddj1941.Acum01CreditoIpe = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31CreditoIPEDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31CreditoIPENoImp ?? 0)) / Factor);
+                                ddj1941.Acum31ConDev = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31ConDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31ConDevNoImp ?? 0)) / Factor);
+                                ddj1941.Acum31SinDev = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31SinDevDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31SinDevNoImp ?? 0)) / Factor);
+                                ddj1941.Acum31CreditoIpe = (long)Math.Round((Convert.ToDecimal(item.Exc_Acum31CreditoIPEDdan ?? 0) + Convert.ToDecimal(item.Exc_Acum31CreditoIPENoImp ?? 0)) / Factor);
                                 ddj1941.CredImpTasaEx21Lir = (long)Math.Round((Convert.ToDecimal(item.Exc_CreditoImpTasaEx21LirDdan ?? 0) + Convert.ToDecimal(item.Exc_CreditoImpTasaEx21LirNoImp ?? 0)) / Factor);
                                 ddj1941.DevCapitalArt17 = Convert.ToInt64((item.Exc_DevCapitalArt17 ?? 0) / Factor);
 
