@@ -81,9 +81,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                             custom.AcumNoRestConDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum01NoRestConDevDdan) + Convert.ToDecimal(item.Dva_Acum01NoRestConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.AcumRestSinDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum01RestSinDevDdan) + Convert.ToDecimal(item.Dva_Acum01RestSinDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.AcumRestConDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum01RestConDevDdan) + Convert.ToDecimal(item.Dva_Acum01RestConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum31ConDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31ConDevDdan) + Convert.ToDecimal(item.Dva_Acum31ConDevDdan)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum31SinDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31SinDevDdan) + Convert.ToDecimal(item.Dva_Acum31SinDevDdan)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum01CreditoIpe = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31CreditoIPEDdan) + Convert.ToDecimal(item.Dva_Acum31CreditoIPENoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31ConDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31ConDevDdan) + Convert.ToDecimal(item.Dva_Acum31ConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31SinDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31SinDevDdan) + Convert.ToDecimal(item.Dva_Acum31SinDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31CreditoIpe = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_Acum31CreditoIPEDdan) + Convert.ToDecimal(item.Dva_Acum31CreditoIPENoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.CredImpTasaEx21Lir = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Dva_CreditoImpTasaEx21LirDdan) + Convert.ToDecimal(item.Dva_CreditoImpTasaEx21LirNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.DevCapitalArt17 = Convert.ToInt64(item.Dva_DevCapitalArt17 / factorActualizacionremDiciembreAnt);
                             #endregion
@@ -144,9 +144,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                             custom.AcumNoRestConDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum01NoRestConDevDdan) + Convert.ToDecimal(item.Ejb_Acum01NoRestConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.AcumRestSinDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum01RestSinDevDdan) + Convert.ToDecimal(item.Ejb_Acum01RestSinDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.AcumRestConDev01 = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum01RestConDevDdan) + Convert.ToDecimal(item.Ejb_Acum01RestConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum31ConDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31ConDevDdan) + Convert.ToDecimal(item.Ejb_Acum31ConDevDdan)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum31SinDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31SinDevDdan) + Convert.ToDecimal(item.Ejb_Acum31SinDevDdan)) / factorActualizacionremDiciembreAnt, 0)));
-                            custom.Acum01CreditoIpe = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31CreditoIPEDdan) + Convert.ToDecimal(item.Ejb_Acum31CreditoIPENoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31ConDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31ConDevDdan) + Convert.ToDecimal(item.Ejb_Acum31ConDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31SinDev = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31SinDevDdan) + Convert.ToDecimal(item.Ejb_Acum31SinDevNoImp)) / factorActualizacionremDiciembreAnt, 0)));
+                            custom.Acum31CreditoIpe = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_Acum31CreditoIPEDdan) + Convert.ToDecimal(item.Ejb_Acum31CreditoIPENoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.CredImpTasaEx21Lir = Convert.ToInt64((Math.Round((Convert.ToDecimal(item.Ejb_CreditoImpTasaEx21LirDdan) + Convert.ToDecimal(item.Ejb_CreditoImpTasaEx21LirNoImp)) / factorActualizacionremDiciembreAnt, 0)));
                             custom.DevCapitalArt17 = Convert.ToInt64((item.Ejb_DevCapitalArt17 / factorActualizacionremDiciembreAnt));
                             #endregion
@@ -164,6 +164,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             listaMontosDv.Add(custom);
                         }
+                    }
 
                         // This is an inner join: a row whose IdPersona has no matching Id in
                         // listaPersonas is dropped, and a person listed twice produces the row
@@ -203,12 +204,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                             TipoPropietario = com.TipoPropietario
                                                             #endregion
                                                         }).ToList();
-                    }
 
 
-                    // The list holds only the rows built inside the execution branch through the
-                    // join. When that branch does not run, the list stays empty as created at the
-                    // start.
+                    // The list holds the rows of both branches through the join. When neither
+                    // branch adds a row, the list stays empty.
                     return listaFinal;
                 }
             }
