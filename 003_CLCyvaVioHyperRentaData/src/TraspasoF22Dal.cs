@@ -164,12 +164,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     var listaaux = unit.ShrT_FurEnajenacionesCalculadas.GetAll();
                     if (listaaux.Any())
                     {
-                        // When the second table has any rows, the total is cleared here. The
-                        // result then holds only the second table's sum. The first table's sum is
-                        // returned only when the second table is empty. For example, with sums of
-                        // 50 and 30 the method returns 30, and with sums of 50 and an empty table
-                        // it returns 50.
-                        valor = 0;
+                        // The second table's sum is added to the first table's sum. For example,
+                        // with sums of 50 and 30 the method returns 80, and with sums of 50 and an
+                        // empty table it returns 50.
                         foreach (var item in listaaux)
                         {
                             valor = valor + item.Ejc_DblMontoRtaAfectaIgc.GetValueOrDefault() + item.Ejc_DblMontoRtaExentaIgc.GetValueOrDefault() + item.Ejc_DblMontoRetiroIngNoRta.GetValueOrDefault() + item.Ejc_DblMontoRetiroIngNoRtaAis.GetValueOrDefault() + item.Ejc_DblExcesoDeRetiros.GetValueOrDefault();
@@ -189,9 +186,8 @@ namespace CL.CyvaVio.HyperRenta.Data
         }
 
         /// <summary>
-        /// Totals the adjustment rows that belong to each disposal. Two of the five terms come from
-        /// the parent disposal row, not from the adjustment row, so they are added once for each
-        /// adjustment.
+        /// Totals the adjustment rows that belong to each disposal. All five terms come from the
+        /// adjustment row.
         /// </summary>
         public static long ObtenerReajAccDsEnajenados()
         {
@@ -214,10 +210,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                             {
                                 foreach (var item2 in listaAux)
                                 {
-                                    // Terms taken from item are repeated for each adjustment row.
-                                    // For example, a parent with 10 in that column and three
-                                    // adjustments adds 30 from that column.
-                                    valor = valor + item2.Rds_DblMontoRtaAfectaIgc.GetValueOrDefault() + item2.Rds_DblMontoRtaExentaIgc.GetValueOrDefault() + item.Ecd_DblMontoRetiroIngNoRta.GetValueOrDefault() + item2.Rds_DblMontoRetiroIngNoRtaAis.GetValueOrDefault() + item.Ecd_DblExcesoDeRetiros.GetValueOrDefault();
+                                    // Every term is taken from the adjustment row itself.
+                                    valor = valor + item2.Rds_DblMontoRtaAfectaIgc.GetValueOrDefault() + item2.Rds_DblMontoRtaExentaIgc.GetValueOrDefault() + item2.Rds_DblMontoRetiroIngNoRta + item2.Rds_DblMontoRetiroIngNoRtaAis.GetValueOrDefault() + item2.Rds_DblExcesoDeRetiros.GetValueOrDefault();
                                 }
                             }
                         }
@@ -235,15 +229,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                                     .Where(p => p.Ejc_IdEnajenacionCalculada == item.Ejc_IdEnajenacionCalculada);
                             if (listaAux.Any())
                             {
-                                // The total is cleared for every parent in the second group that
-                                // has adjustments. Only the last such parent's adjustments
-                                // survive, and they replace any earlier total, including the first
-                                // group's. If no parent in the second group has adjustments, the
-                                // first group's total is returned.
-                                valor = 0;
+                                // The adjustments of every parent in the second group are added
+                                // to the running total, which already holds the first group's.
                                 foreach (var item2 in listaAux)
                                 {
-                                    valor = valor + item2.Rje_DblMontoRtaAfectaIgc.GetValueOrDefault() + item2.Rje_DblMontoRtaExentaIgc.GetValueOrDefault() + item.Ejc_DblMontoRetiroIngNoRta.GetValueOrDefault() + item2.Rje_DblMontoRetiroIngNoRtaAis.GetValueOrDefault() + item.Ejc_DblExcesoDeRetiros.GetValueOrDefault();
+                                    valor = valor + item2.Rje_DblMontoRtaAfectaIgc.GetValueOrDefault() + item2.Rje_DblMontoRtaExentaIgc.GetValueOrDefault() + item2.Rje_DblMontoRetiroIngNoRta + item2.Rje_DblMontoRetiroIngNoRtaAis.GetValueOrDefault() + item2.Rje_DblExcesoDeRetiros.GetValueOrDefault();
                                 }
                             }
                         }
