@@ -1338,7 +1338,7 @@ namespace CL.CyvaVio.HyperRenta.Util
             {
                 // The name always comes from NodoRli14A, whatever the regime, so this method
                 // expects a 14 A number as input.
-                var nombreNodo = Enum.GetName(typeof(NodoRli14A), idNodo);
+                var nombreNodo = idNodo.HasValue ? Enum.GetName(typeof(NodoRli14A), idNodo.Value) : null;
                 return GetNodo(VarGlobal.TipoRegimenContribuyente, nombreNodo);
             }
 
