@@ -25,6 +25,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         /// one stopped.
         /// </summary>
         private int numLine = 0;
+        private HashSet<int> tiposEliminados = new HashSet<int>();
         public bool CargarArchivo()
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
@@ -103,6 +104,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                     Program.FormMenu.ShowCargando();
                     Program.FormMenu.CalculoCPT();
 
+                    tiposEliminados.Clear();
                     foreach (var r in lstDto)
                     {
                         // Only rows with method VA are written; rows with any other method pass
@@ -112,9 +114,8 @@ namespace CL.CyvaVio.HyperRenta.Win
                             switch (r.Itm)
                             {
                                 case Items.AC:
-                                    // Each item first deletes every stored row of its origin type
-                                    // and then inserts one, so when several rows share an item
-                                    // only the last one in the file remains.
+                                    // Each item deletes the stored rows of its origin type once per
+                                    // import and then inserts one, so every row of the file is kept.
                                     EliminarCPTDetalle((int)TipoOrigenSimp.CPTInicial);
                                     InsertarCPTDetalle((int)TipoOrigenSimp.CPTInicial, r.Desc, r.Monto, r.Fecha, (int)TipoIngresoCPTSimp.Especial);
                                     break;
@@ -168,6 +169,7 @@ namespace CL.CyvaVio.HyperRenta.Win
         void EliminarCPTDetalle(int tipo)
         {
             // The type value is an int, so concatenating it into the statement cannot inject text.
+            if (!tiposEliminados.Add(tipo)) return;
             SqlZ.ExcQry("DELETE ShrT_CPTSimpliDetalle WHERE CSD_TipoOrigen = " + tipo, true);
         }
         void InsertarCPTDetalle(int tipo, string desc, long monto, DateTime fecha, int tipoIngreso)
