@@ -108,6 +108,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                     // changes only when every row is valid.
                     if (lstErr.Count > 0)
                     {
+                        Program.FormMenu.FormCargando.CancelCargando();
                         // Error columns are 0 for the whole row, 1 for code, 2 for date, 3 for
                         // description and 4 for amount.
                         new FrmListaErrorGrilla { ListErrorDto = lstErr }.Mostrar();
