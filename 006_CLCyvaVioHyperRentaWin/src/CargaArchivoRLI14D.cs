@@ -42,8 +42,8 @@ namespace CL.CyvaVio.HyperRenta.Win
                     FileInfo f = new FileInfo(filePath);
                     if (!ValidarArchivo(f)) return false;
 
-                    // The loading screen is shown before validation, and the error path returns
-                    // without hiding it.
+                    // The loading screen is shown before validation, and the error path hides it
+                    // before listing the errors.
                     Program.FormMenu.ShowCargando();
                     // Both lookup sets are read once before the loop and shared by all rows.
                     var rows = FuncionesDB.SqlRows_ListEstIdToEcoId();
@@ -95,6 +95,7 @@ namespace CL.CyvaVio.HyperRenta.Win
 
                     if (lsErrors.Count > 0)
                     {
+                        Program.FormMenu.FormCargando.CancelCargando();
                         new FrmListaErrorGrilla { ListErrorDto = lsErrors }.Mostrar();
                         return false;
                     }
