@@ -190,7 +190,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
         {
             try
             {
-                if (this.dgGen.ContainsFocus && keyData == Keys.Return)
+                if (this.dgGen.ContainsFocus && keyData == Keys.Return && this.dgGen.CurrentCell != null)
                 {
                     int selectedRow = this.dgGen.CurrentCell.RowIndex;
                     int selectedCol = this.dgGen.CurrentCell.ColumnIndex;
