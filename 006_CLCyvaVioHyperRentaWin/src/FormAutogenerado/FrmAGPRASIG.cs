@@ -961,7 +961,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
                 grillaActiva = true;
                 DateTime fecha = Convert.ToDateTime(value_0);
                 long monto = Convert.ToInt64(value_1);
-                long montoHistorico = Convert.ToInt64(value_2);
+                long montoHistorico = (!string.IsNullOrEmpty(value_2) ? Convert.ToInt64(value_2) : 0);
                 ItemListContribDistDto itemDist = GlbListContribDistDto.Where(p => p.IdRow == idRow && p.NumFila == numFila).SingleOrDefault();
                 if (itemDist == null)
                     ucImputacionSociosDistrib1.CargarGrilla(idRow, numFila, fecha, monto, null, value_4, montoHistorico);
