@@ -101,9 +101,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
             // digits. For example, 7654321 becomes "07654321".
             var path = VarGlobal.PathDirTrabajoContribRaiz + "\\" + VarGlobal.RutContribuyente.ToString().PadLeft(8, '0');
 
-            var sql = $@"select * from [ShrT_MovimientosIngresosPropios] ";
+            SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp ?? string.Empty);
+            SqlZ.AddPar("IngPropATIngreso", PropATIngreso);
+            var sql = "select * from [ShrT_MovimientosIngresosPropios] WHERE IngPropRutEmp = @IngPropRutEmp AND IngPropATIngreso = @IngPropATIngreso";
             var dt = SqlZ.ExcQry(sql);
-            // When the table has no rows at all, the current grid is saved first so that the
+            // When this company and year have no rows, the current grid is saved first so that the
             // UPDATEs below have rows to change.
             if (dt.Count == 0)
             {
@@ -112,10 +114,10 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
 
             if (System.IO.Directory.Exists(path))
             {
-                // i counts down from 3 to 1 as anio counts down from 2022. This maps AT1 to 2022,
-                // AT2 to 2021 and AT3 to 2020.
+                // i counts down from 3 to 1 as anio counts down from PropATIngreso - 1. This maps
+                // AT1 to PropATIngreso - 1, AT2 to PropATIngreso - 2 and AT3 to PropATIngreso - 3.
                 var i = 3;
-                var anio = 2022;
+                var anio = PropATIngreso - 1;
 
                 while (i > 0)
                 {
@@ -149,8 +151,10 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                             if (montoTotalVentasIva == null) montoTotalVentasIva = 0;
 
                             sql = "UPDATE [ShrT_MovimientosIngresosPropios] SET " + columnIngresoGiroIva + " = " + montoTotalVentasIva;
-                            // The UPDATE matches on year and detail id only.
+                            // The UPDATE matches on company, year and detail id.
                             sql += " WHERE [IngPropATIngreso] = " + PropATIngreso + " AND [IngPropIDdetalle] = " + z;
+                            sql += " AND [IngPropRutEmp] = @IngPropRutEmp";
+                            SqlZ.AddPar("IngPropRutEmp", PropIngPropRutEmp ?? string.Empty);
                             SqlZ.ExcQry(sql);
                             update = true;
                         }
@@ -400,8 +404,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                             // and AT2 are cleared.
                             foreach (var item in listIngRelacionadosAnterior2)
                             {
-                                item.IngRelAT3IngGiro = item.IngRelAT2IngGiro;
-                                item.IngRelAT3IngRenta = item.IngRelAT2IngRenta;
+                                item.IngRelAT3IngGiro = item.IngRelAT1IngGiro;
+                                item.IngRelAT3IngRenta = item.IngRelAT1IngRenta;
                                 item.IngRelAT2IngGiro = 0;
                                 item.IngRelAT2IngRenta = 0;
                                 item.IngRelAT1IngGiro = 0;
