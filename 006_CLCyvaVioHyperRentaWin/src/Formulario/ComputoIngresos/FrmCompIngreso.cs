@@ -365,11 +365,11 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                             foreach (var item in lst2)
                             {
                                 // Rolling forward by two years: the record's AT1 value becomes the
-                                // new AT3. Here it is read from AT2, and AT1 is zeroed before
-                                // being read. For example, a record saved with AT1=500, AT2=400
-                                // and AT3=300 ends up as AT1=0, AT2=0, AT3=400.
-                                item.IngPropAT3IngGiro = item.IngPropAT2IngGiro;
-                                item.IngPropAT3IngRenta = item.IngPropAT2IngRenta;
+                                // new AT3, and AT1 and AT2 are cleared afterwards. For example, a
+                                // record saved with AT1=500, AT2=400 and AT3=300 ends up as AT1=0,
+                                // AT2=0, AT3=500.
+                                item.IngPropAT3IngGiro = item.IngPropAT1IngGiro;
+                                item.IngPropAT3IngRenta = item.IngPropAT1IngRenta;
                                 item.IngPropAT1IngGiro = 0;
                                 item.IngPropAT1IngRenta = 0;
                                 item.IngPropAT2IngGiro = 0;
