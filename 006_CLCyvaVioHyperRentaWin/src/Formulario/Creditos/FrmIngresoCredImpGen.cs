@@ -93,16 +93,17 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Creditos
                         var contribuyente = ContribuyenteBll.ObtenerContribuyente(VarGlobal.IdContribuyente, false);
                         var mesTermino = contribuyente.MesTerminoActividad;
                         // Takes the latest indicator whose month is not after the month activity
-                        // ended; at least one such month must exist, or First throws.
-                        var indicador = indicadores.Where(p => p.Mes <= mesTermino).OrderByDescending(p => p.Mes).First();
-                        valorInd = indicador.Valor;
+                        // ended; if no such month exists, the value stays zero and the limit is not checked.
+                        var indicador = indicadores.Where(p => p.Mes <= mesTermino).OrderByDescending(p => p.Mes).FirstOrDefault();
+                        if (indicador != null)
+                            valorInd = indicador.Valor;
                     }
 
                     int valorMax = 500;
                     // The amount is compared in tax units: for example 30,000,000 with an
                     // indicator value of 60,000 gives exactly 500, which still passes because the
                     // test is strictly greater than.
-                    var valorEnUtm = (decimal)(monto ?? 0) / valorInd;
+                    var valorEnUtm = valorInd == 0 ? 0 : (decimal)(monto ?? 0) / valorInd;
                     if (valorEnUtm > valorMax)
                     {
                         errorProvider.SetError(txtIngMonto, string.Format(GlobalResources.ResourceSelnoRix.MsgMontMayorUtm, valorMax));
