@@ -2252,6 +2252,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                         {
                             // Re-checking raises this handler again with Checked true; since rows
                             // exist, nothing is added.
+                            _idFilasEliminadasBienes.RemoveAll(id => data.Any(d => d.Id == id));
                             chkEjecBienes.Checked = true;
                             return;
                         }
@@ -2519,7 +2520,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                             }
                             #endregion
 
-                            _idFilasEliminadas = new List<int>();
+                            _idFilasEliminadas = _idFilasEliminadas ?? new List<int>();
                             // These sums read the dividend's own list, which holds the same
                             // objects as the grid rows just updated.
                             long totMontoHist = dividendoG.ListaDividendoAccionista.Sum(p => p.MontoHist ?? 0);
