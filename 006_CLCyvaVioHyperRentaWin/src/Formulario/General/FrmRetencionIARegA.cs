@@ -86,10 +86,10 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
             {
                 foreach (RentasAtribuidasPropiasDto Renta in Rentas)
                 {
-                    inforente.RtaOtrCa_MtoAtrib = Renta.MontoRentaAtribuida.GetValueOrDefault() + Renta.TermGiroRtaAtrib.GetValueOrDefault();
-                    inforente.RtaOtrCa_MtoConDerDev = Renta.ConDerechoDevolucion.GetValueOrDefault() + Renta.TermGiroConDerDev.GetValueOrDefault();
-                    inforente.RtaOtrCa_MtoSinDerDev = Renta.SinDerechoDevolucion.GetValueOrDefault() + Renta.TermGiroSinDerDev.GetValueOrDefault();
-                    inforente.RtaOtrCa_MtoCredIpe = Renta.CreditoIPE.GetValueOrDefault() + Renta.TermGiroCredIpe.GetValueOrDefault();
+                    inforente.RtaOtrCa_MtoAtrib = inforente.RtaOtrCa_MtoAtrib.GetValueOrDefault() + Renta.MontoRentaAtribuida.GetValueOrDefault() + Renta.TermGiroRtaAtrib.GetValueOrDefault();
+                    inforente.RtaOtrCa_MtoConDerDev = inforente.RtaOtrCa_MtoConDerDev.GetValueOrDefault() + Renta.ConDerechoDevolucion.GetValueOrDefault() + Renta.TermGiroConDerDev.GetValueOrDefault();
+                    inforente.RtaOtrCa_MtoSinDerDev = inforente.RtaOtrCa_MtoSinDerDev.GetValueOrDefault() + Renta.SinDerechoDevolucion.GetValueOrDefault() + Renta.TermGiroSinDerDev.GetValueOrDefault();
+                    inforente.RtaOtrCa_MtoCredIpe = inforente.RtaOtrCa_MtoCredIpe.GetValueOrDefault() + Renta.CreditoIPE.GetValueOrDefault() + Renta.TermGiroCredIpe.GetValueOrDefault();
                 }
             }
 
