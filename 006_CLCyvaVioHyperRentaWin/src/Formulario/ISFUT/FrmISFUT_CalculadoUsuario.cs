@@ -145,6 +145,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ISFUT
             // The adjustments grid is rebuilt from scratch, with one row per value row in the same
             // order.
             dgvAjustes.Rows.Clear();
+            var iPCPtrEntIBase = iPCPtrEntI;
+            var iPCPtrEntIAgBase = iPCPtrEntIAg;
             foreach (DataGridViewRow rw in dgvValores.Rows){
                 var diaPag = rw.Cells[GetNCVal(NomColDgvVal.diaPag)].Value.ToDateFromStr().ToDateStr();
                 var utiAco = rw.Cells[GetNCVal(NomColDgvVal.utiAco)].Value.ToLong();
@@ -154,14 +156,14 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ISFUT
 
                 //IPC POR TR ENTRE 1 DE DIC. 21 Y FECHA DE PAGO
                 var ipcPtrEntI02 = VariacionBll.ObtenerVariacion(inicIsf1, diaPag.ToDate(), false).SingleOrDefault();
-                if (ipcPtrEntI02 != null) iPCPtrEntI = ipcPtrEntI02.Valor;
+                iPCPtrEntI = ipcPtrEntI02 != null ? ipcPtrEntI02.Valor : iPCPtrEntIBase;
 
                 if (VarGlobal.TipoRegimenContribuyente.In("14 A", "14 G")){
                     var c = ContribuyenteBll.ObtenerContribuyente(VarGlobal.IdContribuyente);
                     // This per-row factor covers the span from the payment date to the end of
                     // activity. It replaces the one looked up before the loop.
                     var ipcPtrEntI04 = VariacionBll.ObtenerVariacion(diaPag.ToDate(), c.FechaFinActividad, false).SingleOrDefault();
-                    if (ipcPtrEntI04 != null) iPCPtrEntIAg = ipcPtrEntI04.Valor;
+                    iPCPtrEntIAg = ipcPtrEntI04 != null ? ipcPtrEntI04.Valor : iPCPtrEntIAgBase;
                 }
 
                 //CALCULOS
