@@ -93,11 +93,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RLI
 
                         if (contrSelect.TipoContrib.IdTipoContrib == 0)
                         {
+                            ContribSelected.Clear();
                             MessageBox.Show(ResourceSelnoRix.AdvNoTipoContrib, Program.NameForm, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
                         if (string.IsNullOrEmpty(contrSelect.TipoRegimen))
                         {
+                            ContribSelected.Clear();
                             MessageBox.Show(ResourceSelnoRix.AdvNoTipoRegimen, Program.NameForm, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
