@@ -339,7 +339,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.RegistrosEmpresariales
                         rvSeccion.LocalReport.ReportEmbeddedResource = string.Empty;
                         rvSeccion.LocalReport.Refresh();
                         rvSeccion.RefreshReport();
-                        break;
+                        return;
                 }
 
                 // Creamos un array con los valores a enviar.
