@@ -220,10 +220,19 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
             }
             finally
             {
-                // Close can itself throw if the channel is faulted, and that exception would
-                // escape from the finally block.
+                // Close can itself throw if the channel is faulted; the channel is then aborted
+                // instead.
                 if (wsParametro != null)
-                    wsParametro.Close();
+                {
+                    try
+                    {
+                        wsParametro.Close();
+                    }
+                    catch (Exception)
+                    {
+                        wsParametro.Abort();
+                    }
+                }
             }
         }
 
