@@ -183,7 +183,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Excess rows are dated December 31 two years before the tax year. For
                         // example, a tax year of 2021 gives 31/12/2019.
                         var anioExceso = AnnioTributario - 2;
-                        var fechaAnioExceso = DateTime.Parse("31/12/" + anioExceso);
+                        var fechaAnioExceso = new DateTime(anioExceso, 12, 31);
                         var mes = fechaAnioExceso.Month;
 
                         if (Multiplicador == 0)
