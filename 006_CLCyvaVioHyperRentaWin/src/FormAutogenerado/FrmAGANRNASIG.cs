@@ -212,7 +212,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             {
                 //se agrega una fila nueva si se apreta el enter en la última celda de la última fila
                 //sendkeys para llegar a esa celda
-                if (dgGen.ContainsFocus && keyData == Keys.Return)
+                if (dgGen.ContainsFocus && keyData == Keys.Return && dgGen.CurrentCell != null)
                 {
                     var rowIndex = dgGen.CurrentCell.RowIndex;
                     var colIndex = dgGen.CurrentCell.ColumnIndex;
