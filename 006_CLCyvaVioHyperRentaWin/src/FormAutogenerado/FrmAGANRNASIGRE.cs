@@ -211,7 +211,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
             try
             {
                 //enter crea una nueva fila si se encuentra en la ultima celda 
-                if (dgGen.ContainsFocus && keyData == Keys.Enter)
+                if (dgGen.ContainsFocus && keyData == Keys.Enter && dgGen.CurrentCell != null)
                 {
                     int rowIndex = dgGen.CurrentCell.RowIndex;
                     int columnIndex = dgGen.CurrentCell.ColumnIndex;
