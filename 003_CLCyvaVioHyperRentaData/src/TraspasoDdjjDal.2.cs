@@ -1222,9 +1222,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                     InfoRtaPropias.RtaPerDev_MtoSinDerDev = CIDto.RtaPerDev_MtoSinDerDev;
 
 
-                    // Each row overwrites the other-case fields, so when the list has several rows
-                    // only the last one's values remain. ConDerechosDevolucion follows the same
-                    // rule.
+                    // Every row adds to the other-case fields, so when the list has several rows
+                    // their values are summed. ConDerechosDevolucion follows the same rule.
                     List<RentasAtribuidasPropiasDto> lstRentaPro = CertificadosAnexoDal.ObtenerRentasAtribuidasPropias(IdContribuyente);
                     if (lstRentaPro.Any())
                     {
@@ -1233,14 +1232,14 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Each figure adds the regular amount to its end-of-business
                             // counterpart, with nulls as zero. For example, 800 plus a null
                             // end-of-business amount gives 800.
-                            InfoRtaPropias.RtaOtrCa_MtoAtrib = (item.MontoRentaAtribuida ?? 0) + (item.TermGiroRtaAtrib ?? 0);
+                            InfoRtaPropias.RtaOtrCa_MtoAtrib = (InfoRtaPropias.RtaOtrCa_MtoAtrib ?? 0) + (item.MontoRentaAtribuida ?? 0) + (item.TermGiroRtaAtrib ?? 0);
                             // This is the same sum as RtaOtrCa_MtoAtrib. It is kept separately to
                             // drive the row for line 40 below.
-                            ConDerechosDevolucion = (item.MontoRentaAtribuida ?? 0) + (item.TermGiroRtaAtrib ?? 0);
+                            ConDerechosDevolucion += (item.MontoRentaAtribuida ?? 0) + (item.TermGiroRtaAtrib ?? 0);
 
-                            InfoRtaPropias.RtaOtrCa_MtoConDerDev = (item.ConDerechoDevolucion ?? 0) + (item.TermGiroConDerDev ?? 0);
-                            InfoRtaPropias.RtaOtrCa_MtoSinDerDev = (item.SinDerechoDevolucion ?? 0) + (item.TermGiroSinDerDev ?? 0);
-                            InfoRtaPropias.RtaOtrCa_MtoCredIpe = (item.CreditoIPE ?? 0) + (item.TermGiroCredIpe ?? 0);
+                            InfoRtaPropias.RtaOtrCa_MtoConDerDev = (InfoRtaPropias.RtaOtrCa_MtoConDerDev ?? 0) + (item.ConDerechoDevolucion ?? 0) + (item.TermGiroConDerDev ?? 0);
+                            InfoRtaPropias.RtaOtrCa_MtoSinDerDev = (InfoRtaPropias.RtaOtrCa_MtoSinDerDev ?? 0) + (item.SinDerechoDevolucion ?? 0) + (item.TermGiroSinDerDev ?? 0);
+                            InfoRtaPropias.RtaOtrCa_MtoCredIpe = (InfoRtaPropias.RtaOtrCa_MtoCredIpe ?? 0) + (item.CreditoIPE ?? 0) + (item.TermGiroCredIpe ?? 0);
                         }
                     }
 
