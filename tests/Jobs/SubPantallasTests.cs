@@ -200,5 +200,28 @@ namespace HyperRenta.Tests
                 Assert.False((bool)imprimir.GetValue(frm));
             }
         }
+
+        [Fact]
+        public void DistDividendo_NoQuitarLosBienesNoDejaSusFilasPorBorrar()
+        {
+            Pantalla9.Contexto();
+            using (var frm = new FrmDistDividendo())
+            {
+                frm.Show();
+                var bienes = new System.ComponentModel.BindingList<EjecucionBienesDto> { new EjecucionBienesDto { Id = 5, Fecha = new DateTime(2022, 12, 31) } };
+                var porBorrar = new List<int>();
+                typeof(FrmDistDividendo).GetProperty("_dsEjecBienes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, bienes);
+                typeof(FrmDistDividendo).GetProperty("_idFilasEliminadasBienes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, porBorrar);
+                Pantalla9.Control<DataGridView>(frm, "dgEjecBienes").DataSource = bienes;
+                var chk = Pantalla9.Control<CheckBox>(frm, "chkEjecBienes");
+                chk.Checked = true;
+
+                // Unchecking asks before deleting the saved row; the user declines.
+                Assert.Single(Pantalla9.Dialogos(() => chk.Checked = false));
+
+                Assert.True(chk.Checked);
+                Assert.Empty(porBorrar);
+            }
+        }
     }
 }
