@@ -363,7 +363,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -493,7 +498,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -587,7 +597,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -677,7 +692,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
