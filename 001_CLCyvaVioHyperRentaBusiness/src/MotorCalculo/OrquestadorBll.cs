@@ -294,7 +294,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             // set here, and the rest keep their defaults.
             TasaCreditoIpeV2.FactorSacNuevoIDPC = Math.Round((tasaDcp / (1 - tasaDcp - tasaIpe)),6);
             TasaCreditoIpeV2.FactorSacNuevoIPE = (1 + TasaCreditoIpeV1.FactorSacNuevoIDPCIPE) * tasaIpe;
-            TasaCreditoIpeV2.TasaSacAntiguoIPE = tasaIpe;
+            TasaCreditoIpeV2.TasaSacAntiguoIPE = tasaIpePropyme;
         }
 
         /// <summary>
