@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
+using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using Xunit;
 
@@ -111,6 +112,18 @@ namespace HyperRenta.Tests
             Assert.Equal(0.413623m, motor.TasaCreditoIpeV1.FactorSacAntiguoIDPCIPE);
             Assert.Equal(0.300534m, motor.TasaCreditoIpeV2.FactorSacAntiguoIDPC);
             Assert.Equal(0.11308984m, motor.TasaCreditoIpeV2.FactorSacAntiguoIPE);
+        }
+
+        [Fact]
+        public void VariacionIpc_SinFilaParaElMesFinalDevuelveListaVacia()
+        {
+            var motor = new MotorCalculoBaseBll
+            {
+                listVariacionIpcBase = new List<VarIpcDto> { new VarIpcDto(12) { ValorMesMar = 1.05m } }
+            };
+
+            Assert.Empty(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 6, 30)));
+            Assert.Equal(1.05m, Assert.Single(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 12, 31))).Valor);
         }
     }
 }
