@@ -204,10 +204,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             int añoCons = AnnioTributario - 1;
                             // The date is 31 December of the year before AnnioTributario. For
-                            // example, 2024 gives "31/12/2023". It is parsed with the current
-                            // culture, which must read day before month. Otherwise DateTime.Parse
-                            // throws, because there is no month 31.
-                            DateTime fecha = DateTime.Parse("31/12/" + añoCons);
+                            // example, 2024 gives 31/12/2023. It is built from its parts, so the
+                            // current culture does not affect it.
+                            DateTime fecha = new DateTime(añoCons, 12, 31);
                             foreach (var ObjEnt in uow.ShrT_Donacion.GetAll())
                             {
                                 // For assignable donations, each socio imputation becomes its own
@@ -264,10 +263,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (uow.ShrT_DonacionDetalle.GetAll().Any())
                         {
                             int añoCons = AnnioTributario - 1;
-                            // This is the same 31 December date as the DonacionesPlus branch. It
-                            // is built from AnnioTributario - 1 and parsed with the current
-                            // culture's day/month order.
-                            DateTime fecha = DateTime.Parse("31/12/" + añoCons);
+                            // This is the same 31 December date as the DonacionesPlus branch,
+                            // built from AnnioTributario - 1.
+                            DateTime fecha = new DateTime(añoCons, 12, 31);
                             foreach (var ObjEnt in uow.ShrT_DonacionDetalle.GetAll())
                             {
                                 if (ObjEnt.Dnd_Asignable == true)

@@ -364,9 +364,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // year. For example, tax year 2020 gives 31/12/2018.
                         Int32 AnnioWhushca = AnnioTributario - 2;
 
-                        // The string is day-first. It is parsed with DateTime.Parse using the
-                        // current culture's date order.
-                        DateTime Fecha = DateTime.Parse("31/12/" + AnnioWhushca);
+                        // The date is built from its parts, so the current culture does not affect it.
+                        DateTime Fecha = new DateTime(AnnioWhushca, 12, 31);
                         Int32 Mes = Fecha.Month;
 
                         // A single opening factor for AnnioComercial, with month zero, is read

@@ -269,9 +269,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Carried-over excess rows are dated 31 December two years before the tax
                         // year. For example, AnnioTributario 2024 gives 31/12/2022.
                         int annioExceso = AnnioTributario - 2;
-                        // DateTime.Parse uses the current culture. The string is written day
-                        // first, so the parse succeeds only under a culture that reads dd/MM.
-                        DateTime fechaExceso = DateTime.Parse("31/12/" + annioExceso.ToString());
+                        // The date is built from its parts, so the current culture does not affect it.
+                        DateTime fechaExceso = new DateTime(annioExceso, 12, 31);
 
                         foreach (var objEnt in excesoRetiroBD)
                         {

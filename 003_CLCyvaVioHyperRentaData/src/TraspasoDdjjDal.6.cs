@@ -128,9 +128,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Excess rows carry no date of their own. They are stamped with 31
                         // December of the tax year minus two.
                         int mesAux = AnnioTributario - 2;
-                        // The string is parsed with the current culture, so it only reads
-                        // correctly where the day comes first.
-                        var fechaActual = DateTime.Parse("31/12/" + mesAux);
+                        // The date is built from its parts, so it does not depend on the current culture.
+                        var fechaActual = new DateTime(mesAux, 12, 31);
 
                         if (factor == 0)
                         {

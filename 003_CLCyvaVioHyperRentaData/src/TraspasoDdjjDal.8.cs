@@ -136,10 +136,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     if (rowExceso.Any())
                     {
                         int AnnioAtras = AnnioTributario - 2;
-                        // DateTime.Parse uses the current culture, so this day-first string only
-                        // parses where the culture reads dd/MM. For example, AnnioTributario 2020
-                        // gives 31/12/2018.
-                        DateTime dt = DateTime.Parse("31/12/" + AnnioAtras.ToString());
+                        // The date is built from its parts, so the current culture does not
+                        // affect it. For example, AnnioTributario 2020 gives 31/12/2018.
+                        DateTime dt = new DateTime(AnnioAtras, 12, 31);
                         int Mes = dt.Month;
 
                         if (Factor == 0)
