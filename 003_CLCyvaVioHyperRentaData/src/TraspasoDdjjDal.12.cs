@@ -40,11 +40,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                 Ddjj1941Dto compaObj = new Ddjj1941Dto();
                 using (UnitOfWork uow = new UnitOfWork())
                 {
-                    // Only dividend rows with a positive updated amount are used. The query is
-                    // deferred, so Any and the foreach below each run it inside this unit of work;
+                    // Only dividend rows of AnnioComercial with a positive updated amount are used.
+                    // The query is deferred, so Any and the foreach below each run it inside this unit of work;
                     // moving either call outside the using block would run it after the context is
                     // disposed.
-                    lstDividend = uow.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoAct > 0);
+                    lstDividend = uow.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoAct > 0 && p.ShrT_DividendoGeneral.Dvg_Fecha.Year == AnnioComercial);
                     if (lstDividend.Any())
                     {
                         // Uses only the most recent company composition of this contributor,
@@ -243,9 +243,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // each execution uses only the factor looked up for its own month.
                     factor = default(decimal);
 
-                    // All asset executions are taken, with no amount filter. Their entries leave
-                    // CantAcciones and NumDividendo at their defaults.
-                    lstEjecucion = uow.ShrT_EjecucionBienes.GetAll();
+                    // The asset executions dated in AnnioComercial are taken, with no amount filter.
+                    // Their entries leave CantAcciones and NumDividendo at their defaults.
+                    lstEjecucion = uow.ShrT_EjecucionBienes.GetAll().Where(p => p.Ejb_Fecha.Year == AnnioComercial);
 
                     if (lstEjecucion.Any())
                     {

@@ -40,9 +40,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     IEnumerable<ShrT_DividendoAccionista> lstDividendos = null;
                     IEnumerable<ShrT_EjecucionBienes> lstEjecBienes = null; // Ejecución Bienes.
                     Ddjj1941Dto dataSociedad = new Ddjj1941Dto();
-                    // Only dividends with an updated amount above zero are read. Execution entries
-                    // further down are read without any amount filter.
-                    lstDividendos = ent.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoAct > 0);
+                    // Only dividends of AnnioComercial with an updated amount above zero are read.
+                    // Execution entries further down are read without any amount filter.
+                    lstDividendos = ent.ShrT_DividendoAccionista.GetAll().Where(p => p.Dva_MontoAct > 0 && p.ShrT_DividendoGeneral.Dvg_Fecha.Year == AnnioComercial);
                     if (lstDividendos.Any())
                     {
                         // Only the most recent company composition for the contributor is used,
@@ -183,7 +183,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // sets its own value from its month, so nothing carries over from the last
                     // dividend.
                     Factor = 0;
-                    lstEjecBienes = ent.ShrT_EjecucionBienes.GetAll();
+                    lstEjecBienes = ent.ShrT_EjecucionBienes.GetAll().Where(p => p.Ejb_Fecha.Year == AnnioComercial);
                     if(lstEjecBienes.Any())
                     {
                         foreach (ShrT_EjecucionBienes item in lstEjecBienes)
