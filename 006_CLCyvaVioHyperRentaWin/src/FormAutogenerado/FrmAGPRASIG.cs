@@ -247,7 +247,7 @@ namespace CL.CyvaVio.HyperRenta.Win.FormAutogenerado
         {
             try
             {
-                if (dgGen.ContainsFocus && keyData == Keys.Return)
+                if (dgGen.ContainsFocus && keyData == Keys.Return && dgGen.CurrentCell != null)
                 {
                     int rowIndex = dgGen.CurrentCell.RowIndex;
                     int columIndex = dgGen.CurrentCell.ColumnIndex;

@@ -335,7 +335,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
         {
             try
             {
-                if (dgDistDividendo.ContainsFocus && keyData == Keys.Return)
+                if (dgDistDividendo.ContainsFocus && keyData == Keys.Return && dgDistDividendo.CurrentCell != null)
                 {
                     int rowIndex = dgDistDividendo.CurrentCell.RowIndex;
                     int colIndex = dgDistDividendo.CurrentCell.ColumnIndex;
@@ -363,7 +363,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 }
                 else
                 {
-                    if (dgEjecBienes.ContainsFocus && keyData == Keys.Return)
+                    if (dgEjecBienes.ContainsFocus && keyData == Keys.Return && dgEjecBienes.CurrentCell != null)
                     {
                         int rowIndex = dgEjecBienes.CurrentCell.RowIndex;
                         int colIndex = dgEjecBienes.CurrentCell.ColumnIndex;
