@@ -204,10 +204,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             int añoCons = AnnioTributario - 1;
                             // The date is 31 December of the year before AnnioTributario. For
-                            // example, 2024 gives "31/12/2023". It is parsed with the current
-                            // culture, which must read day before month. Otherwise DateTime.Parse
-                            // throws, because there is no month 31.
-                            DateTime fecha = DateTime.Parse("31/12/" + añoCons);
+                            // example, 2024 gives 31/12/2023. It is built from its parts, so the
+                            // current culture does not affect it.
+                            DateTime fecha = new DateTime(añoCons, 12, 31);
                             foreach (var ObjEnt in uow.ShrT_Donacion.GetAll())
                             {
                                 // For assignable donations, each socio imputation becomes its own
@@ -264,10 +263,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (uow.ShrT_DonacionDetalle.GetAll().Any())
                         {
                             int añoCons = AnnioTributario - 1;
-                            // This is the same 31 December date as the DonacionesPlus branch. It
-                            // is built from AnnioTributario - 1 and parsed with the current
-                            // culture's day/month order.
-                            DateTime fecha = DateTime.Parse("31/12/" + añoCons);
+                            // This is the same 31 December date as the DonacionesPlus branch,
+                            // built from AnnioTributario - 1.
+                            DateTime fecha = new DateTime(añoCons, 12, 31);
                             foreach (var ObjEnt in uow.ShrT_DonacionDetalle.GetAll())
                             {
                                 if (ObjEnt.Dnd_Asignable == true)
@@ -865,11 +863,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                 || p.Est_Parent == 52 || p.Est_Parent == 64 || p.Est_Parent == 73 || p.Est_Parent == 313));
 
                          if (TipoEstr == 4) //Parcial Integrada
-                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 409 || p.Est_Parent == 417 || p.Est_Parent == 425 || p.Est_Parent == 428 || p.Est_Parent == 603 || p.Est_Parent == 433 || p.Est_Parent == 449
+                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 409 || p.Est_Parent == 417 || p.Est_Parent == 425 || p.Est_Parent == 428 || p.Est_Parent == 431 || p.Est_Parent == 433 || p.Est_Parent == 449
                                                 || p.Est_Parent == 455 || p.Est_Parent == 464 || p.Est_Parent == 472 || p.Est_Parent == 647));
 
                          if (TipoEstr == 5) //Semi Integrado
-                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 584 || p.Est_Parent == 592 || p.Est_Parent == 600 || p.Est_Parent == 431 || p.Est_Parent == 606 || p.Est_Parent == 608 || p.Est_Parent == 624
+                             queryEstructuraA = uow.ShrT_Estructura.GetAll().Where(p => p.Tie_Id == TipoEstr && (p.Est_Parent == 584 || p.Est_Parent == 592 || p.Est_Parent == 600 || p.Est_Parent == 603 || p.Est_Parent == 606 || p.Est_Parent == 608 || p.Est_Parent == 624
                                                 || p.Est_Parent == 630 || p.Est_Parent == 639 || p.Est_Parent == 647 || p.Est_Parent == 715));
 
                          if (TipoEstr == 6) //Pro Pyme 14 D

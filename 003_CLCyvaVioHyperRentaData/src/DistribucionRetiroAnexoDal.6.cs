@@ -269,9 +269,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // Carried-over excess rows are dated 31 December two years before the tax
                         // year. For example, AnnioTributario 2024 gives 31/12/2022.
                         int annioExceso = AnnioTributario - 2;
-                        // DateTime.Parse uses the current culture. The string is written day
-                        // first, so the parse succeeds only under a culture that reads dd/MM.
-                        DateTime fechaExceso = DateTime.Parse("31/12/" + annioExceso.ToString());
+                        // The date is built from its parts, so the current culture does not affect it.
+                        DateTime fechaExceso = new DateTime(annioExceso, 12, 31);
 
                         foreach (var objEnt in excesoRetiroBD)
                         {
@@ -338,13 +337,13 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 obj.DtrRentasExentas = (objEnt.Exc_RentasExentas ?? 0);
                                 obj.DtrINR = (objEnt.Exc_INR ?? 0);
                                 obj.DtrOtrasRentas = (objEnt.Exc_OtrasRentas ?? 0);
-                                // For excess rows, several output income fields are filled from
-                                // different source columns than in the withdrawal branch.
-                                // Dtr_Ren1983AfecISFUT takes Exc_RentasRAP, Dtr_RenExeIGC takes
-                                // Exc_RentasIsFut, and Dtr_ExeDisDespro takes Exc_OtrasRentas.
-                                obj.Dtr_Ren1983AfecISFUT = (objEnt.Exc_RentasRAP);
-                                obj.Dtr_RenExeIGC = (objEnt.Exc_RentasIsFut ?? 0);
-                                obj.Dtr_ExeDisDespro = (objEnt.Exc_OtrasRentas ?? 0);
+                                // For excess rows, these output income fields are filled from the
+                                // matching source columns, as in the withdrawal branch.
+                                // Dtr_Ren1983AfecISFUT takes Exc_RentasG31121983, Dtr_RenExeIGC takes
+                                // Exc_RentasCapPopu, and Dtr_ExeDisDespro takes Exc_RentasExcesoDistrD.
+                                obj.Dtr_Ren1983AfecISFUT = (objEnt.Exc_RentasG31121983 ?? 0);
+                                obj.Dtr_RenExeIGC = (objEnt.Exc_RentasCapPopu ?? 0);
+                                obj.Dtr_ExeDisDespro = (objEnt.Exc_RentasExcesoDistrD ?? 0);
                                 obj.DtrRentasRAP = (objEnt.Exc_RentasRAP);
                                 obj.DtrRentasIsFut = (objEnt.Exc_RentasIsFut ?? 0);
 

@@ -363,7 +363,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -493,7 +498,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -587,7 +597,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -640,11 +655,11 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             ctb_parc_atrib = ctbPartCompRegB != null ? ctbPartCompRegB.MtoTotal : null;
 
-                            // This filter lists regimes 3, 4, 5 and 1. The one in
-                            // TraspasoPercepciones also includes 2, so the two methods can store
-                            // different totals for the same certificates.
+                            // This filter lists regimes 3, 4, 5, 1 and 2, the same as the one in
+                            // TraspasoPercepciones, so the two methods store the same totals for
+                            // the same certificates.
                             var ctbPartCompRegACreditoHorPosInc = percep.Where(p => (p.Pcp_RegimenEmpresa == 3 || p.Pcp_RegimenEmpresa == 4
-                                || p.Pcp_RegimenEmpresa == 5 || p.Pcp_RegimenEmpresa == 1) && p.Pcp_Contabilizacion == 2)
+                                || p.Pcp_RegimenEmpresa == 5 || p.Pcp_RegimenEmpresa == 1 || p.Pcp_RegimenEmpresa == 2) && p.Pcp_Contabilizacion == 2)
                                 .GroupBy(s => s.Cnt_Id)
                                 .Select(group => new
                                 {
@@ -677,7 +692,12 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                    transaccion.Rollback();
+                {
+                    // Leaving the using block has already rolled the transaction back, so a
+                    // failure of this call is ignored and the original error is kept.
+                    try { transaccion.Rollback(); }
+                    catch (Exception) { }
+                }
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

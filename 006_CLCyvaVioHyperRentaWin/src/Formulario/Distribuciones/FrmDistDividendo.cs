@@ -335,7 +335,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
         {
             try
             {
-                if (dgDistDividendo.ContainsFocus && keyData == Keys.Return)
+                if (dgDistDividendo.ContainsFocus && keyData == Keys.Return && dgDistDividendo.CurrentCell != null)
                 {
                     int rowIndex = dgDistDividendo.CurrentCell.RowIndex;
                     int colIndex = dgDistDividendo.CurrentCell.ColumnIndex;
@@ -363,7 +363,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                 }
                 else
                 {
-                    if (dgEjecBienes.ContainsFocus && keyData == Keys.Return)
+                    if (dgEjecBienes.ContainsFocus && keyData == Keys.Return && dgEjecBienes.CurrentCell != null)
                     {
                         int rowIndex = dgEjecBienes.CurrentCell.RowIndex;
                         int colIndex = dgEjecBienes.CurrentCell.ColumnIndex;
@@ -2252,6 +2252,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                         {
                             // Re-checking raises this handler again with Checked true; since rows
                             // exist, nothing is added.
+                            _idFilasEliminadasBienes.RemoveAll(id => data.Any(d => d.Id == id));
                             chkEjecBienes.Checked = true;
                             return;
                         }
@@ -2519,7 +2520,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.Distribuciones
                             }
                             #endregion
 
-                            _idFilasEliminadas = new List<int>();
+                            _idFilasEliminadas = _idFilasEliminadas ?? new List<int>();
                             // These sums read the dividend's own list, which holds the same
                             // objects as the grid rows just updated.
                             long totMontoHist = dividendoG.ListaDividendoAccionista.Sum(p => p.MontoHist ?? 0);
