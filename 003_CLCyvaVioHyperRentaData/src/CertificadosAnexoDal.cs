@@ -126,9 +126,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                  
                                                     if (objEntImput.Ims_PorcentAsignado != null)
                                                         if (objEntImput.Ims_PorcentAsignado.Value != 0)
-                                                            dto.MontoNominal = (long)Math.Round((Convert.ToDecimal(valorNominal) * (objEntImput.Ims_PorcentAsignado.Value / 100)), 0, MidpointRounding.AwayFromZero); // ** Issue 70760 ** 
+                                                            dto.MontoNominal = (long)Math.Round((Convert.ToDecimal(valorNominal) * (objEntImput.Ims_PorcentAsignado.Value / 100)), 0, MidpointRounding.AwayFromZero);
 
-                                                    //Issue 70760 No era necesario sumar los items ya que nunca son mas de uno por columna
+                                                    //No era necesario sumar los items ya que nunca son mas de uno por columna
 
                                                     dtoGastosRechazados.Add(dto); 
 
@@ -1182,7 +1182,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
         }
 
-        //Issue 70760 No es necesario los valores que son nulos y van enmudecidos 6 y 7
+        //No es necesario los valores que son nulos y van enmudecidos 6 y 7
         /// <summary>
         /// ObtenerReposicion : retorna datos de determinación renta líquida Agregados
         /// </summary>
@@ -1234,7 +1234,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
         }
 
-        //Issue 70760 No es necesario los valores que son nulos y van 6 y 7
+        //No es necesario los valores que son nulos y van 6 y 7
         /// <summary>
         /// ObtenerItem4 : retorna datos de determinación renta líquida Item 4
         /// </summary>

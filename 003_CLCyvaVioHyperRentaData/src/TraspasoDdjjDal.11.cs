@@ -314,7 +314,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 								// Unlike the withdrawal rows, a value of -1 is not changed to 0
 								// here.
 								obj.CredImpTasaEx21Lir = (long?)((Convert.ToInt64(item.Exc_CreditoImpTasaEx21LirRai) + Convert.ToInt64(item.Exc_CreditoImpTasaEx21LirDdan)) + Math.Round((Convert.ToDecimal(item.Exc_CreditoImpTasaEx21LirRaiAnio ?? 0) + Convert.ToDecimal(item.Exc_CreditoImpTasaEx21LirDdanAnio ?? 0) + Convert.ToDecimal(item.Exc_CreditoImpTasaEx21LirNoImp ?? 0)) / Multiplicador, 0));
-								obj.DevCapitalArt17 = Convert.ToInt64((item.Exc_DevCapitalArt17 ?? 0) / Multiplicador); //se deja de agregar el año no hay mayor detalle PND ISSUE #216
+								obj.DevCapitalArt17 = Convert.ToInt64((item.Exc_DevCapitalArt17 ?? 0) / Multiplicador); //se deja de agregar el año no hay mayor detalle
 
 								// Excess rows always use owner type "2". They do not go through
 								// the partner join, so the name and tax ID come from the balance

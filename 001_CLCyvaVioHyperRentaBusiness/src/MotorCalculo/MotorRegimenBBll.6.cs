@@ -24,7 +24,6 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                 sacAcum31SinDerechoDev = libroSacBll.SaldoAcum31SinDerechoDev,
                 sacCreditoIpe = 0, sacAcum01SinDev = 0, sacAcum01ConDev = 0,
                 glosa28total = 0, sacMonto31 = 0, imputarSacAcum31ConDerechoDevolucion = 0, imputarSacAcum31SinDerechoDevolucion = 0;
-            //TELVAL-306
             long tasa1 = 0, tasa2 = 0, tasa3 = 0, creddeLey = 0;
 			// Payments are taken oldest first, so the earliest payments use up the available STUT
 			// before later ones.
@@ -42,7 +41,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 						long saldoStut = stut;
 						// Each payment is capped at the remaining STUT. With stut 1000, a payment
 						// of 1500 imputes -1000 and leaves stut at 0.
-						if ((g.MontoPagado > 0) && (saldoStut > 0) && (g.MontoPagado >= saldoStut)) //caso 30268703 - Se valida que stut sea mayor a 0
+						if ((g.MontoPagado > 0) && (saldoStut > 0) && (g.MontoPagado >= saldoStut)) //Se valida que stut sea mayor a 0
 						{
 							// The reduction is kept negative so it can be added directly to stut,
 							// raneto, glosa28total and impoRenta.
@@ -54,7 +53,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 							// Only retiros de utilidades por terceros also reduce impoRenta.
 							impoRenta += imputar;
 						}
-						else if ((g.MontoPagado > 0) && (saldoStut > 0) && (g.MontoPagado < saldoStut)) //caso 30268703 - Se valida que stut sea mayor a 0
+						else if ((g.MontoPagado > 0) && (saldoStut > 0) && (g.MontoPagado < saldoStut)) //Se valida que stut sea mayor a 0
 						{
 							// With stut 1000, a payment of 400 imputes -400 and leaves stut at
 							// 600.
@@ -71,7 +70,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 					}
 					else
 					{
-						// Nuevo TELVAL-209 Solucion alternativa - Modificaciones en logica de calculo de RAI y STUT en glosa 28 y 29
+						// Solucion alternativa - Modificaciones en logica de calculo de RAI y STUT en glosa 28 y 29
 						if ((g.MontoPagado > 0) && (stut > 0) && (g.MontoPagado >= stut))
 						{
 							imputar = stut * -1;

@@ -9,7 +9,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
     public partial class OrquestadorBll : IDisposable
     {
-#region Procesa funcionalidad MOTOR REFACTORIZADO --> TTS-2020 
+#region Procesa funcionalidad MOTOR REFACTORIZADO
 
 
 
