@@ -150,31 +150,31 @@ namespace CL.CyvaVio.HyperRenta.Data
                                         tent = 0;
 
 
-                                    var tsndstro = sacs.Where(p => p.Pcp_RegimenEmpresa == tipEmpFuenteA).Sum(p => p.Pcp_SacNsrConDev.GetValueOrDefault() - p.Pcp_SacNsrConDevPpua.GetValueOrDefault());
+                                    var saldoSacFuenteA = sacs.Where(p => p.Pcp_RegimenEmpresa == tipEmpFuenteA).Sum(p => p.Pcp_SacNsrConDev.GetValueOrDefault() - p.Pcp_SacNsrConDevPpua.GetValueOrDefault());
 
-                                    var ipc = Constantes.GetTasaSegunTipoRegimen() / 100;
+                                    var tasa = Constantes.GetTasaSegunTipoRegimen() / 100;
                                     // Gross-up factor rate / (1 - rate). At 25% this is 0.25 /
                                     // 0.75 = 0.3333..., so a tent of 3,000,000 gives 1,000,000
                                     // before the cap.
-                                    var valor57 = ipc / (1 - ipc);
+                                    var valor57 = tasa / (1 - tasa);
                                     // Fuente A
                                     var rc1 = (long)Math.Round(Convert.ToDecimal(tent) * valor57, 0, MidpointRounding.AwayFromZero);
                                     // The grossed-up credit can never exceed the recorded
                                     // non-restitution balance for source A.
-                                    var rcal = Math.Min(rc1, tsndstro);
+                                    var rcal = Math.Min(rc1, saldoSacFuenteA);
 
                                     // Fuente B
                                     var tipEmpFuenteB = 2;
                                     tentfb = sacs.Where(p => p.Pcp_RegimenEmpresa == tipEmpFuenteB).Sum(p => p.Pcp_AfecIdpcVol.GetValueOrDefault() - p.Pcp_AfecIdpcVolPpua.GetValueOrDefault());
-                                    var tsnundstro = sacs.Where(p => p.Pcp_RegimenEmpresa == tipEmpFuenteB).Sum(p => p.Pcp_SacNsrConDev.GetValueOrDefault() - p.Pcp_SacNsrConDevPpua.GetValueOrDefault());
-                                    var ipc2 = Constantes.GetTasaSegunTipoRegimen() / 100;
+                                    var saldoSacFuenteB = sacs.Where(p => p.Pcp_RegimenEmpresa == tipEmpFuenteB).Sum(p => p.Pcp_SacNsrConDev.GetValueOrDefault() - p.Pcp_SacNsrConDevPpua.GetValueOrDefault());
+                                    var tasa2 = Constantes.GetTasaSegunTipoRegimen() / 100;
                                     // Truncated to 6 decimals, unlike the source A factor. At 25%:
                                     // 0.25 / 0.75 = 0.333333..., truncated to 0.333333, so a
                                     // tentfb of 3,000,000 gives 999,999 instead of 1,000,000.
-                                    var valor56 = Funciones.Truncate(ipc2 / (1 - ipc2), 6);
+                                    var valor56 = Funciones.Truncate(tasa2 / (1 - tasa2), 6);
                                     var rs1 = (long)Math.Round(Convert.ToDecimal(tentfb) * valor56, 0, MidpointRounding.AwayFromZero);
                                     // Same cap as source A, against the source B balance.
-                                    var rsal = Math.Min(rs1, tsnundstro);
+                                    var rsal = Math.Min(rs1, saldoSacFuenteB);
 
 
                                     // The node holds both sources combined; each was capped
@@ -233,10 +233,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 }
                                 if (nodo.Aci_Id == 47)
                                 {
-                                    var topentiendaOT = 0L;
-                                    var topememnosOT = 0L;                      
-                                    var topentiendaTP = 0L;
-                                    var topememnosTP = 0L;
+                                    var creditoRegTraSinRestitucion = 0L;
+                                    var credito14TraSinRestitucion = 0L;                      
+                                    var credito14TraConRestitucion = 0L;
+                                    var creditoRegTraConRestitucion = 0L;
 
                                     // Only the row with id 3 is read. If GetRow yields null, both
                                     // amounts stay 0.
@@ -244,19 +244,19 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                                     if (rowb != null)
                                     {
-                                        topentiendaOT = rowb.GetLng("Regtra_CreditoIDPCsinrestitucion");
-                                        topememnosTP = rowb.GetLng("Regtra_CreditoIDPCconrestitucion");
+                                        creditoRegTraSinRestitucion = rowb.GetLng("Regtra_CreditoIDPCsinrestitucion");
+                                        creditoRegTraConRestitucion = rowb.GetLng("Regtra_CreditoIDPCconrestitucion");
                                     }
 
                                     var row = SqlZ.ExcQry("SELECT   TTra_CreditoIDPCsinrestitucion,   TTra_CreditoIDPCconrestitucion FROM Shrt_Saldo14Transitorio WHERE    TTra_id14Tra = 3", true).GetRow(0);
                                     if (row != null)
                                     {
-                                        topememnosOT = row.GetLng("TTra_CreditoIDPCsinrestitucion");                                      
-                                        topentiendaTP = row.GetLng("TTra_CreditoIDPCconrestitucion");
+                                        credito14TraSinRestitucion = row.GetLng("TTra_CreditoIDPCsinrestitucion");                                      
+                                        credito14TraConRestitucion = row.GetLng("TTra_CreditoIDPCconrestitucion");
                                     }
                                     // The operands are already whole numbers, so the double
                                     // conversion and rounding leave the sum unchanged.
-                                    nodo.Aci_MontoNodo = (long)Math.Round(topentiendaOT + topememnosOT + (topentiendaTP + topememnosTP) * 1d);
+                                    nodo.Aci_MontoNodo = (long)Math.Round(creditoRegTraSinRestitucion + credito14TraSinRestitucion + (credito14TraConRestitucion + creditoRegTraConRestitucion) * 1d);
                                     uow.Save();
                                 }
                                 if (nodo.Aci_Id == 26)    /*Bienes Raices*/
@@ -332,8 +332,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                                     else
                                         tent = 0;
 
-                                    var ipc = Constantes.GetTasaSegunTipoRegimen() / 100;
-                                    var valor44 = ipc / (1 - ipc);
+                                    var tasa = Constantes.GetTasaSegunTipoRegimen() / 100;
+                                    var valor44 = tasa / (1 - tasa);
                                     decimal datossac2 = 0;
 
                                     datossac2 = Convert.ToDecimal(tsgi) - Convert.ToDecimal(tent) * valor44;
@@ -354,13 +354,13 @@ namespace CL.CyvaVio.HyperRenta.Data
                                                                  + (p.Pcp_SacAnioAntConDev.GetValueOrDefault() - p.Pcp_SacAnioAntConDevPpua.GetValueOrDefault())
                                                                  + (p.Pcp_SacAnioAntSinDev.GetValueOrDefault() - p.Pcp_SacAnioAntSinDevPpua.GetValueOrDefault())
                                     );
-                                    var ipc = Constantes.GetTasaSegunTipoRegimen() / 100;
+                                    var tasa = Constantes.GetTasaSegunTipoRegimen() / 100;
                                     // The factor is truncated to 6 decimals here and for source B
                                     // at node 46, but not for source A. At a 25% rate, 3,000,000 *
                                     // 0.333333 = 999,999, while the untruncated factor gives
                                     // 1,000,000. Keep the truncation consistent with node 46 or
                                     // the two branches drift apart by a unit.
-                                    var valor43 = Funciones.Truncate(ipc / (1 - ipc), 6);
+                                    var valor43 = Funciones.Truncate(tasa / (1 - tasa), 6);
 
                                     var datossac1 = Convert.ToDecimal(tsgi) - Convert.ToDecimal(tentfb) * valor43;
                                     datossac1 = datossac1 < 0 ? 0 : datossac1;
@@ -805,13 +805,13 @@ namespace CL.CyvaVio.HyperRenta.Data
 
 
                     var contrib = uow.ShrT_Contribuyente.GetAll().Where(p => p.Cnt_Id == VarGlobal.IdContribuyente).SingleOrDefault();
-                    var topentiendaOT = 0L;
-                    var topememnosTP = 0L;
-                    var topentiendaTP = 0L;
-                    var locator3 = 0L;
-                    var locator4 = 0L;
-                    var locator5 = 0L;
-                    var topsumhabilitadastc14DbisyC3 = 0L;
+                    var credIgcIaRetDiv = 0L;
+                    var rentasExentasCatGlobal = 0L;
+                    var rentasExentasNavarino = 0L;
+                    var rentasExentasTierraFuego = 0L;
+                    var rentasExentasTocopilla = 0L;
+                    var rentasExentasOtras = 0L;
+                    var sumaRentasExentasZonasYOtras = 0L;
 
                     var estrucDatos = new List<EstructuraDto>();
                     if (calcContrDatos)
@@ -820,13 +820,13 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                         // Each named structure node must be present; a missing one makes
                         // SingleOrDefault return null and the access throws.
-                        topentiendaOT = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "CredIgcIaRetDiv")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        topememnosTP = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasCatGlobal")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        topentiendaTP = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasNavarino")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        locator3 = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasTierraFuego")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        locator4 = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasTocopilla")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        locator5 = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasOtrasIGCIA")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
-                        topsumhabilitadastc14DbisyC3 = topentiendaTP + locator3 + locator4 + locator5;
+                        credIgcIaRetDiv = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "CredIgcIaRetDiv")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        rentasExentasCatGlobal = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasCatGlobal")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        rentasExentasNavarino = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasNavarino")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        rentasExentasTierraFuego = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasTierraFuego")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        rentasExentasTocopilla = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasTocopilla")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        rentasExentasOtras = estrucDatos.Where(p => p.Id == Constantes.GetNodo(contrib.Cnt_Regimen, "RentasExentasOtrasIGCIA")).SingleOrDefault().MontoTotalAcum.GetValueOrDefault();
+                        sumaRentasExentasZonasYOtras = rentasExentasNavarino + rentasExentasTierraFuego + rentasExentasTocopilla + rentasExentasOtras;
 
                         // The rate is stored here as a percentage, not a fraction.
                         porcPartCredIdpc = Constantes.GetTasaSegunTipoRegimen();
@@ -843,7 +843,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                     obj.Rli_MtoAtrib = (Math.Max(tsndts, 0));
 
-                    var mundstro = (long)Math.Round(Convert.ToDecimal(obj.Rli_MtoAtrib) * (porcPartCredIdpc / 100), 0, MidpointRounding.AwayFromZero);
+                    var creditoAtribuido = (long)Math.Round(Convert.ToDecimal(obj.Rli_MtoAtrib) * (porcPartCredIdpc / 100), 0, MidpointRounding.AwayFromZero);
 
                     // Control rows 4, 9, 15 and 16 must exist; each contributes its used credit,
                     // with null as 0.
@@ -867,7 +867,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         .Sum(p => p.Pcp_SacCredIpe.GetValueOrDefault() - p.Pcp_SacCredIpePpua.GetValueOrDefault());
 
                     // Floored at 0 when the used credits exceed the computed amount.
-                    obj.Rli_MtoConDerDev = Math.Max((mundstro - rlic2 - rlic3 - rlich2 - rlichf2), 0);
+                    obj.Rli_MtoConDerDev = Math.Max((creditoAtribuido - rlic2 - rlic3 - rlich2 - rlichf2), 0);
 
                     obj.Rli_MtoSinDerDev = (rlic2 + rlich2 + rlichf2 + rlichg2);
 
@@ -876,14 +876,14 @@ namespace CL.CyvaVio.HyperRenta.Data
                     // A negative tree total reduces the exempt income, but the result never goes
                     // below 0.
                     if (tsndts >= 0)
-                        obj.RtaPerDev_MtoAtrib = topememnosTP + topsumhabilitadastc14DbisyC3;
+                        obj.RtaPerDev_MtoAtrib = rentasExentasCatGlobal + sumaRentasExentasZonasYOtras;
                     else
-                        obj.RtaPerDev_MtoAtrib = Math.Max((topememnosTP + topsumhabilitadastc14DbisyC3 + tsndts), 0);
+                        obj.RtaPerDev_MtoAtrib = Math.Max((rentasExentasCatGlobal + sumaRentasExentasZonasYOtras + tsndts), 0);
 
-                    // Only the locator4 term is halved. Math.Round on decimal without a mode
+                    // Only the rentasExentasTocopilla term is halved. Math.Round on decimal without a mode
                     // rounds halves to even, unlike the away-from-zero rounding used elsewhere.
-                    var valor41 = (long)Math.Round(Convert.ToDecimal(topentiendaTP) * (porcPartCredIdpc / 100) + Convert.ToDecimal(locator3)
-                        * (porcPartCredIdpc / 100) + Convert.ToDecimal(locator4) * (porcPartCredIdpc / 100) * 0.5m);
+                    var valor41 = (long)Math.Round(Convert.ToDecimal(rentasExentasNavarino) * (porcPartCredIdpc / 100) + Convert.ToDecimal(rentasExentasTierraFuego)
+                        * (porcPartCredIdpc / 100) + Convert.ToDecimal(rentasExentasTocopilla) * (porcPartCredIdpc / 100) * 0.5m);
 
                     // Capped at a quarter of the attributed exempt income. Convert.ToInt64 also
                     // rounds halves to even: 1,000,002 * 0.25 = 250,000.5, which becomes 250,000.
