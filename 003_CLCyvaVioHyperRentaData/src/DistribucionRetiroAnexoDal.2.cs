@@ -362,10 +362,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         // These balances are dated on the last day of the year two before the tax
                         // year. For example, tax year 2020 gives 31/12/2018.
-                        Int32 AnnioWhushca = AnnioTributario - 2;
+                        Int32 AnnioSaldoExceso = AnnioTributario - 2;
 
                         // The date is built from its parts, so the current culture does not affect it.
-                        DateTime Fecha = new DateTime(AnnioWhushca, 12, 31);
+                        DateTime Fecha = new DateTime(AnnioSaldoExceso, 12, 31);
                         Int32 Mes = Fecha.Month;
 
                         // A single opening factor for AnnioComercial, with month zero, is read

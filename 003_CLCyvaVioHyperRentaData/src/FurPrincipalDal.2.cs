@@ -82,7 +82,7 @@ namespace CL.CyvaVio.HyperRenta.Data
         public static List<FurEnajenacionesDsoAccDto> ObtenerAccionesEnajenadas(FiltroPrincFurDto dtoDevolCap)
         {
             int numerador = 1;
-            var listaEnajenDsoAccdtoph = new List<FurEnajenacionesDsoAccDto>();
+            var listaEnajenDsoAcc = new List<FurEnajenacionesDsoAccDto>();
             try
             {
                 using (var unit = new UnitOfWork())
@@ -124,7 +124,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Because the query has no OrderBy, that order is not fixed.
                             enajenacionesDs.Num = numerador;
                             numerador = numerador + 1;
-                            listaEnajenDsoAccdtoph.Add(enajenacionesDs);
+                            listaEnajenDsoAcc.Add(enajenacionesDs);
 
 
 
@@ -132,7 +132,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     }
                 }
 
-                return listaEnajenDsoAccdtoph;
+                return listaEnajenDsoAcc;
 
 
             }

@@ -90,7 +90,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 result = new List<IndicadorDto>();
                 if (!anioAnterior)
                 {
-                    IndicadorDto tArinInd;
+                    IndicadorDto indicador;
                     using (var UoW = new UoWBdRabCc())
                     {
                         // A null year or month drops that filter, so the query can return rows for
@@ -102,7 +102,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             foreach (var item in tInd)
                             {
-                                tArinInd = new IndicadorDto()
+                                indicador = new IndicadorDto()
                                 {
                                     Id = item.Ind_Id,
                                     Tipo = item.Ind_Tipo,
@@ -115,10 +115,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // holds. The same override appears in the previous-year branch
                                 // below, so both must be changed together.
                                 if (tipoInd == 3 && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 11)
-                                    tArinInd.Valor = 100.74m;
+                                    indicador.Valor = 100.74m;
                                 if (tipoInd == 3 && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 12)
-                                    tArinInd.Valor = Convert.ToDecimal(100.64);
-                                result.Add(tArinInd);
+                                    indicador.Valor = Convert.ToDecimal(100.64);
+                                result.Add(indicador);
                             }
                         }
                         UoW.Save();
