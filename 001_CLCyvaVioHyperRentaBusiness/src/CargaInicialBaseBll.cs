@@ -319,14 +319,14 @@ namespace CL.CyvaVio.HyperRenta.Business
             decimal factorAnualAnterior = CargaInicialBaseDal.ObtieneFactorAnualAnterior();
             // Only the inflation increment is kept: amount × factor − amount, truncated toward
             // zero by the cast. Example: 1,000,000 × 1.04 − 1,000,000 = 40,000.
-            long actualizacionSalcoReversoBeneficio = (long)(Convert.ToDecimal(saldoReversoBeneficio) * factorAnualAnterior) - saldoReversoBeneficio;
+            long actualizacionSaldoReversoBeneficio = (long)(Convert.ToDecimal(saldoReversoBeneficio) * factorAnualAnterior) - saldoReversoBeneficio;
 
             long cobroPatenteComuna = CargaInicialBaseDal.ObtieneMontoEstructura(128);
             long otrosGastosNoRelevadosRenOrdVta = CargaInicialBaseDal.ObtieneMontoEstructura(129);
 
             // New balance = previous balance + adjustment + node 128 amount − node 129 amount. It
             // overwrites context variable 7.
-            long valorSaldoReversoBeneficioActual = (saldoReversoBeneficio + actualizacionSalcoReversoBeneficio + cobroPatenteComuna) - otrosGastosNoRelevadosRenOrdVta;
+            long valorSaldoReversoBeneficioActual = (saldoReversoBeneficio + actualizacionSaldoReversoBeneficio + cobroPatenteComuna) - otrosGastosNoRelevadosRenOrdVta;
 
             VarContextoDto saldoReverso = new VarContextoDto();
             saldoReverso.Id = 7;

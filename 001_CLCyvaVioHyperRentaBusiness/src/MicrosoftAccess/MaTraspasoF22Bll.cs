@@ -1119,7 +1119,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
             #region RLI NEGATIVA AÑO
             // This list gathers codes 1118, 1119 and 974 and is saved with a single CargaF22 call
             // at the end. Nothing in these three sections is persisted until then.
-            List<F22Dto> lRenl = new List<F22Dto>();
+            List<F22Dto> lRliPerdidaRenfe = new List<F22Dto>();
             List<EstructuraDto> estructura = new List<EstructuraDto>();
             // The structure type is derived from the regime letter and is shared by the
             // taxable-income calculation and the accumulated-loss lookup.
@@ -1183,7 +1183,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                 // the loss the stored figure is negative.
                 rliNegativaAno.Monto = Math.Abs(rliImponibleAto) - rliNegativaProvisionalMesAnterior;
                 rliNegativaAno.Otros = "Renta Líquida Imponible Negativa del Ejercicio";
-                lRenl.Add(rliNegativaAno);
+                lRliPerdidaRenfe.Add(rliNegativaAno);
             }
             #endregion RLI NEGATIVA AÑO
 
@@ -1204,7 +1204,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                 perdidaAcumuladaTributaria.Codigo = 1119;
                 perdidaAcumuladaTributaria.Monto = Math.Abs(perdidaAcumuladaTributariaAajsutada);
                 perdidaAcumuladaTributaria.Otros = "Pérdida Tributaria de Ejercicios Anteriores Actualizada";
-                lRenl.Add(perdidaAcumuladaTributaria);
+                lRliPerdidaRenfe.Add(perdidaAcumuladaTributaria);
             }
             #endregion PERDIDA ACUMULADA
 
@@ -1219,12 +1219,12 @@ namespace CL.CyvaVio.HyperRenta.Business.MicrosoftAccess
                 rentaNetaFueEx.Codigo = 974;
                 rentaNetaFueEx.Monto = Math.Abs(rnfe.RenfeTotal_SecTotal);
                 rentaNetaFueEx.Otros = "Renta Neta de Fuente Extranjera (árticulo 41 A letra E Nº 6)";
-                lRenl.Add(rentaNetaFueEx);
+                lRliPerdidaRenfe.Add(rentaNetaFueEx);
             }
 
             // Saves the negative taxable income, accumulated loss and foreign income together. An
             // empty list is still passed through when none of the three applied.
-            MaTraspasoF22Dal.CargaF22(lRenl);
+            MaTraspasoF22Dal.CargaF22(lRliPerdidaRenfe);
             #endregion RENTA NETA FUENTE EXTRANJERA
 
         }

@@ -22,13 +22,13 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         {
             // Holds one entry per excess withdrawal, so a RUT with several withdrawals appears
             // more than once here; the loop below removes duplicates with Distinct.
-            List<int> listaRutmm = new List<int>();
+            List<int> listaRuts = new List<int>();
             if (retirosExcesoData.ListRetirosExceso != null && retirosExcesoData.ListRetirosExceso.Any())
             {
                 var lstRutsConuan = retirosExcesoData.ListRetirosExceso.Select(x => x.Rut).ToList();
                 foreach (var rut in lstRutsConuan)
                 {
-                    listaRutmm.Add(rut);
+                    listaRuts.Add(rut);
                 }
             }
 
@@ -44,11 +44,11 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             var listaMaxComRetDiv = new List<ComposicionRetDivDto>();
             long? totalDistribucionXExcesos = 0;
             decimal porcentajeDivRetDist = 0;
-            if (listaRutmm != null && listaRutmm.Any())
+            if (listaRuts != null && listaRuts.Any())
             {
                 // Distinct matters: without it, a partner with two withdrawals would be processed
                 // twice and their withdrawal records added twice to the saved list.
-                foreach (int rut in listaRutmm.Distinct())
+                foreach (int rut in listaRuts.Distinct())
                 {
                     ComposicionRetDivDto composicionRetiroDividendo = new ComposicionRetDivDto();
                     if (retirosExcesoData.ListRetirosExceso != null)
@@ -89,7 +89,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     composicionRetiroDividendo.Acum31CreditoIPE = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.Acum31CreditoIPE) * porcentajeDivRetDist, 0));
                     composicionRetiroDividendo.CreditoImpTasaEx21Lir = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.CreditoImpTasaEx21Lir) * porcentajeDivRetDist, 0));
 
-                    decimal porcenajeDifotDdan = 0;
+                    decimal porcentajeDdan = 0;
                     decimal porcentajeNoImp = 0;
                     // The DDAN and NoImp split of the credit is computed only when this partner
                     // received a positive credit. Otherwise both ratios stay 0, and the two credit
@@ -102,7 +102,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             // Both ratios share one denominator, so together they add up to 1.
                             // Example: a DDAN total of 300 and a NoImp total of 700 give 0.3 and
                             // 0.7.
-                            porcenajeDifotDdan = Convert.ToDecimal(composionAcumRetDivDdan.Total) / Convert.ToDecimal(totalDdanAndNoImp);
+                            porcentajeDdan = Convert.ToDecimal(composionAcumRetDivDdan.Total) / Convert.ToDecimal(totalDdanAndNoImp);
                             porcentajeNoImp = Convert.ToDecimal(composionAcumRetDivNoImp.Total) / Convert.ToDecimal(totalDdanAndNoImp);
                         }
                     }
@@ -119,7 +119,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                     composicionRetiroDividendo.Acum31CreditoIPEDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDivDdan.Acum31CreditoIPE) * porcentajeDivRetDist, 0));
                     // Unlike the other DDAN fields, this one scales the accumulated credit by the
                     // DDAN ratio only, not by the partner's share.
-                    composicionRetiroDividendo.CreditoImpTasaEx21LirDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.CreditoImpTasaEx21Lir) * porcenajeDifotDdan, 0));
+                    composicionRetiroDividendo.CreditoImpTasaEx21LirDdan = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDiv.CreditoImpTasaEx21Lir) * porcentajeDdan, 0));
 
                     //Datos para NO IMP- NO DDAN
                     composicionRetiroDividendo.ConCredito01NoImp = Convert.ToInt64(Math.Round(Convert.ToDecimal(composionAcumRetDivNoImp.ConCredito01) * porcentajeDivRetDist, 0));

@@ -284,7 +284,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         {
             // This list is created once for all persons. Each save call therefore receives the
             // adjustment entries of the persons processed before it as well.
-            List<AjusteSituacionTributariaDto> listAjSitTriCheckUttcIdpc = new List<AjusteSituacionTributariaDto>();
+            List<AjusteSituacionTributariaDto> listAjSitTriIdpc = new List<AjusteSituacionTributariaDto>();
 
             if (listImptoVol == null || !listImptoVol.Any()) return;
             foreach (DetIdpcVolDto item in listImptoVol)
@@ -430,13 +430,13 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                                     MontoFinal = item2.CreditoIdpcDdanAnio.GetValueOrDefault() + item2.CreditoIdpcRaiAnio.GetValueOrDefault() + item2.CreditoIdpcNoImp.GetValueOrDefault(),
                                     Origen = 1
                                 };
-                                listAjSitTriCheckUttcIdpc.Add(checkAuxOtroExceso);
+                                listAjSitTriIdpc.Add(checkAuxOtroExceso);
                             }
                     }
                 }
 
                 // The save runs once per person, including when listRetiros is null or empty.
-                RetirosDal.GuardarRetirosIdpc(listRetiros, tipoRegimen, listAjSitTriCheckUttcIdpc);
+                RetirosDal.GuardarRetirosIdpc(listRetiros, tipoRegimen, listAjSitTriIdpc);
             }
         }
 
@@ -446,7 +446,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         /// </summary>
         private static void DeterminaComposicionImptoVoluntarioDividendos(List<DetIdpcVolDto> listImptoVol, string tipoRegimen)
         {
-            List<AjusteSituacionTributariaDto> listAjSitTriCheckUttcIdpc = new List<AjusteSituacionTributariaDto>();
+            List<AjusteSituacionTributariaDto> listAjSitTriIdpc = new List<AjusteSituacionTributariaDto>();
             if (listImptoVol == null || !listImptoVol.Any()) return;
             foreach (DetIdpcVolDto item in listImptoVol)
             {
@@ -577,7 +577,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                                 MontoFinal = itemd1.CreditoIdpcDdanAnio.GetValueOrDefault() + itemd1.CreditoIdpcRaiAnio.GetValueOrDefault() + itemd1.CreditoIdpcNoImp.GetValueOrDefault(),
                                 Origen = 2
                             };
-                            listAjSitTriCheckUttcIdpc.Add(checkAuxOtroExceso);
+                            listAjSitTriIdpc.Add(checkAuxOtroExceso);
                         }
                         
                     }
@@ -585,7 +585,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 
                 // The save runs once per person, together with the adjustment list gathered so far
                 // for all persons.
-                DividendosDal.GuardarComposionIdpc(listDiv, tipoRegimen, listAjSitTriCheckUttcIdpc);
+                DividendosDal.GuardarComposionIdpc(listDiv, tipoRegimen, listAjSitTriIdpc);
             }
         }
 
