@@ -139,7 +139,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             {
                 // SingleOrDefault throws when more than one factor is returned, and .Valor fails
                 // when none is found, so exactly one factor must exist for these arguments.
-                decimal factor = FactorBll.ObtenerFactor(1, 2022, 0).SingleOrDefault().Valor;
+                decimal factor = FactorBll.ObtenerFactor((int)Constantes.TipoFactor.FactorIPC, 2022, 0).SingleOrDefault().Valor;
                 // Example: nominal 500,000 with factor 1.05 gives 525,000. A midpoint such as x.5
                 // rounds away from zero.
                 montoActualizado = (long)Math.Round((Convert.ToDecimal(montoNominal) * factor), 0, MidpointRounding.AwayFromZero);
@@ -315,7 +315,7 @@ namespace CL.CyvaVio.HyperRenta.Business
         /// </summary>
         public static void CargarSaldoReversoBeneficio()
         {
-            long saldoReversoBeneficio = CargaInicialBaseDal.ObtieneMontoVariableContexto(7);
+            long saldoReversoBeneficio = CargaInicialBaseDal.ObtieneMontoVariableContexto((int)Constantes.TablaVariableContexto.FranSaldoRevAnterior);
             decimal factorAnualAnterior = CargaInicialBaseDal.ObtieneFactorAnualAnterior();
             // Only the inflation increment is kept: amount × factor − amount, truncated toward
             // zero by the cast. Example: 1,000,000 × 1.04 − 1,000,000 = 40,000.
@@ -329,7 +329,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             long valorSaldoReversoBeneficioActual = (saldoReversoBeneficio + actualizacionSaldoReversoBeneficio + cobroPatenteComuna) - otrosGastosNoRelevadosRenOrdVta;
 
             VarContextoDto saldoReverso = new VarContextoDto();
-            saldoReverso.Id = 7;
+            saldoReverso.Id = (int)Constantes.TablaVariableContexto.FranSaldoRevAnterior;
             saldoReverso.ValorMonto = valorSaldoReversoBeneficioActual;
 
             VariableContextoDal.GuardarVariableContexto(saldoReverso);
@@ -356,7 +356,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             detIdpcVol.CivSaldoAcumAnioAnt = saldoInicial;
             if (detIdpcVol.CivSaldoAcumAnioAnt != 0)
             {
-                decimal factor = FactorBll.ObtenerFactor(1, 2022, 0).SingleOrDefault().Valor;            
+                decimal factor = FactorBll.ObtenerFactor((int)Constantes.TipoFactor.FactorIPC, 2022, 0).SingleOrDefault().Valor;            
                 // Here the adjusted amount is rounded first (banker's rounding by default), and
                 // only then is the original amount subtracted. Example: 100,000 × 1.035 = 103,500,
                 // so the adjustment is 3,500.

@@ -130,7 +130,7 @@ namespace CL.CyvaVio.HyperRenta.Business
                     // others carry it at face value.
                     if ((new[] { "14 A", "14 G" }.Contains(VarGlobal.TipoRegimenContribuyente)))
                     {
-                        var factor = FactorBll.ObtenerFactorInicio(1, 2022, 0).SingleOrDefault();
+                        var factor = FactorBll.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, 0).SingleOrDefault();
                         // The cast to long truncates, e.g. 1000 * 1.035 = 1035.
                         ctrDto.RemanenteAnnioAntAct = (long)(Convert.ToDecimal(ctrDto.RemanenteAnnioAnt) * factor.Valor);
                     }

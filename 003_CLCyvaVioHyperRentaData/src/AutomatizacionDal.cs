@@ -322,7 +322,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         // Monthly adjustment factors are read for the fixed year 2022, whatever
                         // the commercial year passed in.
-                        var listFactor = FactorDal.ObtenerFactor(1, 2022);
+                        var listFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022);
                         var dividendoAccionista = unitOfWork.ShrT_DividendoAccionista.GetAll()
                             .Where(p => p.ShrT_DividendoGeneral.Cnt_Id == idContrib).ToList();
                         long totalFinalAcctGlo = 0;
@@ -371,7 +371,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                     if (contribDistribucionRetiro.Any())
                     {
-                        var listFactor = FactorDal.ObtenerFactor(1, 2022);
+                        var listFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022);
                         long totalFinal = 0;
                         foreach (var ret in contribDistribucionRetiro)
                         {
@@ -418,7 +418,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     obj.DeduccionRentaLiquidaImponible = saldoPendiente;
                     // Requires exactly one starting factor for the commercial year.
                     obj.FactorAnioAnterior =
-                        FactorDal.ObtenerFactorInicio(1, annioComercial, 0)
+                        FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, annioComercial, 0)
                             .SingleOrDefault()
                             .Valor;
 

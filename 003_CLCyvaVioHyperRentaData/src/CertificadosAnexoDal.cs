@@ -349,7 +349,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // The factor is looked up for type 1, year 2022 and the month of use. If there is
                 // no factor for that month, dtoFactor is null and .Valor throws. If there is more
                 // than one, SingleOrDefault throws.
-                FactorDto dtoFactor = FactorDal.ObtenerFactor(1, 2022, retiro.GetInt("mesUtiliz")).SingleOrDefault();
+                FactorDto dtoFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, retiro.GetInt("mesUtiliz")).SingleOrDefault();
                 decimal montoActualizado = Convert.ToDecimal(retiro.GetLng("monBenAfe")) * Convert.ToDecimal(dtoFactor.Valor);
                 // Each presumed withdrawal is updated with its factor and rounded away from zero
                 // before it is summed. For example, 100 000 × 1.0235 = 102 350. The method returns
@@ -595,7 +595,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 List<ExcesoRetiroAnexoDto> dtoExcesoRet = new List<ExcesoRetiroAnexoDto>();
                 // A single start-of-year factor is used for every socio. It must exist exactly
                 // once, or the first row throws when .Valor is read.
-                FactorDto dtoFactor = FactorDal.ObtenerFactorInicio(1, AnnioComercial, 0, anioAnterior).SingleOrDefault(); //Año comercial
+                FactorDto dtoFactor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0, anioAnterior).SingleOrDefault(); //Año comercial
                 if (!anioAnterior) //llama al valor de excesos o reajustes calculados en el proceso de liquidación
                 {
                     using (UnitOfWork uow = new UnitOfWork())
@@ -734,7 +734,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             dto.NombreSocio = objEnt.Exc_NombreSocio;
                             // The factor depends only on annioComercial, so each iteration gets
                             // the same value. It must exist exactly once, or the row throws.
-                            FactorDto dtoFactor = FactorDal.ObtenerFactorInicio(1, annioComercial, 0, false).SingleOrDefault();
+                            FactorDto dtoFactor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, annioComercial, 0, false).SingleOrDefault();
                             dto.MontoExceso = Convert.ToInt64(objEnt.Exc_MontoExceso.GetValueOrDefault() * dtoFactor.Valor);
                             long montoDdan = 0;
                             // This sum covers the first 26 buckets only. It leaves out the DistrD,

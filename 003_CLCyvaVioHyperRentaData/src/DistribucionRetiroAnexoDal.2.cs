@@ -79,7 +79,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is chosen by the month of the record's date and by
                             // AnnioComercial, not by the year in the date. Records from different
                             // years that share a month use the same factor.
-                            FactorDto Fac = FactorDal.ObtenerFactor(1, AnnioComercial, Mes).SingleOrDefault();
+                            FactorDto Fac = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, Mes).SingleOrDefault();
 
                             // SingleOrDefault throws if more than one factor matches the key.
                             Factor = Fac.Valor;
@@ -371,7 +371,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         // A single opening factor for AnnioComercial, with month zero, is read
                         // once and applied to every excess row. SingleOrDefault throws if more
                         // than one matches.
-                        FactorDto Fac = FactorDal.ObtenerFactorInicio(1, AnnioComercial, Constantes.CeroEntero, false).SingleOrDefault();
+                        FactorDto Fac = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, Constantes.CeroEntero, false).SingleOrDefault();
 
                         Factor = Fac.Valor;
 

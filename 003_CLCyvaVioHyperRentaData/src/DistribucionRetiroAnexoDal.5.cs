@@ -62,7 +62,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is chosen by the month of the row's date within
                             // AnnioComercial. SingleOrDefault throws if more than one factor
                             // matches. If none matches, entFactor is null and line 56 throws.
-                            var entFactor = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            var entFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             valorFactor = entFactor.Valor;
 
                             objEntRetiro.Orden = contador;
@@ -427,7 +427,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // whatever the date assigned at line 394. If no factor is found,
                                 // entFactor is null and the next line throws, which reaches the
                                 // catch below.
-                                var entFactor = FactorDal.ObtenerFactorInicio(1, AnnioComercial, 0).SingleOrDefault();
+                                var entFactor = FactorDal.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                                 valorFactor = entFactor.Valor;
 
                                 objEntRetiro.Orden = contador;

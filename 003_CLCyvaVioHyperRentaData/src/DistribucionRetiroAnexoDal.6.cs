@@ -88,7 +88,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // and the month of the withdrawal date. SingleOrDefault throws if it
                             // finds more than one. If it finds none, it returns null and the next
                             // line throws. The lookup runs once per row.
-                            FactorDto factorOrigen = FactorDal.ObtenerFactor(1, AnnioComercial, month).SingleOrDefault();
+                            FactorDto factorOrigen = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, month).SingleOrDefault();
                             factorActualizacion = factorOrigen.Valor;
 
                             // Under the "14 D3" regime the factor is forced to 1, so every divided
@@ -327,7 +327,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // month of fechaExceso. Unlike the withdrawal loop, this branch
                                 // does not check for the "14 D3" regime, so those amounts are
                                 // divided even under that regime.
-                                FactorDto factorOrigen = FactorDal.ObtenerFactor(1, AnnioComercial, 0).SingleOrDefault();
+                                FactorDto factorOrigen = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                                 factorActualizacion = factorOrigen.Valor;
 
                                 obj.DtrConCredito01 = Convert.ToInt64((objEnt.Exc_ConCredito01 / factorActualizacion));

@@ -89,7 +89,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // throws if more than one factor matches. If none matches it returns
                             // null, and the next line then throws NullReferenceException, which
                             // the catch wraps.
-                            var valor = FactorDal.ObtenerFactor(1, AnnioComercial, mesAnexoRegC).SingleOrDefault();
+                            var valor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesAnexoRegC).SingleOrDefault();
                             // A factor of 0 makes every division in the non-regime branch throw
                             // DivideByZeroException. Under the "14 D3" regime the factor is read
                             // but never used, so a 0 there passes unnoticed.
@@ -413,7 +413,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // execution date's month and AnnioComercial. The same rules for a
                             // missing factor or a factor of zero apply.
                             var mesAnexoRegC = anx.Ejb_Fecha.Month;
-                            var valor = FactorDal.ObtenerFactor(1, AnnioComercial, mesAnexoRegC).SingleOrDefault();
+                            var valor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesAnexoRegC).SingleOrDefault();
                             factor = valor.Valor;
                             // Execution rows fill DtrMonto rather than the historic and updated
                             // amounts that dividend rows fill.

@@ -114,9 +114,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // 2018 are always replaced by fixed values, whatever the database
                                 // holds. The same override appears in the previous-year branch
                                 // below, so both must be changed together.
-                                if (tipoInd == 3 && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 11)
+                                if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 11)
                                     indicador.Valor = 100.74m;
-                                if (tipoInd == 3 && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 12)
+                                if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 12)
                                     indicador.Valor = Convert.ToDecimal(100.64);
                                 result.Add(indicador);
                             }
@@ -146,9 +146,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                         };
                         // Same fixed 2018 override as in the current-database branch; keep the two
                         // in sync.
-                        if (tipoInd == 3 && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 11)
+                        if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 11)
                             hrindDto.Valor = 100.74m;
-                        if (tipoInd == 3 && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 12)
+                        if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 12)
                             hrindDto.Valor = Convert.ToDecimal(100.64);
                         result.Add(hrindDto);
                     }

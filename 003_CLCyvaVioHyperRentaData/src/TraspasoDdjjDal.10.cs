@@ -65,7 +65,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 // The factor is looked up by the month of each withdrawal within
                                 // the commercial year. So two withdrawals in different months of
                                 // the same record set can be adjusted by different factors.
-                                var f = FactorDal.ObtenerFactor(1, AnnioComercial, mesRetiro).SingleOrDefault();
+                                var f = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesRetiro).SingleOrDefault();
                                 factorHistorico = f.Valor;
 
                                 a.FechaRetiro = pl.Dtr_Fecha;
@@ -175,7 +175,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             // Month 0 is requested here instead of a withdrawal month. It gives
                             // one factor that is shared by every excess record of the taxpayer.
-                            var f = FactorDal.ObtenerFactor(1, AnnioComercial, 0).SingleOrDefault();
+                            var f = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                             factorHistorico = f.Valor;
                         }
 

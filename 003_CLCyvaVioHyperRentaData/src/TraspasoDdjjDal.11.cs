@@ -51,7 +51,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // withdrawals in different months of the same commercial year can use
                             // different factors. The lookup runs for every row, even when the
                             // regime check below ignores its value.
-                            var factorSocio = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            var factorSocio = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
 
 							// For the "14 D3" regime the factor is 1, so the "Anio" amounts are
 							// only rounded. For example, 1050.4 becomes 1050.
@@ -190,7 +190,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             // Month 0 asks for the annual factor, not a monthly one. The same
                             // single factor is used for every excess row.
-                            var dfactor = FactorDal.ObtenerFactor(1, AnnioComercial, 0).SingleOrDefault();
+                            var dfactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                             Multiplicador = dfactor.Valor;
                         }
 

@@ -62,7 +62,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is looked up by month of the general dividend date and by
                             // the commercial year. SingleOrDefault expects at most one factor for
                             // each month.
-                            FactorDto fact = FactorDal.ObtenerFactor(1, AnnioComercial, mesRetiro).SingleOrDefault();
+                            FactorDto fact = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesRetiro).SingleOrDefault();
                             factor = fact.Valor;
                             compaObjDi.FechaRetiro = dObj.ShrT_DividendoGeneral.Dvg_Fecha;
                             compaObjDi.NumDividendo = dObj.ShrT_DividendoGeneral.Dvg_Numero;
@@ -255,7 +255,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is chosen by the execution date's month together with the
                             // commercial year passed in, not the execution's own year.
                             int mesRetiro = aux.Ejb_Fecha.Month;
-                            FactorDto fact = FactorDal.ObtenerFactor(1, AnnioComercial, mesRetiro).SingleOrDefault();
+                            FactorDto fact = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesRetiro).SingleOrDefault();
                             factor = fact.Valor;
 
 

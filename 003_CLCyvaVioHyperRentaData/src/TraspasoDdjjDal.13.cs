@@ -63,7 +63,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is taken for the month of the general dividend's date
                             // within AnnioComercial. SingleOrDefault expects at most one factor
                             // row for that month and throws if there are more.
-                            FactorDto factor = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            FactorDto factor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             Factor = factor.Valor;
 
                                 //Para el régimen 14 D3 el factor corresponde a 1.
@@ -195,7 +195,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor comes from the month of the execution date. As with
                             // dividends, the "14 D3" regime uses a factor of 1 instead of the
                             // monthly factor.
-                            FactorDto factor = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            FactorDto factor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             Factor = factor.Valor;
                             if (tiporeg.ToUpper().In("14 D3"))
                             {

@@ -51,7 +51,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // SingleOrDefault throws if the lookup returns more than one row. It
                             // returns null, and reading Valor then fails, when there is no row. A
                             // factor of zero makes the divisions below throw.
-                            factor = FactorDal.ObtenerFactor(1, AnnioComercial, mesretiro).SingleOrDefault().Valor;
+                            factor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesretiro).SingleOrDefault().Valor;
 
                             distriDto.FechaRetiro = item.Dtr_Fecha;
                             distriDto.SacId = item.Sac_Id;
@@ -202,7 +202,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Month 0 asks for the factor that applies to the whole year. The same
                             // lookup rules apply: more than one row throws, and no row fails on
                             // Valor.
-                            factor = FactorDal.ObtenerFactor(1, AnnioComercial, 0).SingleOrDefault().Valor;
+                            factor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault().Valor;
                         }
 
                         foreach (var item in retiros)

@@ -50,7 +50,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // commercial year). SingleOrDefault throws if that month has more than
                             // one row, and a missing row leaves factorIpcMes null, so the next
                             // line throws. Either way the error lands in the catch below.
-                            FactorDto factorIpcMes = FactorDal.ObtenerFactor(1, AnnioComercial, mesFactorIpc).SingleOrDefault();
+                            FactorDto factorIpcMes = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mesFactorIpc).SingleOrDefault();
                             factor = factorIpcMes.Valor;
 
                             dto.FechaRetiro = item.Dtr_Fecha;
@@ -135,7 +135,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         {
                             // Month 0 asks for the commercial year's factor rather than a monthly
                             // one. The same null and duplicate rules as the monthly lookup apply.
-                            FactorDto factorIpcMes = FactorDal.ObtenerFactor(1, AnnioComercial, 0).SingleOrDefault();
+                            FactorDto factorIpcMes = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, 0).SingleOrDefault();
                             factor = factorIpcMes.Valor;
                         }
 

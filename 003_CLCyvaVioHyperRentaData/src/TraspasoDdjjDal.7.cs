@@ -50,7 +50,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // The factor is looked up again for every row, keyed by the month of
                             // the parent dividend's date within AnnioComercial. Rows from the same
                             // month therefore share one value.
-                            var rFactor = FactorDal.ObtenerFactor(1, AnnioComercial,mes).SingleOrDefault();
+                            var rFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial,mes).SingleOrDefault();
                             factor = rFactor.Valor;
                             objInputJoin.FechaRetiro = item.ShrT_DividendoGeneral.Dvg_Fecha;
                             objInputJoin.SacId = item.Sac_Id;
@@ -106,7 +106,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // default. Only dividend rows carry a real SacId.
                             Ddjj1940Dto objInputEja = new Ddjj1940Dto();
                             var mes = item.Ejb_Fecha.Month;
-                            var rFactor = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            var rFactor = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             factor = rFactor.Valor;
                             objInputEja.FechaRetiro = item.Ejb_Fecha;
                             objInputEja.Monto = item.Ejb_Monto;

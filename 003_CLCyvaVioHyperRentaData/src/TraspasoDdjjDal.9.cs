@@ -51,7 +51,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Each row is divided by the factor for the month of its own date in
                             // the business year. SingleOrDefault throws if more than one factor
                             // matches that month, and the exception then goes to the catch below.
-                            var factorDiciembreAnt = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            var factorDiciembreAnt = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             factorActualizacionremDiciembreAnt = factorDiciembreAnt.Valor;
 
                             custom.FechaRetiro = item.ShrT_DividendoGeneral.Dvg_Fecha;
@@ -121,7 +121,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             int mes = item.Ejb_Fecha.Month;
                             // Execution rows use the month of Ejb_Fecha to pick their factor,
                             // following the same single-match rule as for dividends.
-                            var factorDiciembreAnt = FactorDal.ObtenerFactor(1, AnnioComercial, mes).SingleOrDefault();
+                            var factorDiciembreAnt = FactorDal.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, AnnioComercial, mes).SingleOrDefault();
                             factorActualizacionremDiciembreAnt = factorDiciembreAnt.Valor;
 
                             custom.FechaRetiro = item.Ejb_Fecha;

@@ -1041,7 +1041,7 @@ namespace CL.CyvaVio.HyperRenta.Win
                     }
                 }
 
-                List<FactorDto> listFactor = FactorBll.ObtenerFactor(1, 2022, null);
+                List<FactorDto> listFactor = FactorBll.ObtenerFactor((int)Constantes.TipoFactor.FactorIPC, 2022, null);
                 // Factors are generated for months 0 to MesTerminoActividad, which is set to 12
                 // above.
                 List<FactorDto> listFactorIpc = FuncionesFormulario.GenerarFactorIpc(listFactor.ToList(), 0, Contribuyente.MesTerminoActividad);

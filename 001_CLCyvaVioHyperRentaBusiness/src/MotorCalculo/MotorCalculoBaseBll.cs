@@ -91,7 +91,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
         {
             // SingleOrDefault throws if more than one factor is returned. If none is returned,
             // reading .Valor throws on null.
-            decimal reajusteAnualReajuste = FactorBll.ObtenerFactorInicio(1, 2022, 0).SingleOrDefault().Valor;
+            decimal reajusteAnualReajuste = FactorBll.ObtenerFactorInicio((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, 0).SingleOrDefault().Valor;
 
             // These loads run concurrently, so no constructor here may depend on another field set
             // in the same call. retirosExcesoData needs reajusteAnualReajuste, which is why that

@@ -30,7 +30,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
             var mo = Convert.ToInt64(monto);
             // Factor type 1 is looked up for the amount's year and month. SingleOrDefault throws
             // on duplicate rows, and a missing row makes FactorIpc null.
-            var FactorIpc = FactorBll.ObtenerFactor(1, fec.Year, fec.Month).SingleOrDefault();
+            var FactorIpc = FactorBll.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, fec.Year, fec.Month).SingleOrDefault();
             var valor = (Convert.ToDecimal(mo) * Convert.ToDecimal(FactorIpc.Valor));
             // Rounds half away from zero to whole units, so 100.5 becomes 101 and -100.5 becomes
             // -101.
@@ -50,7 +50,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
             var mo = Convert.ToInt64(monto);
             // Same as MontoActualizadoIPC, but the factor comes from the start-of-certificate-61
             // table.
-            var FactorIpc = FactorBll.ObtenerFactorInicioCert61(1, fec.Year, fec.Month).SingleOrDefault();
+            var FactorIpc = FactorBll.ObtenerFactorInicioCert61((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, fec.Year, fec.Month).SingleOrDefault();
             var valor = (Convert.ToDecimal(mo) * Convert.ToDecimal(FactorIpc.Valor));
             var str = (Int64)Math.Round(valor, 0, MidpointRounding.AwayFromZero);
             return str;
@@ -207,7 +207,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Funciones
                     }
                     // The factors are regenerated after every CPI refresh, even when the service
                     // returned nothing, so they always reflect the stored indicators.
-                    var factores = FactorBll.ObtenerFactor(1, 2022);
+                    var factores = FactorBll.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022);
                     var cont = ContribuyenteBll.ObtenerContribuyente(VarGlobal.IdContribuyente, false);
                     var tmpFac = GenerarFactorIpc(factores.ToList(), cont.MesInicioActividad, cont.MesTerminoActividad);
                     tmpFac = FactorBll.GuardarFactor(tmpFac, cont.MesInicioActividad, cont.MesTerminoActividad, null, true);

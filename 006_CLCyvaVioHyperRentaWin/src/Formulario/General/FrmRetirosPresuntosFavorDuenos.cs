@@ -120,7 +120,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private void ActualizarMonto(DataGridViewRow row)
         {
             int mes = Convert.ToInt32(row.Cells["mesUtiliz"].Value ?? 0);
-            var factor = mes == 0 ? null : FactorBll.ObtenerFactor(1, 2022, mes).SingleOrDefault();
+            var factor = mes == 0 ? null : FactorBll.ObtenerFactor((int)Util.DrareNor.Constantes.TipoFactor.FactorIPC, 2022, mes).SingleOrDefault();
             row.Cells["montoAct"].Value = factor == null ? "" :
                 Gen.Format((long)Math.Round(Gen.GetNum(row.Cells["monBenAfe"].Value) * factor.Valor, 0, MidpointRounding.AwayFromZero), "numero");
         }
