@@ -319,7 +319,7 @@ namespace CL.CyvaVio.HyperRenta.Business
             decimal factorAnualAnterior = CargaInicialBaseDal.ObtieneFactorAnualAnterior();
             // Only the inflation increment is kept: amount × factor − amount, truncated toward
             // zero by the cast. Example: 1,000,000 × 1.04 − 1,000,000 = 40,000.
-            long actualizacionSaldoReversoBeneficio = (long)(Convert.ToDecimal(saldoReversoBeneficio) * factorAnualAnterior) - saldoReversoBeneficio;
+            long actualizacionSaldoReversoBeneficio = (long)(saldoReversoBeneficio * factorAnualAnterior) - saldoReversoBeneficio;
 
             long cobroPatenteComuna = CargaInicialBaseDal.ObtieneMontoEstructura(128);
             long otrosGastosNoRelevadosRenOrdVta = CargaInicialBaseDal.ObtieneMontoEstructura(129);

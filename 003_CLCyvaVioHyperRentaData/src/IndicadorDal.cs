@@ -117,7 +117,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                                 if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 11)
                                     indicador.Valor = 100.74m;
                                 if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(item.Ind_Anio) == 2018 && Convert.ToInt32(item.Ind_Mes) == 12)
-                                    indicador.Valor = Convert.ToDecimal(100.64);
+                                    indicador.Valor = 100.64m;
                                 result.Add(indicador);
                             }
                         }
@@ -149,7 +149,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                         if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 11)
                             hrindDto.Valor = 100.74m;
                         if (tipoInd == (int)Util.DrareNor.Constantes.TipoIndicador.IPC && Convert.ToInt32(hrindDto.Anio) == 2018 && Convert.ToInt32(hrindDto.Mes) == 12)
-                            hrindDto.Valor = Convert.ToDecimal(100.64);
+                            hrindDto.Valor = 100.64m;
                         result.Add(hrindDto);
                     }
                 }

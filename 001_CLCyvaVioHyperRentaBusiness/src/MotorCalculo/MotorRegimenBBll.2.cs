@@ -362,14 +362,14 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             long valorIngreso = 0;
             // Direct INR income is code 1 minus code 2, and each query returns one SUM row. A SUM
             // with no matching rows gives null, which leaves the running value unchanged.
-            var datosRxt = CL.CyvaVio.HyperRenta.Data.SqlZ.ExcQry("SELECT SUM(monto) montoTotal FROM ShrT_IngresoDirectoINR where codigo in (1)", true);
+            var datosRxt = SqlZ.ExcQry("SELECT SUM(monto) montoTotal FROM ShrT_IngresoDirectoINR where codigo in (1)", true);
             if (datosRxt != null)
                 foreach (SqlRow item in datosRxt)
                     if (item.GetLngN("montoTotal") != null)
                     {
                         valorIngreso = item.GetLngN("montoTotal").Value;
                     }
-            datosRxt = CL.CyvaVio.HyperRenta.Data.SqlZ.ExcQry("SELECT SUM(monto) montoTotal FROM ShrT_IngresoDirectoINR where codigo in (2)", true);
+            datosRxt = SqlZ.ExcQry("SELECT SUM(monto) montoTotal FROM ShrT_IngresoDirectoINR where codigo in (2)", true);
             if (datosRxt != null)
                 foreach (SqlRow item in datosRxt)
                     if (item.GetLngN("montoTotal") != null)

@@ -25,11 +25,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             List<int> listaRuts = new List<int>();
             if (retirosExcesoData.ListRetirosExceso != null && retirosExcesoData.ListRetirosExceso.Any())
             {
-                var lstRutsConuan = retirosExcesoData.ListRetirosExceso.Select(x => x.Rut).ToList();
-                foreach (var rut in lstRutsConuan)
-                {
-                    listaRuts.Add(rut);
-                }
+                listaRuts.AddRange(retirosExcesoData.ListRetirosExceso.Select(x => x.Rut));
             }
 
             decimal? MaxComposicionRetDiv = 0;
