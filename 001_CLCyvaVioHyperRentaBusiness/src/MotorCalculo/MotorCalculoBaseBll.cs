@@ -1,4 +1,3 @@
-#region Generated Code
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +9,6 @@ using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Util;
 using CL.CyvaVio.HyperRenta.CrossCutting;
-#endregion
 
 namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
 {
