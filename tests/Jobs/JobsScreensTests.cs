@@ -31,7 +31,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void TerminoGiroB_ImpuestoSoloPorSociosAtribuidosYDescuentaCreditos()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             using (var frm = new FrmTerminoGiroB())
             {
                 frm.GlbDto = new TermGiroBDto { RealizaTerGiro = true, CapitalPropTrib = 1000000 };
@@ -41,26 +41,26 @@ namespace HyperRenta.Tests
                     new RentasAtribuidasTerGiroDto { ID = 2, Tipo = 2, PorcParticipacion = 0.6m }
                 };
 
-                Pantalla8.Llamar(frm, "Recalcular", socios);
+                PantallasHerramientas.Llamar(frm, "Recalcular", socios);
 
                 // 40% of 1.000.000 pending, taxed at 35%, less 40% of the 50.000 credit.
-                Assert.Equal(400000m, Pantalla8.Control<TextBoxNumerico>(frm, "txtRentasIncrementada").Value);
-                Assert.Equal(120000m, Pantalla8.Control<TextBoxNumerico>(frm, "txtImpuestoPagar").Value);
+                Assert.Equal(400000m, PantallasHerramientas.Control<TextBoxNumerico>(frm, "txtRentasIncrementada").Value);
+                Assert.Equal(120000m, PantallasHerramientas.Control<TextBoxNumerico>(frm, "txtImpuestoPagar").Value);
             }
         }
 
         [Fact]
         public void Anexo4_14D_TituloYEsquemaSegunRegimen()
         {
-            Pantalla8.Contexto("14 D8");
+            PantallasHerramientas.Contexto("14 D8");
             using (var frm = new FrmAnexo4_14D())
             {
                 // The RLI lines are read from the taxpayer's database: the load stops there.
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "FrmAnexo4_14D_Load", null, EventArgs.Empty));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "FrmAnexo4_14D_Load", null, EventArgs.Empty));
                 Assert.StartsWith("Problema al abrir BD", error.InnerException.Message);
 
                 Assert.Equal("Esquema RLI, empresas 14 D8", frm.Text);
-                var rpt = Pantalla8.Control<Microsoft.Reporting.WinForms.ReportViewer>(frm, "rpt");
+                var rpt = PantallasHerramientas.Control<Microsoft.Reporting.WinForms.ReportViewer>(frm, "rpt");
                 Assert.Equal("CL.CyvaVio.HyperRenta.Win.Formulario.Certificados.Anexo2_BI14D8.rdlc", rpt.LocalReport.ReportEmbeddedResource);
             }
         }
@@ -68,49 +68,49 @@ namespace HyperRenta.Tests
         [Fact]
         public void GastosRechazados_CategoriaPorSocioMuestraElTitular()
         {
-            Pantalla8.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmGastosRechazados()))
+            PantallasHerramientas.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmGastosRechazados()))
             {
                 // The categories come from parameter table 18 in the load; here they are typed in.
-                var categoria = Pantalla8.Control<ComboBox>(frm, "cmbParamGastos");
+                var categoria = PantallasHerramientas.Control<ComboBox>(frm, "cmbParamGastos");
                 categoria.Items.Clear();
                 categoria.Items.AddRange(new object[] { new ComboBoxItem(0, "Seleccione"), new ComboBoxItem(1, "Pagados afectos"), new ComboBoxItem(2, "No asignados"), new ComboBoxItem(3, "Otros") });
 
                 // The partners are then read from the taxpayer's database, which stops there.
                 Assert.Throws<SelnoRixException>(() => categoria.SelectedIndex = 1);
 
-                Assert.True(Pantalla8.Control<ComboBox>(frm, "cmbTitular").Visible);
-                Assert.False(Pantalla8.Control<Control>(frm, "rvGastoGRAsignados").Visible);
+                Assert.True(PantallasHerramientas.Control<ComboBox>(frm, "cmbTitular").Visible);
+                Assert.False(PantallasHerramientas.Control<Control>(frm, "rvGastoGRAsignados").Visible);
             }
         }
 
         [Fact]
         public void CompIngreso_CertificadoC51SinEmpresasRelacionadasNoSeEmite()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmCompIngreso())
             {
-                Pantalla8.Llamar(frm, "RenderGridViewsAndOthersTabCertC51");
+                PantallasHerramientas.Llamar(frm, "RenderGridViewsAndOthersTabCertC51");
 
                 Assert.Equal(new[] { "Advertencia!|Necesita tener informacion registrada en el Tab (Ingresos de empresas relacionadas) para emitir informes!" },
-                             Pantalla7.Dialogos(() => Pantalla8.Llamar(frm, "btnCertC51_Click", null, EventArgs.Empty)));
+                             PantallasContribuyente.Dialogos(() => PantallasHerramientas.Llamar(frm, "btnCertC51_Click", null, EventArgs.Empty)));
             }
         }
 
         [Fact]
         public void IsfutCalculadoUsuario_RechazaFechasDePagoRepetidas()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmISFUT_CalculadoUsuario())
             {
-                Pantalla8.Llamar(frm, "CargarGrillas");
+                PantallasHerramientas.Llamar(frm, "CargarGrillas");
                 // Each new row starts on the first payment day, so the second one repeats it.
-                Pantalla8.Llamar(frm, "btnNuevo_Click", null, EventArgs.Empty);
-                Pantalla8.Llamar(frm, "btnNuevo_Click", null, EventArgs.Empty);
+                PantallasHerramientas.Llamar(frm, "btnNuevo_Click", null, EventArgs.Empty);
+                PantallasHerramientas.Llamar(frm, "btnNuevo_Click", null, EventArgs.Empty);
 
                 // Refused before anything is deleted or written.
                 Assert.Equal(new[] { "Advertencia|No se puede repetir la fecha de pago" },
-                             Pantalla7.Dialogos(() => Pantalla8.Llamar(frm, "btnGuardar_Click", null, EventArgs.Empty)));
+                             PantallasContribuyente.Dialogos(() => PantallasHerramientas.Llamar(frm, "btnGuardar_Click", null, EventArgs.Empty)));
             }
         }
 
@@ -120,13 +120,13 @@ namespace HyperRenta.Tests
         [InlineData(Constantes.TipoImpresion.CantidadesArt21TransitoriasDeclaradaAntes17PagadaAhora, "Impresión - GR No afectos al Art. 21 provisionados antes del 2017 y pagados este año", "Imp.rdlc")]
         public void ImpresionGenerica_CantidadesCarganSuInforme(Constantes.TipoImpresion tipo, string titulo, string informe)
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmImpresionGenerica { TipoImpresion = tipo })
             {
-                Pantalla8.Llamar(frm, "FrmImpresionGenerica_Load", null, EventArgs.Empty);
+                PantallasHerramientas.Llamar(frm, "FrmImpresionGenerica_Load", null, EventArgs.Empty);
 
-                Assert.Equal(titulo, Pantalla8.Control<Label>(frm, "lblTitulo").Text);
-                var borrador = Pantalla8.Control<Microsoft.Reporting.WinForms.ReportViewer>(frm, "rvBorrador");
+                Assert.Equal(titulo, PantallasHerramientas.Control<Label>(frm, "lblTitulo").Text);
+                var borrador = PantallasHerramientas.Control<Microsoft.Reporting.WinForms.ReportViewer>(frm, "rvBorrador");
                 Assert.Equal("CL.CyvaVio.HyperRenta.Win.Formulario.Impresiones." + informe, borrador.LocalReport.ReportEmbeddedResource);
             }
         }
@@ -134,48 +134,48 @@ namespace HyperRenta.Tests
         [Fact]
         public void Ppua_CalculoDelRreeLlegaALaBaseDelContribuyente()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             // As CalculoRREE_FULL runs it: built, never shown.
             using (var frm = new FrmPPUA())
             {
                 Assert.Equal(new[] { "Descripcion", "Percibido", "Porcentaje", "Absorbido", "Saldo" },
-                             Pantalla8.Control<DataGridView>(frm, "dgvPpua").Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+                             PantallasHerramientas.Control<DataGridView>(frm, "dgvPpua").Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
 
                 // The loss is worked out from the taxpayer's database: the calculation stops there.
                 Assert.Throws<SelnoRixException>(() => frm.CalcularValores());
-                Assert.Equal("", Pantalla8.Control<TextBox>(frm, "txtTotal").Text);
+                Assert.Equal("", PantallasHerramientas.Control<TextBox>(frm, "txtTotal").Text);
             }
         }
 
         [Fact]
         public void RetirosPresuntos_ColumnaDeAccionistasEnSociedadAnonima()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             VarContexto.ListTipoContrib.Add(new TipoContribuyenteDto { IdTipoContrib = 2, nombre = "SOCIEDAD ANONIMA" });
             Program.Contribuyente.IdTipoContrib_Aux = 2;
             using (var frm = new FrmRetirosPresuntos())
             {
                 // The partners are read from the taxpayer's database: the load stops there.
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "FrmRetirosPresuntos_Load", null, EventArgs.Empty));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "FrmRetirosPresuntos_Load", null, EventArgs.Empty));
                 Assert.IsType<SelnoRixException>(error.InnerException);
 
-                Assert.Equal("Accionista", Pantalla8.Control<DataGridView>(frm, "dgvRetiros").Columns["Nombre"].HeaderText);
+                Assert.Equal("Accionista", PantallasHerramientas.Control<DataGridView>(frm, "dgvRetiros").Columns["Nombre"].HeaderText);
             }
         }
 
         [Fact]
         public void RemSiguiente_DesdeFurLeeElRemanenteDelSocio()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             // As FrmFur opens it, with its filter.
             using (var frm = new FrmRemSiguiente { InfoSocDto = new FiltroPrincFurDto() })
             {
-                Assert.Equal(11, Pantalla8.Control<DataGridView>(frm, "dgvRemanente").Columns.Count);
+                Assert.Equal(11, PantallasHerramientas.Control<DataGridView>(frm, "dgvRemanente").Columns.Count);
 
                 // The FUR totals are read from the taxpayer's database: the load stops there.
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "FrmRemSiguiente_Load", null, EventArgs.Empty));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "FrmRemSiguiente_Load", null, EventArgs.Empty));
                 Assert.IsType<SelnoRixException>(error.InnerException);
-                Assert.Equal(0, Pantalla8.Control<DataGridView>(frm, "dgvRemanente").Rows.Count);
+                Assert.Equal(0, PantallasHerramientas.Control<DataGridView>(frm, "dgvRemanente").Rows.Count);
             }
         }
     }

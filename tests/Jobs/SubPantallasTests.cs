@@ -43,23 +43,23 @@ namespace HyperRenta.Tests
         [InlineData(18)]  // AGA_NR_NASIG_RE
         public void PlantillaRli_GuardarRechazaMontoCero(int idPlantilla)
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = Plantilla(idPlantilla))
             {
                 // Load up to its read of the line's items, then the grid bound as that read
                 // leaves it, with one row typed in: Fecha, Descripción, amount 0.
-                Pantalla8.Llamar(frm, "DefineDataSet");
-                Pantalla8.Llamar(frm, "Limpiar");
+                PantallasHerramientas.Llamar(frm, "DefineDataSet");
+                PantallasHerramientas.Llamar(frm, "Limpiar");
                 var ds = (DataSet)frm.GetType().GetField("DsGrilla", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
                 ds.Tables[0].Rows.Add(1, null, new DateTime(2022, 3, 15), "Multa", 0L);
-                var grilla = Pantalla8.Control<DataGridView>(frm, "dgGen");
+                var grilla = PantallasHerramientas.Control<DataGridView>(frm, "dgGen");
                 // Mono begins editing (EditOnEnter) while the hidden grid binds, before the bound
                 // columns carry their type; the binding here does without that edit.
                 grilla.EditMode = DataGridViewEditMode.EditProgrammatically;
                 grilla.DataSource = ds;
                 grilla.DataMember = "dtGrilla";
 
-                var respuestas = Pantalla8.Responder(() => Pantalla8.Llamar(frm, "Guardar"));
+                var respuestas = PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(frm, "Guardar"));
 
                 // Listed as row 1, column 3 (the amount), and nothing is saved.
                 Assert.Equal(new[] { "1|3|" + ResourceSelnoRix.ErrorMontoMinimo }, respuestas);
@@ -69,7 +69,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void ReajustePPM_ArchivoConAnioAjenoOMontoCeroNoSeCarga()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             var ruta = Path.Combine(Path.GetTempPath(), "ppm_" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(ruta, new[]
             {
@@ -80,7 +80,7 @@ namespace HyperRenta.Tests
             });
             using (var frm = Plantilla(32))
             {
-                var respuestas = Pantalla8.Responder(() => Pantalla8.Llamar(frm, "btnCargarPPM_Archivo_Click", null, EventArgs.Empty), ruta);
+                var respuestas = PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(frm, "btnCargarPPM_Archivo_Click", null, EventArgs.Empty), ruta);
 
                 Assert.Equal(new[]
                 {
@@ -98,21 +98,21 @@ namespace HyperRenta.Tests
             {
                 frm.ShowRefreshGrilla();
 
-                var filas = Pantalla8.Control<DataGridView>(frm, "dgvErrores").Rows.Cast<DataGridViewRow>()
+                var filas = PantallasHerramientas.Control<DataGridView>(frm, "dgvErrores").Rows.Cast<DataGridViewRow>()
                     .Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + r.Cells[2].Value);
                 Assert.Equal(new[] { "1|3|c", "2|2|a", "2|4|b" }, filas);
-                Assert.Equal("Total errores: 3", Pantalla8.Control<Label>(frm, "lblTotal").Text);
+                Assert.Equal("Total errores: 3", PantallasHerramientas.Control<Label>(frm, "lblTotal").Text);
             }
         }
 
         [Fact]
         public void PercContribuyente_SinEmpresaMarcadaNoCarga()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             // Not shown: its Load lists the companies from the administration database (Access).
             using (var frm = new FrmPercContribuyente())
             {
-                var dialogos = Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "btnSelect_Click", null, EventArgs.Empty));
+                var dialogos = PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "btnSelect_Click", null, EventArgs.Empty));
 
                 Assert.Equal(new[]
                 {
@@ -126,21 +126,21 @@ namespace HyperRenta.Tests
         public void DistDividendo_ContribuyenteSinAccionesNoIngresaDividendos()
         {
             // Type 1 is none of the share-issuing types (2, 4, 5, 9): the screen loads nothing.
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmDistDividendo())
             {
                 frm.Show();
 
-                Assert.False(Pantalla9.Control<GroupBox>(frm, "groupBox1").Enabled);
-                Assert.False(Pantalla9.Control<GroupBox>(frm, "groupBox2").Enabled);
-                Assert.False(Pantalla9.Control<CheckBox>(frm, "chkEjecBienes").Enabled);
+                Assert.False(PantallasConfiguracion.Control<GroupBox>(frm, "groupBox1").Enabled);
+                Assert.False(PantallasConfiguracion.Control<GroupBox>(frm, "groupBox2").Enabled);
+                Assert.False(PantallasConfiguracion.Control<CheckBox>(frm, "chkEjecBienes").Enabled);
             }
         }
 
         [Fact]
         public void PPUADetalle_AnidaCadaNodoBajoSuPadreConSuNivel()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmPPUADetalle { MontoPerdidaTributaria = -1000 })
             {
                 var nodos = new List<NodePpua>
@@ -150,7 +150,7 @@ namespace HyperRenta.Tests
                     new NodePpua { Id = 3, Parent = 2, Descripcion = "Afectos" }
                 };
                 var raices = (List<NodePpua>)typeof(FrmPPUADetalle).GetMethod("BuildTree", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { nodos });
-                Pantalla9.Llamar(frm, "NivelArbol", 0, raices[0]);
+                PantallasConfiguracion.Llamar(frm, "NivelArbol", 0, raices[0]);
 
                 Assert.Equal(new[] { 1 }, raices.Select(n => n.Id));
                 Assert.Equal(3, raices[0].Children.Single().Children.Single().Id);
@@ -162,14 +162,14 @@ namespace HyperRenta.Tests
         public void RentasAtribuidas_AlCerrarseElMenuLaSuelta()
         {
             InicioPrograma.DetrasDeLicencia();
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             var anterior = Program.FormMenu;
             try
             {
                 using (var menu = Program.FormMenu = new FrmMenu())
                 using (var frm = menu.FomRentasAtribuidas = new FrmRentasAtribuidas())
                 {
-                    Pantalla9.Llamar(frm, "FrmRentasAtribuidas_FormClosed", frm, new FormClosedEventArgs(CloseReason.UserClosing));
+                    PantallasConfiguracion.Llamar(frm, "FrmRentasAtribuidas_FormClosed", frm, new FormClosedEventArgs(CloseReason.UserClosing));
 
                     // The menu builds a new one the next time it is asked for.
                     Assert.Null(menu.FomRentasAtribuidas);
@@ -186,11 +186,11 @@ namespace HyperRenta.Tests
         [InlineData(typeof(FrmRetencionIARegA), "rvOficialRetSobRem")]
         public void ReporteOficial_ImprimeUnaVezPorPedido(Type tipo, string visor)
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = (Form)Activator.CreateInstance(tipo))
             {
                 var imprimir = tipo.GetField("_print", BindingFlags.NonPublic | BindingFlags.Instance);
-                var oficial = Pantalla9.Control<ReportViewer>(frm, visor);
+                var oficial = PantallasConfiguracion.Control<ReportViewer>(frm, visor);
 
                 // The official load arms printing after its refresh; the render that follows
                 // opens the print dialog and disarms it, so a later render prints nothing.
@@ -204,7 +204,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void DistDividendo_NoQuitarLosBienesNoDejaSusFilasPorBorrar()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmDistDividendo())
             {
                 frm.Show();
@@ -212,12 +212,12 @@ namespace HyperRenta.Tests
                 var porBorrar = new List<int>();
                 typeof(FrmDistDividendo).GetProperty("_dsEjecBienes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, bienes);
                 typeof(FrmDistDividendo).GetProperty("_idFilasEliminadasBienes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, porBorrar);
-                Pantalla9.Control<DataGridView>(frm, "dgEjecBienes").DataSource = bienes;
-                var chk = Pantalla9.Control<CheckBox>(frm, "chkEjecBienes");
+                PantallasConfiguracion.Control<DataGridView>(frm, "dgEjecBienes").DataSource = bienes;
+                var chk = PantallasConfiguracion.Control<CheckBox>(frm, "chkEjecBienes");
                 chk.Checked = true;
 
                 // Unchecking asks before deleting the saved row; the user declines.
-                Assert.Single(Pantalla9.Dialogos(() => chk.Checked = false));
+                Assert.Single(PantallasConfiguracion.Dialogos(() => chk.Checked = false));
 
                 Assert.True(chk.Checked);
                 Assert.Empty(porBorrar);

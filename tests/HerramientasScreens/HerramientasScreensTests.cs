@@ -24,25 +24,25 @@ namespace HyperRenta.Tests
         [Fact]
         public void Rli_LineaDirectaRechazaMontoNegativo()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmRli())
             {
-                Pantalla8.Llamar(frm, "MostrarDetalle", new EstructuraDto { Id = 10, IdEstructuraContrib = 110, Imputable = true, Descripcion = "Ingresos del giro" });
-                Pantalla8.Control<TextBox>(frm, "txtMonto").Text = "-5";
+                PantallasHerramientas.Llamar(frm, "MostrarDetalle", new EstructuraDto { Id = 10, IdEstructuraContrib = 110, Imputable = true, Descripcion = "Ingresos del giro" });
+                PantallasHerramientas.Control<TextBox>(frm, "txtMonto").Text = "-5";
 
-                Pantalla8.Llamar(frm, "GuardarMonto");
+                PantallasHerramientas.Llamar(frm, "GuardarMonto");
 
-                Assert.Equal("El monto debe ser un número entero mayor o igual a cero.", Pantalla8.Error(frm, "txtMonto"));
+                Assert.Equal("El monto debe ser un número entero mayor o igual a cero.", PantallasHerramientas.Error(frm, "txtMonto"));
             }
         }
 
         [Fact]
         public void CreditoImpuesto_MuestraElMontoGuardadoEnSuNodo()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmCreditoImpuesto())
             {
-                Pantalla8.Llamar(frm, "MostrarArbol", new List<CreditosIngDto>
+                PantallasHerramientas.Llamar(frm, "MostrarArbol", new List<CreditosIngDto>
                 {
                     new CreditosIngDto { Id = 1, Parent = 0, Descripcion = "Créditos", Orden = 1 },
                     new CreditosIngDto { Id = 2, Parent = 1, Descripcion = "Crédito SENCE", NodoHoja = true, Orden = 1 }
@@ -51,7 +51,7 @@ namespace HyperRenta.Tests
                 // FrmIngresoCredImpGen calls this after saving a leaf.
                 frm.RefreshMontoTreeView(2, 1500);
 
-                var nodo = Pantalla8.Control<TreeView>(frm, "tvCreditos").Nodes[0].Nodes[0];
+                var nodo = PantallasHerramientas.Control<TreeView>(frm, "tvCreditos").Nodes[0].Nodes[0];
                 Assert.Equal("Crédito SENCE   1.500", nodo.Text);
             }
         }
@@ -59,47 +59,47 @@ namespace HyperRenta.Tests
         [Fact]
         public void CPTSimpli_TotalSumaLasLineasConSuSigno()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmCPTSimpli())
             {
-                Pantalla8.Llamar(frm, "MostrarResumen", new List<CPTSimplificadoDto>
+                PantallasHerramientas.Llamar(frm, "MostrarResumen", new List<CPTSimplificadoDto>
                 {
                     new CPTSimplificadoDto { Id = 11, Nombre = "+ Capital Aportado", Monto = 1000000 },
                     new CPTSimplificadoDto { Id = 12, Nombre = "- Retiros", Monto = -250000 }
                 });
 
-                Assert.Equal("Capital propio tributario simplificado: 750.000", Pantalla8.Control<Label>(frm, "lblTotal").Text);
+                Assert.Equal("Capital propio tributario simplificado: 750.000", PantallasHerramientas.Control<Label>(frm, "lblTotal").Text);
             }
         }
 
         [Fact]
         public void RentasFuenteExtranjera_RechazaParticipacionSobre100()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmRentasFuenteExtranjera())
             {
                 var chile = new List<TransversalGenDto> { new TransversalGenDto { Id = 1, Descripcion = "ARGENTINA" } };
                 var div = new FExDivRetUtilidadesDto { NomRazSocial = "FILIAL SA", IdPais = 1, IdOperacion = 1, PorcentPart = 150, FechaRenta = new DateTime(2022, 6, 30) };
-                Pantalla8.Llamar(frm, "CargarListas", chile, chile, chile, chile, new List<FExDivRetUtilidadesDto> { div }, new List<FExEstPermanenteDto>(), new List<FExMarcaAsesoriaServDto>());
+                PantallasHerramientas.Llamar(frm, "CargarListas", chile, chile, chile, chile, new List<FExDivRetUtilidadesDto> { div }, new List<FExEstPermanenteDto>(), new List<FExMarcaAsesoriaServDto>());
                 frm.CreateControl();
 
-                Pantalla8.Llamar(frm, "Guardar");
+                PantallasHerramientas.Llamar(frm, "Guardar");
 
-                Assert.Equal("El porcentaje de participación debe estar entre 0 y 100.", Pantalla8.Control<DataGridView>(frm, "dgvDivRet").Rows[0].ErrorText);
+                Assert.Equal("El porcentaje de participación debe estar entre 0 y 100.", PantallasHerramientas.Control<DataGridView>(frm, "dgvDivRet").Rows[0].ErrorText);
             }
         }
 
         [Fact]
         public void Don14D3_RechazaDonacionSinMonto()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             using (var frm = new FrmDon14D3())
             {
-                Pantalla8.Llamar(frm, "btnAgregar_Click", null, EventArgs.Empty);
+                PantallasHerramientas.Llamar(frm, "btnAgregar_Click", null, EventArgs.Empty);
 
-                Pantalla8.Llamar(frm, "Guardar");
+                PantallasHerramientas.Llamar(frm, "Guardar");
 
-                var fila = Pantalla8.Control<DataGridView>(frm, "dgvDonaciones").Rows[0];
+                var fila = PantallasHerramientas.Control<DataGridView>(frm, "dgvDonaciones").Rows[0];
                 Assert.Equal("", fila.Cells["Fecha"].ErrorText);
                 Assert.Equal("El total de la donación debe ser mayor a cero.", fila.Cells["Aceptado"].ErrorText);
             }
@@ -108,31 +108,31 @@ namespace HyperRenta.Tests
         [Fact]
         public void TerminoGiro14D8_RechazaActivoNoNumerico()
         {
-            Pantalla8.Contexto("14 D8");
+            PantallasHerramientas.Contexto("14 D8");
             using (var frm = new FrmTerminoGiro14D8())
             {
-                Pantalla8.Control<TextBox>(frm, "txtActivoRealizable").Text = "12a";
+                PantallasHerramientas.Control<TextBox>(frm, "txtActivoRealizable").Text = "12a";
 
-                Pantalla8.Llamar(frm, "Guardar");
+                PantallasHerramientas.Llamar(frm, "Guardar");
 
-                Assert.Equal("El monto debe ser un número entero mayor o igual a cero.", Pantalla8.Error(frm, "txtActivoRealizable"));
-                Assert.Equal("", Pantalla8.Error(frm, "txtOtrosActivos"));
+                Assert.Equal("El monto debe ser un número entero mayor o igual a cero.", PantallasHerramientas.Error(frm, "txtActivoRealizable"));
+                Assert.Equal("", PantallasHerramientas.Error(frm, "txtOtrosActivos"));
             }
         }
 
         [Fact]
         public void RetencionIA14D8_CierraConFilaDeTotales()
         {
-            Pantalla8.Contexto("14 D8");
+            PantallasHerramientas.Contexto("14 D8");
             using (var frm = new FrmRetencionIA_14D8())
             {
-                Pantalla8.Llamar(frm, "MostrarRetenciones", new List<RetencionIA_14D8Dto>
+                PantallasHerramientas.Llamar(frm, "MostrarRetenciones", new List<RetencionIA_14D8Dto>
                 {
                     new RetencionIA_14D8Dto("ACCIONISTA A", 12345678, "5", 1000000, 0, 0, 0, 0),
                     new RetencionIA_14D8Dto("ACCIONISTA B", 9876543, "3", 2000000, 50000, 0, 0, 0)
                 });
 
-                var total = Pantalla8.Control<DataGridView>(frm, "dgvRetencion").Rows[2];
+                var total = PantallasHerramientas.Control<DataGridView>(frm, "dgvRetencion").Rows[2];
                 Assert.Equal("TOTAL", total.Cells["NombrePropietario"].Value);
                 Assert.Equal("3.000.000", total.Cells["RentaAfecta"].Value);
                 Assert.Equal("1.000.000", total.Cells["ImpAdicRe"].Value);
@@ -142,14 +142,14 @@ namespace HyperRenta.Tests
         [Fact]
         public void ISFUT_RechazaFechaDePagoRepetida()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmISFUT())
             {
-                var dgv = Pantalla8.Control<DataGridView>(frm, "dgvIsfut");
+                var dgv = PantallasHerramientas.Control<DataGridView>(frm, "dgvIsfut");
                 dgv.Rows.Add("15/03/2022", "1.000.000", "0", "0");
                 dgv.Rows.Add("15/03/2022", "500.000", "0", "0");
 
-                Pantalla8.Llamar(frm, "Guardar");
+                PantallasHerramientas.Llamar(frm, "Guardar");
 
                 Assert.Equal("", dgv.Rows[0].Cells["diaPago"].ErrorText);
                 Assert.Equal("No se puede repetir la fecha de pago.", dgv.Rows[1].Cells["diaPago"].ErrorText);
@@ -159,16 +159,16 @@ namespace HyperRenta.Tests
         [Fact]
         public void Rec14_SoloLosCodigosDelUsuarioSeEditanYNoNegativos()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmRec14RazonabilidadCPT())
             {
-                Pantalla8.Llamar(frm, "MostrarRecuadro", new Recuadro14Dto { Cod1145 = 5000000 });
-                var filas = Pantalla8.Control<DataGridView>(frm, "dgvRecuadro").Rows.Cast<DataGridViewRow>().ToList();
+                PantallasHerramientas.Llamar(frm, "MostrarRecuadro", new Recuadro14Dto { Cod1145 = 5000000 });
+                var filas = PantallasHerramientas.Control<DataGridView>(frm, "dgvRecuadro").Rows.Cast<DataGridViewRow>().ToList();
                 var cpt = filas.Single(r => (string)r.Cells["Codigo"].Value == "1145");
                 var rliSiguiente = filas.Single(r => (string)r.Cells["Codigo"].Value == "893");
                 rliSiguiente.Cells["Monto"].Value = "-1";
 
-                Pantalla8.Llamar(frm, "Guardar");
+                PantallasHerramientas.Llamar(frm, "Guardar");
 
                 Assert.True(cpt.ReadOnly);
                 Assert.False(rliSiguiente.ReadOnly);

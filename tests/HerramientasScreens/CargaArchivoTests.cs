@@ -18,7 +18,7 @@ namespace HyperRenta.Tests
     {
         private static string Archivo(params string[] lineas)
         {
-            var ruta = Path.Combine(Path.GetTempPath(), "screens8_" + Guid.NewGuid().ToString("N") + ".csv");
+            var ruta = Path.Combine(Path.GetTempPath(), "cargaarchivo_" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(ruta, lineas);
             return ruta;
         }
@@ -26,7 +26,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void CPTSimp_ListaCadaErrorConSuLineaYColumna()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             var ruta = Archivo(
                 "Metodo;Item;Fecha;Descripcion;Monto",
                 "VA;AC;15/03/2022;Capital inicial;1.000.000",
@@ -37,7 +37,7 @@ namespace HyperRenta.Tests
                 "VA;AC");
             bool resultado = true;
 
-            var respuestas = Pantalla8.Responder(() => resultado = new CargaArchivoCPTSimp().CargarArchivo(), ruta);
+            var respuestas = PantallasHerramientas.Responder(() => resultado = new CargaArchivoCPTSimp().CargarArchivo(), ruta);
 
             Assert.False(resultado);
             Assert.Equal(new[]
@@ -54,11 +54,11 @@ namespace HyperRenta.Tests
         [Fact]
         public void RLI_RechazaArchivoSinFilas()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             var ruta = Archivo();
             bool resultado = true;
 
-            var respuestas = Pantalla8.Responder(() => resultado = new CargaArchivoRLI().CargarArchivo(), ruta);
+            var respuestas = PantallasHerramientas.Responder(() => resultado = new CargaArchivoRLI().CargarArchivo(), ruta);
 
             Assert.False(resultado);
             Assert.Equal("Error Validación|El archivo seleccionado no contiene filas, por favor seleccione un archivo válido", respuestas[1]);
@@ -70,7 +70,7 @@ namespace HyperRenta.Tests
         [InlineData("14 G", "B9", 0)]
         public void RLI_CadaCodigoVaASuLineaSegunRegimen(string regimen, string codigo, int ecoEsperado)
         {
-            Pantalla8.Contexto(regimen);
+            PantallasHerramientas.Contexto(regimen);
             // Est_Id → Eco_Id of the taxpayer's tree, as FuncionesDB.SqlRows_ListEstIdToEcoId gives it.
             var arbol = new SqlRows
             {
@@ -88,12 +88,12 @@ namespace HyperRenta.Tests
         [InlineData(62500001L, "El tamaño del archivo (62.500.001 bytes), supera el máximo permitido")]
         public void RLI14D_RechazaArchivoVacioODemasiadoGrande(long largo, string mensaje)
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             var ruta = Archivo();
             using (var fs = new FileStream(ruta, FileMode.Open)) fs.SetLength(largo);
             bool resultado = true;
 
-            var respuestas = Pantalla8.Responder(() => resultado = new CargaArchivoRLI14D().CargarArchivo(), ruta);
+            var respuestas = PantallasHerramientas.Responder(() => resultado = new CargaArchivoRLI14D().CargarArchivo(), ruta);
 
             Assert.False(resultado);
             Assert.Equal("Error Validación|" + mensaje, respuestas[1]);

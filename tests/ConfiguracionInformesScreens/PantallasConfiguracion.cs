@@ -13,11 +13,11 @@ using CL.CyvaVio.HyperRenta.Win;
 namespace HyperRenta.Tests
 {
     /// <summary>
-    /// Context and helpers of the screens9 tests: the taxpayer context Main sets behind the
-    /// licence check, the screens' own members reached by reflection, and a timer that reads and
-    /// closes the message boxes a screen raises.
+    /// Context and helpers of the configuration and report screen tests: the taxpayer context
+    /// Main sets behind the licence check, the screens' own members reached by reflection, and a
+    /// timer that reads and closes the message boxes a screen raises.
     /// </summary>
-    internal static class Pantalla9
+    internal static class PantallasConfiguracion
     {
         public static void Contexto(string regimen = "14 A")
         {

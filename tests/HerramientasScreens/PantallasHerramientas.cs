@@ -18,7 +18,7 @@ namespace HyperRenta.Tests
     /// behind the licence check, reflection on the screens' own members, and a timer that answers
     /// the modal windows (file dialog, message boxes, error list) the way a user would.
     /// </summary>
-    internal static class Pantalla8
+    internal static class PantallasHerramientas
     {
         public static void Contexto(string regimen = "14 A")
         {

@@ -34,7 +34,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void Plantillas_CadaTipoAbreSuPantalla()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             var esperado = new Dictionary<int, Type>
             {
                 { 7, typeof(FrmDon14D3) }, { 22, typeof(FrmISFUT) }, { 33, typeof(FrmPPUA) },
@@ -47,29 +47,29 @@ namespace HyperRenta.Tests
             // Another template (12, GRP_R_ASIG_CONSULTA) keeps the read-only amount.
             using (var rli = new FrmRli())
             {
-                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(10, 12));
-                Assert.True(Pantalla8.Control<TextBox>(rli, "txtMonto").ReadOnly);
-                Assert.False(Pantalla8.Control<Button>(rli, "btnGuardarMonto").Visible);
+                PantallasHerramientas.Llamar(rli, "MostrarDetalle", Linea(10, 12));
+                Assert.True(PantallasHerramientas.Control<TextBox>(rli, "txtMonto").ReadOnly);
+                Assert.False(PantallasHerramientas.Control<Button>(rli, "btnGuardarMonto").Visible);
             }
         }
 
         [Fact]
         public void GastosProvisionadosYPerdida_GuardanPorSuBll()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var gastos = Plantilla(13))
             {
-                var dgv = Pantalla8.Control<DataGridView>(gastos, "dgvGastos");
+                var dgv = PantallasHerramientas.Control<DataGridView>(gastos, "dgvGastos");
                 dgv.Rows.Add(0, "2021", "Honorarios auditoría", "500.000", "15/03/2022", "450.000", "459.900");
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "Guardar")));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(gastos, "Guardar")));
                 Assert.IsType<SelnoRixException>(error.InnerException);
                 Assert.Contains("GastosProvisionadosBll.GuardarGastoProvisionados", error.InnerException.StackTrace);
             }
             using (var perdida = Plantilla(29))
             {
-                Pantalla8.Control<TextBox>(perdida, "txtMontoNominal").Text = "1.000.000";
-                Pantalla8.Control<TextBox>(perdida, "txtMontoActualizado").Text = "1.066.000";
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(perdida, "Guardar")));
+                PantallasHerramientas.Control<TextBox>(perdida, "txtMontoNominal").Text = "1.000.000";
+                PantallasHerramientas.Control<TextBox>(perdida, "txtMontoActualizado").Text = "1.066.000";
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(perdida, "Guardar")));
                 Assert.IsType<SelnoRixException>(error.InnerException);
                 Assert.Contains("PerdidaTribArrBll.GuardarPerdidaTribArr", error.InnerException.StackTrace);
             }
@@ -78,22 +78,22 @@ namespace HyperRenta.Tests
         [Fact]
         public void GastosProvisionados_PagoSeAsociaAlAgregadoAdeudado()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var gastos = Plantilla(13))
             {
                 var pago = new AgregadosPagProvDto { Id = 5, AnnioProv = 2022, SaldoProv = 0, FechaPago = new DateTime(2022, 3, 15), MontoPagado = 450000, MontoPagadoAct = 459900 };
-                Pantalla8.Llamar(gastos, "MostrarGastos", new List<AgregadosPagProvDto> { pago });
-                var fila = Pantalla8.Control<DataGridView>(gastos, "dgvGastos").Rows[0];
+                PantallasHerramientas.Llamar(gastos, "MostrarGastos", new List<AgregadosPagProvDto> { pago });
+                var fila = PantallasHerramientas.Control<DataGridView>(gastos, "dgvGastos").Rows[0];
                 fila.Selected = true;
                 // The owed add-backs come from CalculoModalGasProv (SQL host); the modal list
                 // offers what it gives and the user accepts the first.
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(gastos, "btnAsociar_Click", null, EventArgs.Empty));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(gastos, "btnAsociar_Click", null, EventArgs.Empty));
                 Assert.Contains("GastosProvisionadosBll.CalculoModalGasProv", error.InnerException.StackTrace);
                 var agregado = new AgregadosAdeudadosDto { Id = 7, AgrDescripcion = "Provisión vacaciones", AnnioProvision = 2021, AgrMontoHistorico = 800000, AgrSaldoMonto = 600000 };
-                Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "AsociarAgregado", fila, new List<AgregadosAdeudadosDto> { agregado }));
+                PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(gastos, "AsociarAgregado", fila, new List<AgregadosAdeudadosDto> { agregado }));
                 Assert.Equal(new object[] { 7, 2021, "Provisión vacaciones", "600.000" }, new[] { "IdAgregadoAdeudado", "AnnioProv", "Descripcion", "SaldoProv" }.Select(c => fila.Cells[c].Value));
                 // The save hands the tie to GuardarGastoProvisionados, which lowers the balance.
-                Assert.Throws<TargetInvocationException>(() => Pantalla8.Responder(() => Pantalla8.Llamar(gastos, "Guardar")));
+                Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Responder(() => PantallasHerramientas.Llamar(gastos, "Guardar")));
                 Assert.Equal(7, pago.IdAgregadoAdeudado);
             }
         }
@@ -101,21 +101,21 @@ namespace HyperRenta.Tests
         [Fact]
         public void ConfigIngreso_SoloLasLineasConfiguradasSeOfrecen()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var rli = new FrmRli())
             {
                 // What ConfigRliDal returns on load: line 10 only.
                 typeof(FrmRli).GetField("_idsIngreso", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rli, new List<int> { 10 });
-                var monto = Pantalla8.Control<TextBox>(rli, "txtMonto");
+                var monto = PantallasHerramientas.Control<TextBox>(rli, "txtMonto");
 
-                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(10));
+                PantallasHerramientas.Llamar(rli, "MostrarDetalle", Linea(10));
                 Assert.False(monto.ReadOnly);
 
-                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(11));
+                PantallasHerramientas.Llamar(rli, "MostrarDetalle", Linea(11));
                 Assert.True(monto.ReadOnly);
 
                 // A template line outside the configuration opens no template screen.
-                Pantalla8.Llamar(rli, "MostrarDetalle", Linea(12, 29));
+                PantallasHerramientas.Llamar(rli, "MostrarDetalle", Linea(12, 29));
                 Assert.Null(typeof(FrmRli).GetField("_frmDetalle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rli));
                 Assert.True(monto.ReadOnly);
             }

@@ -16,76 +16,76 @@ namespace HyperRenta.Tests
         [Fact]
         public void RetirosDividendos_PideElSocioAntesDeConsultar()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmRetirosDividendos()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmRetirosDividendos()))
             {
-                Assert.Empty(Pantalla7.Clic(frm, "btnConsultar"));
-                Assert.Equal("Debe seleccionar el socio o accionista.", Pantalla7.Error(frm, "cmbSocio"));
+                Assert.Empty(PantallasContribuyente.Clic(frm, "btnConsultar"));
+                Assert.Equal("Debe seleccionar el socio o accionista.", PantallasContribuyente.Error(frm, "cmbSocio"));
             }
         }
 
         [Fact]
         public void RentasAfectasImpuestosFinales_RechazaCreditoNegativo()
         {
-            Pantalla7.Contexto("14 D8");
-            using (var frm = Pantalla7.Abrir(new FrmRentasAfectasImpuestosFinales()))
+            PantallasContribuyente.Contexto("14 D8");
+            using (var frm = PantallasContribuyente.Abrir(new FrmRentasAfectasImpuestosFinales()))
             {
-                Pantalla7.Control(frm, "txtCredArt33").Text = "-100";
+                PantallasContribuyente.Control(frm, "txtCredArt33").Text = "-100";
 
-                Assert.Empty(Pantalla7.Clic(frm, "btnGuardar"));
-                Assert.Equal("El crédito debe ser un número entero positivo.", Pantalla7.Error(frm, "txtCredArt33"));
+                Assert.Empty(PantallasContribuyente.Clic(frm, "btnGuardar"));
+                Assert.Equal("El crédito debe ser un número entero positivo.", PantallasContribuyente.Error(frm, "txtCredArt33"));
             }
         }
 
         [Fact]
         public void RetirosPresuntosFavorDuenos_RechazaBeneficioSinMonto()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmRetirosPresuntosFavorDuenos()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmRetirosPresuntosFavorDuenos()))
             {
-                var dgv = Pantalla7.Grilla(frm);
+                var dgv = PantallasContribuyente.Grilla(frm);
                 ((DataGridViewComboBoxColumn)dgv.Columns["personaId"]).DataSource = new List<ComboBoxItem> { new ComboBoxItem(7, "SOCIO") };
-                Pantalla7.Clic(frm, "btnAgregar");
+                PantallasContribuyente.Clic(frm, "btnAgregar");
                 dgv.Rows[0].Cells["personaId"].Value = 7;
                 dgv.Rows[0].Cells["mesUtiliz"].Value = 3;
                 dgv.Rows[0].Cells["tipDeBien"].Value = 1;
 
-                Assert.Equal(new[] { "Advertencia!|Fila 1: El beneficio afecto debe ser mayor a cero." }, Pantalla7.Clic(frm, "btnGuardar"));
+                Assert.Equal(new[] { "Advertencia!|Fila 1: El beneficio afecto debe ser mayor a cero." }, PantallasContribuyente.Clic(frm, "btnGuardar"));
             }
         }
 
         [Fact]
         public void MantenedorSocios_RechazaRutInvalidoYPersonaSinNombre()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmMantenedorSocios()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmMantenedorSocios()))
             {
-                var tipo = (ComboBox)Pantalla7.Control(frm, "cmbTipoPersona");
+                var tipo = (ComboBox)PantallasContribuyente.Control(frm, "cmbTipoPersona");
                 tipo.SelectedIndex = tipo.Items.Add(new ComboBoxItem(1, "Persona natural nacional"));
-                Pantalla7.Control(frm, "txtRut").Text = "12.345.678-0";
+                PantallasContribuyente.Control(frm, "txtRut").Text = "12.345.678-0";
 
-                Assert.Empty(Pantalla7.Clic(frm, "btnGuardar"));
-                Assert.Equal("El RUT no es válido.", Pantalla7.Error(frm, "txtRut"));
-                Assert.Equal("Debe ingresar el apellido paterno.", Pantalla7.Error(frm, "txtApePaterno"));
+                Assert.Empty(PantallasContribuyente.Clic(frm, "btnGuardar"));
+                Assert.Equal("El RUT no es válido.", PantallasContribuyente.Error(frm, "txtRut"));
+                Assert.Equal("Debe ingresar el apellido paterno.", PantallasContribuyente.Error(frm, "txtApePaterno"));
             }
         }
 
         [Fact]
         public void CertificadoN61_PideSocioYNumero()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmCertificadoN61()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmCertificadoN61()))
             {
-                Assert.Empty(Pantalla7.Clic(frm, "btnGenerar"));
-                Assert.Equal("Debe seleccionar el socio o accionista.", Pantalla7.Error(frm, "cmbSocio"));
-                Assert.Equal("Debe ingresar el número de certificado.", Pantalla7.Error(frm, "txtNumCertificado"));
+                Assert.Empty(PantallasContribuyente.Clic(frm, "btnGenerar"));
+                Assert.Equal("Debe seleccionar el socio o accionista.", PantallasContribuyente.Error(frm, "cmbSocio"));
+                Assert.Equal("Debe ingresar el número de certificado.", PantallasContribuyente.Error(frm, "txtNumCertificado"));
             }
         }
 
         [Fact]
         public void DistribucionesDesproporcionadas_ExcesoSobreLaParticipacion()
         {
-            Pantalla7.Contexto();
+            PantallasContribuyente.Contexto();
             var socios = new List<DistribucionDesproporcionadaDto>
             {
                 new DistribucionDesproporcionadaDto { RutSoc = "1-9", PrcCap = 50, RetDiv = 800000 },

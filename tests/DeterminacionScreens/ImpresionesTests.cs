@@ -27,7 +27,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void Imprimir_CadaPantallaEntregaSusDatosASuInforme()
         {
-            Pantalla8.Contexto("14 D8");
+            PantallasHerramientas.Contexto("14 D8");
             var datos = (RentasAfectasDatosGen)FormatterServices.GetUninitializedObject(typeof(RentasAfectasDatosGen));
             var grilla = new List<Ddjj1947Dto>();
             var recuadro9 = new Recuadro9Dto { COD1160 = 2500 };
@@ -43,25 +43,25 @@ namespace HyperRenta.Tests
             using (var renfe = new FrmRentasFuenteExtranjera())
             {
                 Campo(rentas, "_datos", datos);
-                Pantalla8.Control<DataGridView>(rentas, "dgv").DataSource = grilla;
-                Pantalla8.Llamar(fur9, "MostrarRecuadro", recuadro9);
-                Pantalla8.Llamar(rec14, "MostrarRecuadro", recuadro14);
+                PantallasHerramientas.Control<DataGridView>(rentas, "dgv").DataSource = grilla;
+                PantallasHerramientas.Llamar(fur9, "MostrarRecuadro", recuadro9);
+                PantallasHerramientas.Llamar(rec14, "MostrarRecuadro", recuadro14);
                 Campo(renfe, "_calculo", calculo);
 
-                var impresion = Pantalla8.Imprimir(rentas);
+                var impresion = PantallasHerramientas.Imprimir(rentas);
                 Assert.Equal(Constantes.TipoImpresion.RentasAfectasImpuestosFinales, impresion.TipoImpresion);
                 Assert.Same(datos, impresion.RentasAfectasDatosGen.Single());
                 Assert.Same(grilla, impresion.RentasAfectasDatosGrilla);
 
-                impresion = Pantalla8.Imprimir(fur9);
+                impresion = PantallasHerramientas.Imprimir(fur9);
                 Assert.Equal(Constantes.TipoImpresion.ImpRecuadro9FUR, impresion.TipoImpresion);
                 Assert.Same(recuadro9, impresion.Recuadro9.Single());
 
-                impresion = Pantalla8.Imprimir(rec14);
+                impresion = PantallasHerramientas.Imprimir(rec14);
                 Assert.Equal(Constantes.TipoImpresion.ImpRecuadro14, impresion.TipoImpresion);
                 Assert.Same(recuadro14, impresion.Recuadro14.Single());
 
-                impresion = Pantalla8.Imprimir(renfe);
+                impresion = PantallasHerramientas.Imprimir(renfe);
                 Assert.Equal(Constantes.TipoImpresion.Renfe, impresion.TipoImpresion);
                 Assert.Same(calculo, impresion.ImpCalcRenfe.Single());
             }
@@ -70,13 +70,13 @@ namespace HyperRenta.Tests
         [Fact]
         public void TerminoGiro14D8_ElDetalleLlegaAlInformeDeDetalle()
         {
-            Pantalla8.Contexto("14 D8");
+            PantallasHerramientas.Contexto("14 D8");
             using (var frm = new FrmTerminoGiro14D8())
             {
                 var detalle = new List<TermGiro14D8Dtodetalle> { new TermGiro14D8Dtodetalle { Nombre = "SOCIO A", Por = 100, Renta = 1000000 } };
                 Campo(frm, "_detalle", detalle);
 
-                var impresion = Pantalla8.Imprimir(frm, "btnImprimirDetalle_Click");
+                var impresion = PantallasHerramientas.Imprimir(frm, "btnImprimirDetalle_Click");
 
                 Assert.Equal(Constantes.TipoImpresion.CantidadesDistribuidasDetalle, impresion.TipoImpresion);
                 Assert.Same(detalle, impresion.GlbLista14D8Detalle);
@@ -86,12 +86,12 @@ namespace HyperRenta.Tests
         [Fact]
         public void RentasFuenteExtranjera_CdtiSegunPaisYConfiguracion()
         {
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             using (var frm = new FrmRentasFuenteExtranjera())
             {
                 var paises = new List<TransversalGenDto> { new TransversalGenDto { Id = 1, Descripcion = "ESPAÑA", Cdti = true } };
                 var div = new FExDivRetUtilidadesDto { NomRazSocial = "FILIAL SA", IdPais = 1, IdOperacion = 1, PorcentPart = 100, FechaRenta = new DateTime(2022, 6, 30) };
-                Pantalla8.Llamar(frm, "CargarListas", paises, paises, paises, paises, new List<FExDivRetUtilidadesDto> { div }, new List<FExEstPermanenteDto>(), new List<FExMarcaAsesoriaServDto>());
+                PantallasHerramientas.Llamar(frm, "CargarListas", paises, paises, paises, paises, new List<FExDivRetUtilidadesDto> { div }, new List<FExEstPermanenteDto>(), new List<FExMarcaAsesoriaServDto>());
                 frm.CreateControl();
 
                 // FrmConfigRtaExt's setting, off then on; each save stops at writing the row.
@@ -99,7 +99,7 @@ namespace HyperRenta.Tests
                 foreach (bool considera in new[] { false, true })
                 {
                     Campo(frm, "_consideraCdti", considera);
-                    Pantalla8.Responder(() => Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "Guardar")));
+                    PantallasHerramientas.Responder(() => Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "Guardar")));
                     cdti.Add(div.ChkPaisCdti);
                 }
 

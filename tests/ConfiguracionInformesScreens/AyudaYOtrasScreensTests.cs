@@ -16,30 +16,30 @@ namespace HyperRenta.Tests
         [Fact]
         public void EstructuraMant_RechazaOrdenFueraDeRango()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmEstructuraMant())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new List<EstructuraDto> { new EstructuraDto { Id = 10, Orden = 1, Descripcion = "RLI" } }, new List<PlantillaDto>());
-                var dgv = Pantalla9.Control<DataGridView>(frm, "dgv");
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new List<EstructuraDto> { new EstructuraDto { Id = 10, Orden = 1, Descripcion = "RLI" } }, new List<PlantillaDto>());
+                var dgv = PantallasConfiguracion.Control<DataGridView>(frm, "dgv");
                 dgv.Rows.Add(0, 10, 40000, "Nueva línea", 0, false, true);
 
                 Assert.Equal(new[] { "Advertencia!|Fila 2: El orden debe ser un número entre 1 y 32767." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
 
         [Fact]
         public void DonacionesPlus_RechazaFechaFueraDelAnioComercial()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmDonacionesPlus())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new DonacionesDto { Id = 1, Descripcion = "Culturales" },
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new DonacionesDto { Id = 1, Descripcion = "Culturales" },
                                  new List<DonacionDetalleDto> { new DonacionDetalleDto { Id = 5, Fecha = new System.DateTime(2022, 3, 1), PsDescripcion = "Museo", PsMontoHistorico = 1000 } });
-                Pantalla9.Control<DataGridView>(frm, "dgv").Rows.Add(0, "15-01-2021", "Teatro", "500", "");
+                PantallasConfiguracion.Control<DataGridView>(frm, "dgv").Rows.Add(0, "15-01-2021", "Teatro", "500", "");
 
                 Assert.Equal(new[] { "Advertencia!|Fila 2: La fecha (dd-mm-aaaa) debe corresponder al año comercial 2022." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
     }

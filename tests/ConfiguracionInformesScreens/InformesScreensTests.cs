@@ -23,7 +23,7 @@ namespace HyperRenta.Tests
         [Fact]
         public void DetIdpcVoluntario_RechazaPagoMayorQueLasRentasSinCredito()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             VarGlobal.TasaReg14A = 27;
             using (var frm = new FrmDetIdpcVoluntario())
             {
@@ -32,50 +32,50 @@ namespace HyperRenta.Tests
                     new DetIdpcVolDto { Rut = 1, NombrePersona = "A", MontoCredAfectosSin = 600 },
                     new DetIdpcVolDto { Rut = 2, NombrePersona = "B", MontoCredAfectosSin = 400 }
                 };
-                Pantalla9.Llamar(frm, "Mostrar", new DetIdpcVolDto { MontoPago = 730 }, personas);
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new DetIdpcVolDto { MontoPago = 730 }, personas);
 
                 // 730 spread 438/292; base 730 / (1 - 0,27) = 1.000 and tax 270.
-                var control = Pantalla9.Control<DataGridView>(frm, "dgvControl");
+                var control = PantallasConfiguracion.Control<DataGridView>(frm, "dgvControl");
                 Assert.Equal("1.000", control.Rows[7].Cells["Monto"].Value);
                 Assert.Equal("270", control.Rows[8].Cells["Monto"].Value);
                 Assert.Equal(new long[] { 438, 292 }, personas.Select(p => p.MontoPagoDistribuido));
 
                 control.Rows[5].Cells["Monto"].Value = "1.001";
                 Assert.Equal(new[] { "Advertencia!|Fila 6: El pago voluntario no puede superar el total de rentas afectas sin crédito." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
 
         [Fact]
         public void DetRaiFinal_RechazaSaldoNegativo()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmDetRaiFinal())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new DeterRaiFinalDto { CapPropioTribPositivo = 500, RegREXPositivo = 100 });
-                var dgv = Pantalla9.Control<DataGridView>(frm, "dgv");
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new DeterRaiFinalDto { CapPropioTribPositivo = 500, RegREXPositivo = 100 });
+                var dgv = PantallasConfiguracion.Control<DataGridView>(frm, "dgv");
                 Assert.Equal("400", dgv.Rows[9].Cells["Monto"].Value);
 
                 dgv.Rows[7].Cells["Monto"].Value = "-10";
                 Assert.Equal(new[] { "Advertencia!|Fila 8: El monto de \"(-) Saldo del FUR\" no puede ser negativo." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
 
         [Fact]
         public void Anexo1A_ArmaElArbolConLaSumaDeCadaGrupo()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmAnexo1A())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new List<ArbolAnexoDto>
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new List<ArbolAnexoDto>
                 {
                     new ArbolAnexoDto { Id = 1, Parent = 0, Descripcion = "RAI" },
                     new ArbolAnexoDto { Id = 3, Parent = 1, Orden = 2, Descripcion = "Retiros", Monto = -200 },
                     new ArbolAnexoDto { Id = 2, Parent = 1, Orden = 1, Descripcion = "Saldo", Monto = 1000 }
                 });
 
-                var raiz = Pantalla9.Control<TreeView>(frm, "tvAnexo").Nodes.Cast<TreeNode>().Single();
+                var raiz = PantallasConfiguracion.Control<TreeView>(frm, "tvAnexo").Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("RAI: 800", raiz.Text);
                 Assert.Equal(new[] { "Saldo: 1.000", "Retiros: (200)" }, raiz.Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
@@ -88,16 +88,16 @@ namespace HyperRenta.Tests
         [InlineData(typeof(FrmAnexo2B_Recuadro21), typeof(Recuadro2114D3Dto), "1495")]
         public void Anexo2BRecuadro_ListaLosCodigosConSuParteDeReorganizaciones(Type tipoForm, Type tipoDto, string primerCodigo)
         {
-            Pantalla9.Contexto("14 D3");
+            PantallasConfiguracion.Contexto("14 D3");
             using (var frm = (Form)Activator.CreateInstance(tipoForm))
             {
                 var recuadro = Activator.CreateInstance(tipoDto);
                 var especiales = Activator.CreateInstance(tipoDto);
                 tipoDto.GetProperty("COD" + primerCodigo).SetValue(recuadro, 1500L);
                 tipoDto.GetProperty("COD" + primerCodigo).SetValue(especiales, 500L);
-                Pantalla9.Llamar(frm, "MostrarRecuadro", recuadro, especiales);
+                PantallasConfiguracion.Llamar(frm, "MostrarRecuadro", recuadro, especiales);
 
-                var fila = Pantalla9.Control<DataGridView>(frm, "dgvRecuadro").Rows[0];
+                var fila = PantallasConfiguracion.Control<DataGridView>(frm, "dgvRecuadro").Rows[0];
                 Assert.Equal(new object[] { primerCodigo, "1.500", "500" }, fila.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             }
         }
@@ -105,16 +105,16 @@ namespace HyperRenta.Tests
         [Fact]
         public void Anexo4_TotalizaAgregadosYDeducciones()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmAnexo4())
             {
-                Pantalla9.Llamar(frm, "Mostrar",
+                PantallasConfiguracion.Llamar(frm, "Mostrar",
                     new List<DeterRentaLiquidaAnexoDto> { new DeterRentaLiquidaAnexoDto { Monto = 5000 } },
                     new List<DeterRentaLiquidaAnexoDto> { new DeterRentaLiquidaAnexoDto { Nombre = "Gastos rechazados", Monto = 300 }, new DeterRentaLiquidaAnexoDto { Nombre = "Multas", Monto = 200 } },
                     new List<DeterRentaLiquidaAnexoDto> { new DeterRentaLiquidaAnexoDto { Nombre = "Ingresos no renta", Monto = 100 } },
                     new List<DeterRentaLiquidaAnexoDto>(), 5400L);
 
-                var filas = Pantalla9.Control<DataGridView>(frm, "dgv").Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["Nombre"].Value, r => r.Cells["Monto"].Value);
+                var filas = PantallasConfiguracion.Control<DataGridView>(frm, "dgv").Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["Nombre"].Value, r => r.Cells["Monto"].Value);
                 Assert.Equal(500L, filas["Total agregados"]);
                 Assert.Equal(100L, filas["Total deducciones"]);
                 Assert.Equal(5400L, filas["Renta líquida imponible"]);
@@ -124,92 +124,92 @@ namespace HyperRenta.Tests
         [Fact]
         public void ExcesoRetiro_RechazaDosSaldosDelMismoSocio()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmExcesoRetiro())
             {
-                Pantalla9.Llamar(frm, "MostrarSaldos", new List<ExcesoRetiroDto> { new ExcesoRetiroDto { Rut = 12345678, Dv = "5", NombreSocio = "SOCIO", MontoExceso = 1000 } });
-                Pantalla9.Control<DataGridView>(frm, "dgvSaldos").Rows.Add(null, "12.345.678-5", "OTRO", "50");
+                PantallasConfiguracion.Llamar(frm, "MostrarSaldos", new List<ExcesoRetiroDto> { new ExcesoRetiroDto { Rut = 12345678, Dv = "5", NombreSocio = "SOCIO", MontoExceso = 1000 } });
+                PantallasConfiguracion.Control<DataGridView>(frm, "dgvSaldos").Rows.Add(null, "12.345.678-5", "OTRO", "50");
 
                 Assert.Equal(new[] { "Advertencia!|Fila 2: El RUT ya tiene un saldo ingresado." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
 
         [Fact]
         public void DividendoAccionista_ConsultarSinAccionistaSeRechaza()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmDividendoAccionista())
             {
-                Pantalla9.Llamar(frm, "Consultar");
+                PantallasConfiguracion.Llamar(frm, "Consultar");
 
-                Assert.Equal("Debe seleccionar el accionista.", Pantalla9.Error(frm, "cmbSocio"));
+                Assert.Equal("Debe seleccionar el accionista.", PantallasConfiguracion.Error(frm, "cmbSocio"));
             }
         }
 
         [Fact]
         public void OpeExterior_FiltraPorTipoDeRentaYTotaliza()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmOpeExterior())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new List<FExOperacionesExteriorDto>
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new List<FExOperacionesExteriorDto>
                 {
                     new FExOperacionesExteriorDto { NomRazSocial = "A", TipoRenta = 1, RtasExterior = 1000, ImpRemesa = 100 },
                     new FExOperacionesExteriorDto { NomRazSocial = "B", TipoRenta = 2, RtasExterior = 5000, ImpRemesa = 900 }
                 });
-                Pantalla9.Control<ComboBox>(frm, "cmbTipoRenta").SelectedIndex = 2;
+                PantallasConfiguracion.Control<ComboBox>(frm, "cmbTipoRenta").SelectedIndex = 2;
 
-                Assert.Equal(new[] { "B" }, Pantalla9.Columna(Pantalla9.Control<DataGridView>(frm, "dgv"), "NomRazSocial"));
-                Assert.StartsWith("Operaciones: 1   Rentas del exterior: 5.000   Impuesto pagado: 900", Pantalla9.Control<Label>(frm, "lblTotales").Text);
+                Assert.Equal(new[] { "B" }, PantallasConfiguracion.Columna(PantallasConfiguracion.Control<DataGridView>(frm, "dgv"), "NomRazSocial"));
+                Assert.StartsWith("Operaciones: 1   Rentas del exterior: 5.000   Impuesto pagado: 900", PantallasConfiguracion.Control<Label>(frm, "lblTotales").Text);
             }
         }
 
         [Fact]
         public void TerminoGiroA_SinTerminoDeGiroLoInforma()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmTerminoGiroA())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new TermGiroBDto(), new List<RentasAtribuidasTerGiroDto>(), new RentasAtribuidasTerGiroResumenDto());
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new TermGiroBDto(), new List<RentasAtribuidasTerGiroDto>(), new RentasAtribuidasTerGiroResumenDto());
 
                 Assert.Equal(new[] { "El contribuyente no registra término de giro en el ejercicio." },
-                             Pantalla9.Columna(Pantalla9.Control<DataGridView>(frm, "dgvResumen"), "Concepto"));
+                             PantallasConfiguracion.Columna(PantallasConfiguracion.Control<DataGridView>(frm, "dgvResumen"), "Concepto"));
             }
         }
 
         [Fact]
         public void AnexoDdjj1926_RechazaCuentaQueNoEstaEnElAnexo()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmAnexoDDJJ1926())
             {
-                Pantalla9.Llamar(frm, "Mostrar",
+                PantallasConfiguracion.Llamar(frm, "Mostrar",
                     new List<Ddjj1926Dto> { new Ddjj1926Dto { NodoDesc = "Agregados", DescripcionAjuste = "Multas", MontoAjuste = 200, IdCuenta = "A1" } },
                     new List<AnexoSiiDto> { new AnexoSiiDto { CodigoAnexoSii = "A1", Descripcion = "Multas fiscales" } });
-                var dgv = Pantalla9.Control<DataGridView>(frm, "dgv");
+                var dgv = PantallasConfiguracion.Control<DataGridView>(frm, "dgv");
                 Assert.Equal("Multas fiscales", dgv.Rows[0].Cells["Cuenta"].Value);
 
                 dgv.Rows[0].Cells["IdCuenta"].Value = "ZZ";
                 Assert.Equal(new[] { "Advertencia!|Fila 1: La cuenta ZZ no corresponde a una cuenta del anexo SII." },
-                             Pantalla9.Dialogos(() => Pantalla9.Llamar(frm, "Guardar")));
+                             PantallasConfiguracion.Dialogos(() => PantallasConfiguracion.Llamar(frm, "Guardar")));
             }
         }
 
         [Fact]
         public void ResumenDdjj1923_MuestraLaGlosaDelConcepto()
         {
-            Pantalla9.Contexto();
+            PantallasConfiguracion.Contexto();
             using (var frm = new FrmResumenDDJJ1923())
             {
-                Pantalla9.Llamar(frm, "Mostrar", new List<Ddjj1923Dto>
+                PantallasConfiguracion.Llamar(frm, "Mostrar", new List<Ddjj1923Dto>
                 {
                     new Ddjj1923Dto { Concepto = 6, Monto = 1500 },
                     new Ddjj1923Dto { Concepto = 1, Monto = 9000 }
                 });
 
-                var dgv = Pantalla9.Control<DataGridView>(frm, "dgv");
-                Assert.Equal(new[] { "Ingresos Giro Perdida Devengada", "Remuneraciones" }, Pantalla9.Columna(dgv, "Glosa"));
+                var dgv = PantallasConfiguracion.Control<DataGridView>(frm, "dgv");
+                Assert.Equal(new[] { "Ingresos Giro Perdida Devengada", "Remuneraciones" }, PantallasConfiguracion.Columna(dgv, "Glosa"));
                 Assert.Equal("1.500", dgv.Rows[1].Cells["Monto"].Value);
             }
         }
@@ -217,12 +217,12 @@ namespace HyperRenta.Tests
         [Fact]
         public void Recuadro12_ListaLosCodigosEnElOrdenDelRecuadro()
         {
-            Pantalla9.Contexto("14 A");
+            PantallasConfiguracion.Contexto("14 A");
             using (var frm = new Recuadro12())
             {
-                Pantalla9.Llamar(frm, "MostrarRecuadro", new Recuadro12Dto { Cod1657 = 2500, Cod1140 = 7 });
+                PantallasConfiguracion.Llamar(frm, "MostrarRecuadro", new Recuadro12Dto { Cod1657 = 2500, Cod1140 = 7 });
 
-                var codigos = Pantalla9.Columna(Pantalla9.Control<DataGridView>(frm, "dgvRecuadro"), "Codigo");
+                var codigos = PantallasConfiguracion.Columna(PantallasConfiguracion.Control<DataGridView>(frm, "dgvRecuadro"), "Codigo");
                 Assert.Equal("1657", codigos[0]);
                 Assert.Equal(6, codigos.IndexOf("1140"));
             }

@@ -23,14 +23,14 @@ namespace HyperRenta.Tests
         [Fact]
         public void Don14D3_DosGuardadosFallidosDanElMismoErrorDelHost()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             using (var frm = new FrmDon14D3())
             {
                 var detalle = new List<DonacionDetalleDto> { new DonacionDetalleDto { MontoGastoNoAfectoAct = 50000 } };
                 SqlZ.ClrPar();
                 // Each save stops at SQL Server; a failed one leaves no parameter ("Parámetro
                 // duplicado") for the next.
-                var errores = Enumerable.Range(0, 2).Select(i => Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "GuardarDonaciones14D3",
+                var errores = Enumerable.Range(0, 2).Select(i => Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "GuardarDonaciones14D3",
                     (int)Constantes.TablaDonaciones.DonaSocialesAlcoholDrogas, detalle)).InnerException.Message);
 
                 Assert.All(errores, e => Assert.StartsWith("Problema al abrir BD con conexión", e));
@@ -40,13 +40,13 @@ namespace HyperRenta.Tests
         [Fact]
         public void Don14D3_VerInformeEntregaElDetalleAlInforme()
         {
-            Pantalla8.Contexto("14 D3");
+            PantallasHerramientas.Contexto("14 D3");
             var fila = new DonacionDetalleDto { Fecha = new DateTime(2022, 6, 30), MontoGastoAceptado = 100000 };
             FrmImpresionGenerica impresion;
             using (var frm = new FrmDon14D3())
             {
-                Pantalla8.Llamar(frm, "MostrarDetalle", new List<DonacionDetalleDto> { fila });
-                impresion = Pantalla8.Imprimir(frm, "btnVerInforme_Click");
+                PantallasHerramientas.Llamar(frm, "MostrarDetalle", new List<DonacionDetalleDto> { fila });
+                impresion = PantallasHerramientas.Imprimir(frm, "btnVerInforme_Click");
             }
 
             Assert.Equal(Constantes.TipoImpresion.ImpDetDon, impresion.TipoImpresion);

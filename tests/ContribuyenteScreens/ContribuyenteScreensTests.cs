@@ -21,11 +21,11 @@ namespace HyperRenta.Tests
     /// not on this machine, so each screen's load stops at that host call (Main's ThreadException
     /// handler receives it) and the tests work on what the user types.
     /// </summary>
-    internal static class Pantalla7
+    internal static class PantallasContribuyente
     {
         public static readonly List<Exception> Errores = new List<Exception>();
 
-        static Pantalla7()
+        static PantallasContribuyente()
         {
             Application.ThreadException += (s, e) => Errores.Add(e.Exception);
         }
@@ -106,35 +106,35 @@ namespace HyperRenta.Tests
         [Fact]
         public void Parametros_RechazaIpcEnCero()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmParametros()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmParametros()))
             {
-                var dgv = Pantalla7.Grilla(frm);
+                var dgv = PantallasContribuyente.Grilla(frm);
                 foreach (DataGridViewRow row in dgv.Rows)
                     foreach (var col in new[] { "UF", "UTM", "IPC" })
                         row.Cells[col].Value = "100";
                 dgv.Rows[5].Cells["IPC"].Value = "0";
 
                 // Refused before the confirmation: no indicator is written.
-                Assert.Equal(new[] { "Advertencia!|Fila 6: El valor de IPC debe ser mayor a cero." }, Pantalla7.Clic(frm, "btnGuardar"));
+                Assert.Equal(new[] { "Advertencia!|Fila 6: El valor de IPC debe ser mayor a cero." }, PantallasContribuyente.Clic(frm, "btnGuardar"));
             }
         }
 
         [Fact]
         public void CompSociet_RechazaParticipacionesSobre100()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmCompSociet()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmCompSociet()))
             {
-                Pantalla7.Clic(frm, "btnNueva");
-                var regla = (ComboBox)Pantalla7.Control(frm, "cmbReglaAsignacion");
+                PantallasContribuyente.Clic(frm, "btnNueva");
+                var regla = (ComboBox)PantallasContribuyente.Control(frm, "cmbReglaAsignacion");
                 regla.SelectedIndex = regla.Items.Add(new ComboBoxItem(1, "Regla general"));
-                var socios = Pantalla7.Grilla(frm, "dgvSocios");
+                var socios = PantallasContribuyente.Grilla(frm, "dgvSocios");
                 socios.Rows.Add(10, 0, "12.345.678-5", "SOCIO UNO", "Natural", "60", "", "", "");
                 socios.Rows.Add(11, 0, "76.123.456-0", "SOCIO DOS", "Jurídica", "50", "", "", "");
 
                 Assert.Equal(new[] { "Advertencia!|Fila 1: La suma de los porcentajes de participación no puede superar el 100%." },
-                             Pantalla7.Clic(frm, "btnGuardar"));
+                             PantallasContribuyente.Clic(frm, "btnGuardar"));
             }
         }
     }

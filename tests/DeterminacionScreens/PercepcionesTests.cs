@@ -23,9 +23,9 @@ namespace HyperRenta.Tests
     {
         private static DataGridViewRow FilaManual(FrmPercepciones frm)
         {
-            var dgv = Pantalla7.Grilla(frm);
+            var dgv = PantallasContribuyente.Grilla(frm);
             ((DataGridViewComboBoxColumn)dgv.Columns["TipoRegimenEmpresa"]).DataSource = new List<ComboBoxItem> { new ComboBoxItem(1, "14 A"), new ComboBoxItem(2, "14 D3") };
-            Pantalla7.Clic(frm, "btnAgregar");
+            PantallasContribuyente.Clic(frm, "btnAgregar");
             var row = dgv.Rows[dgv.Rows.Count - 1];
             row.Cells["Fecha"].Value = "31-03-2022";
             row.Cells["NumCertificado"].Value = "5";
@@ -37,15 +37,15 @@ namespace HyperRenta.Tests
         [Fact]
         public void Percepciones_RegimenDeLaEmpresaSeLeeDeLaTablaDeParametros()
         {
-            Pantalla7.Contexto();
+            PantallasContribuyente.Contexto();
             using (var frm = new FrmPercepciones())
             {
-                var error = Assert.Throws<TargetInvocationException>(() => Pantalla8.Llamar(frm, "FrmPercepciones_Load", null, EventArgs.Empty));
+                var error = Assert.Throws<TargetInvocationException>(() => PantallasHerramientas.Llamar(frm, "FrmPercepciones_Load", null, EventArgs.Empty));
 
                 // The regime list is the first read of the load: ParametroBll, stopped at SQL Server.
                 Assert.IsType<SelnoRixException>(error.InnerException);
                 Assert.Contains("ParametroBll.ObtenerParametro", error.InnerException.StackTrace);
-                var regimen = (DataGridViewComboBoxColumn)Pantalla7.Grilla(frm).Columns["TipoRegimenEmpresa"];
+                var regimen = (DataGridViewComboBoxColumn)PantallasContribuyente.Grilla(frm).Columns["TipoRegimenEmpresa"];
                 Assert.Empty((System.Collections.IList)regimen.DataSource);
             }
         }
@@ -53,15 +53,15 @@ namespace HyperRenta.Tests
         [Fact]
         public void Percepciones_GuardaLosMontosQueLeeElNegocio()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmPercepciones()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmPercepciones()))
             {
                 var row = FilaManual(frm);
                 foreach (var col in new[] { "AfecCredAnioAnt", "AfecIdpcVol", "IngRtaPerc", "ExeDisDespro", "NoSujetoSDDev", "SacAnioAntConDev", "CredRX2016CDDev", "CredRX2017SujetoSDDev" })
                     row.Cells[col].Value = "1000";
 
                 // Confirmed, the amounts go into the certificate; the write stops at SQL Server.
-                Assert.Throws<SelnoRixException>(() => Pantalla8.Responder(() => ((Button)Pantalla7.Control(frm, "btnGuardar")).PerformClick()));
+                Assert.Throws<SelnoRixException>(() => PantallasHerramientas.Responder(() => ((Button)PantallasContribuyente.Control(frm, "btnGuardar")).PerformClick()));
                 var dto = (PercepcionDto)row.Tag;
                 Assert.All(new[] { dto.AfecCredAnioAnt, dto.AfecIdpcVol, dto.IngRtaPerc, dto.ExeDisDespro, dto.NoSujetoSDDev, dto.SacAnioAntConDev, dto.CredRX2016CDDev, dto.CredRX2017SujetoSDDev },
                            m => Assert.Equal(1000L, m));
@@ -71,14 +71,14 @@ namespace HyperRenta.Tests
         [Fact]
         public void Percepciones_IngresoManualVaAlCreditoSugerido()
         {
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmPercepciones()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmPercepciones()))
             {
                 // As ShrT_Configuracion would give it: for regime B the credit from 01.01.2017 goes to 25.
                 typeof(FrmPercepciones).GetField("_config", BindingFlags.NonPublic | BindingFlags.Instance)
                                        .SetValue(frm, new ConfigDto { CredContar01EmpFueRegB = (int)Constantes.ConfigPercepciones.ConCredSinResConDerDevAct });
                 var row = FilaManual(frm);
-                var dgv = Pantalla7.Grilla(frm);
+                var dgv = PantallasContribuyente.Grilla(frm);
                 dgv.CurrentCell = row.Cells["AfecCredAnio"];
                 dgv.EditingControl.Text = "1000";
                 dgv.EndEdit();
@@ -93,11 +93,11 @@ namespace HyperRenta.Tests
         public void Percepciones_InformeRecibeLasPercepcionesDeLaPantalla()
         {
             InicioPrograma.DetrasDeLicencia();
-            Pantalla7.Contexto();
-            using (var frm = Pantalla7.Abrir(new FrmPercepciones()))
+            PantallasContribuyente.Contexto();
+            using (var frm = PantallasContribuyente.Abrir(new FrmPercepciones()))
             {
                 var dto = (PercepcionDto)FilaManual(frm).Tag;
-                var informe = Pantalla8.Imprimir(frm, "btnVerInforme_Click");
+                var informe = PantallasHerramientas.Imprimir(frm, "btnVerInforme_Click");
 
                 Assert.Equal(Constantes.TipoImpresion.ImpPercepciones, informe.TipoImpresion);
                 Assert.Same(dto, Assert.Single(informe.ImpPercepciones));

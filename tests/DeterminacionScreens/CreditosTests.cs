@@ -29,7 +29,7 @@ namespace HyperRenta.Tests
         [InlineData(8, typeof(FrmIngresoCredImpGen))]     // any other leaf: GuardarMontoArbol
         public void CreditoImpuesto_CadaHojaAbreElIngresoDeSuGuardado(int idNodo, Type ingreso, string regimen = "14 A")
         {
-            Pantalla8.Contexto(regimen);
+            PantallasHerramientas.Contexto(regimen);
             var hoja = new CreditosIngDto { Id = idNodo, Parent = 1, Descripcion = "Crédito", NodoHoja = true };
             using (var panel = Ingreso(hoja))
             {
@@ -43,11 +43,11 @@ namespace HyperRenta.Tests
         [InlineData("14 G", false)]
         public void CredBienesRaices_PagadasEnElAnioSoloLecturaBajo14A(string regimen, bool soloLectura)
         {
-            Pantalla8.Contexto(regimen);
+            PantallasHerramientas.Contexto(regimen);
             using (var panel = Ingreso(new CreditosIngDto { Id = 26, Parent = 1, Descripcion = "Contribuciones", NodoHoja = true }))
             {
-                Pantalla8.Llamar(panel, "Mostrar", new ConBienesRaicesDto { MontoPagadasAnnio = 1500 });
-                Assert.Equal(soloLectura, Pantalla8.Control<TextBox>(panel, "txtPagadasAnnio").ReadOnly);
+                PantallasHerramientas.Llamar(panel, "Mostrar", new ConBienesRaicesDto { MontoPagadasAnnio = 1500 });
+                Assert.Equal(soloLectura, PantallasHerramientas.Control<TextBox>(panel, "txtPagadasAnnio").ReadOnly);
             }
         }
 
@@ -60,7 +60,7 @@ namespace HyperRenta.Tests
         public void CreditoImpuesto_ImprimeLosRemanentesDelCtl()
         {
             InicioPrograma.DetrasDeLicencia();
-            Pantalla8.Contexto();
+            PantallasHerramientas.Contexto();
             var anterior = Program.FormMenu;
             // What CreditoImpuestoBll.ObtenerCtlRemanenteImpCreditos returns.
             var ctl = new List<CtlRemanenteImpCredDto> { new CtlRemanenteImpCredDto { Id = 4, CreditosGlosa = "Contribuciones", CredUtilizado = 1500 } };
@@ -77,13 +77,13 @@ namespace HyperRenta.Tests
                     {
                         impresion = Application.OpenForms.OfType<FrmImpresionGenerica>().FirstOrDefault(f => f.Modal);
                         if (impresion == null) return;
-                        var borrador = Pantalla8.Control<ReportViewer>(impresion, "rvBorrador").LocalReport;
+                        var borrador = PantallasHerramientas.Control<ReportViewer>(impresion, "rvBorrador").LocalReport;
                         informe = borrador.ReportEmbeddedResource;
                         datos = borrador.DataSources.Single().Value;
                         impresion.Close();
                     };
                     cerrar.Start();
-                    Pantalla8.Llamar(frm, "Imprimir", ctl);
+                    PantallasHerramientas.Llamar(frm, "Imprimir", ctl);
                 }
             }
             finally
