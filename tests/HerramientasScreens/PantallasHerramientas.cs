@@ -62,6 +62,11 @@ namespace HyperRenta.Tests
         public static List<string> Responder(Action accion, string archivo = null)
         {
             var respuestas = new List<string>();
+            // Mono's file dialog opens in the folder saved in ~/.mono/mwf_config by its last use; once
+            // that folder is gone it answers every Open with a "does not exist" box, so it opens here
+            // in the folder of the given file.
+            if (archivo != null)
+                typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetDirectoryName(archivo) });
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
