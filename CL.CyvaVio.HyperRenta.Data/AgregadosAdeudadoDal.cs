@@ -258,12 +258,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                    // The variable is declared outside the try so the catch can reach it; it stays
                    // null when the failure comes before the transaction begins.
                    if (dbContextTransaction != null)
-                   {
-                       // Leaving the using block has already rolled the transaction back, so a
-                       // failure of this call is ignored and the original error is kept.
-                       try { dbContextTransaction.Rollback(); }
-                       catch (Exception) { }
-                   }
+                       dbContextTransaction.RollbackSiPendiente();
 
                    ExceptionManagement.ExceptionPolicy.HandleException(ex, "DAL");
                    throw new SelnoRixException(ex.Message, ex, "DAL");

@@ -189,11 +189,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // Rollback runs after the exception is handled and before it is rethrown wrapped
                 // in SelnoRixException.
                 if (transaction != null)
-                {
-                    // Leaving the using block disposes the transaction, which already rolls it back.
-                    try { transaction.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaction.RollbackSiPendiente();
                 throw new SelnoRixException(e.Message, e, "DAL");
             }
         }

@@ -361,10 +361,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // when the context cannot be opened. The null check keeps the catch block from
                 // throwing a second exception.
                 if (dbTran != null)
-                {
-                    try { dbTran.Rollback(); }
-                    catch (Exception) { }
-                }
+                    dbTran.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -487,10 +484,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (dbTran != null)
-                {
-                    try { dbTran.Rollback(); }
-                    catch (Exception) { }
-                }
+                    dbTran.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

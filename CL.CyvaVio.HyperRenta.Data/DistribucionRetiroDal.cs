@@ -199,12 +199,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // The transaction is still null if the failure came before BeginTransaction.
                 if (transaction != null)
-                {
-                    // Leaving the using block without Commit has already rolled the transaction
-                    // back, so a failure of this call is ignored and the original error is kept.
-                    try { transaction.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaction.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

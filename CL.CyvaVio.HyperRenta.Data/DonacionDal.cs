@@ -238,14 +238,9 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception exc)
             {
                 // The transaction is declared outside the try so it can be rolled back here. It
-                // stays null if the failure happens before BeginTransaction. Once the using has
-                // disposed it, it is already rolled back and Rollback may throw. That error is
-                // ignored so the original one is reported.
+                // stays null if the failure happens before BeginTransaction.
                 if (tranOpcion != null)
-                {
-                    try { tranOpcion.Rollback(); }
-                    catch (Exception) { }
-                }
+                    tranOpcion.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(exc, "DAL");
                 throw new SelnoRixException(exc.Message, exc, "DAL");
             }

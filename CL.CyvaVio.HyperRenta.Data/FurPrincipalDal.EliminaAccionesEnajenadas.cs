@@ -185,10 +185,8 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // transactionScope stays null if the failure happens before the transaction
                 // starts, so there is nothing to roll back then.
-                // Leaving the using block disposes the transaction without a commit, which rolls
-                // it back; a second Dispose does nothing.
                 if (transactionScope != null)
-                    transactionScope.Dispose();
+                    transactionScope.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(e, "DAL");
                 // The error is always passed on wrapped, even after the policy handles it, so
                 // callers see every failure.

@@ -168,7 +168,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // If Save or Commit fails, the rollback discards the restored balances along with
                 // the deletes.
-                if (transaction != null) { try { transaction.Rollback(); } catch (Exception) { } }
+                if (transaction != null) { transaction.RollbackSiPendiente(); }
                 ExceptionPolicy.HandleException(e, "DAL");
                 // The original exception is wrapped after the "DAL" policy has handled it, so
                 // callers always receive SelnoRixException.
@@ -205,7 +205,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
             catch (Exception e)
             {
-                if (transaction != null) { try { transaction.Rollback(); } catch (Exception) { } }
+                if (transaction != null) { transaction.RollbackSiPendiente(); }
                 ExceptionPolicy.HandleException(e, "DAL");
                 throw new SelnoRixException(e.Message, e, "DAL");
             }

@@ -125,7 +125,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             }
             catch (Exception ex)
             {
-                if (transaction != null) { try { transaction.Rollback(); } catch { } }
+                if (transaction != null) { transaction.RollbackSiPendiente(); }
                 // The exception is first passed to the "DAL" handling policy, then rethrown
                 // wrapped in SelnoRixException with the same message and the original as inner
                 // exception.

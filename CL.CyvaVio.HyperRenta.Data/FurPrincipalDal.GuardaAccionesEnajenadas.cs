@@ -280,11 +280,10 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 // The check is needed because an exception thrown before BeginTransaction leaves
-                // dbContextTransaction null, and leaving the using blocks has already disposed
-                // (and so rolled back) an uncommitted transaction.
-                if (dbContextTransaction != null && dbContextTransaction.UnderlyingTransaction.Connection != null)
+                // dbContextTransaction null.
+                if (dbContextTransaction != null)
                 {
-                    dbContextTransaction.Rollback();
+                    dbContextTransaction.RollbackSiPendiente();
                 }
                 // The exception is passed to the "DAL" policy first, then always rethrown wrapped
                 // in SelnoRixException, so callers never see a silent failure.

@@ -285,13 +285,8 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // The transaction is declared outside the using so that the catch can still reach
                 // it. It is null when the failure happened before BeginTransaction.
-                // Disposing an uncommitted transaction has already rolled it back, so a failure
-                // of this call is ignored.
                 if (transaction != null)
-                {
-                    try { transaction.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaction.RollbackSiPendiente();
                 //Manejo de Excepción a traves de la politicas
                 ExceptionPolicy.HandleException(ex, "DAL");
                 // The exception first goes through the "DAL" handling policy and is then rethrown

@@ -258,12 +258,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // transaction is still null if the failure happened before BeginTransaction. In
                 // that case there is nothing to roll back.
                 if (transaction != null)
-                {
-                    // Leaving the using block has already disposed and rolled back the
-                    // transaction, so a failing Rollback here must not hide the original error.
-                    try { transaction.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaction.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 // After the "DAL" policy has handled the exception, it is always rethrown wrapped,
                 // so callers see only SelnoRixException, with the original as the inner exception.

@@ -376,12 +376,8 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 //Rollback
-                // Disposing the uncommitted transaction in the using block already rolled it back.
                 if (dbCtxTran != null)
-                {
-                    try { dbCtxTran.Rollback(); }
-                    catch (Exception) { }
-                }
+                    dbCtxTran.RollbackSiPendiente();
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
@@ -633,12 +629,8 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 //Rollback
-                // Disposing the uncommitted transaction in the using block already rolled it back.
                 if (dbCtxTran != null)
-                {
-                    try { dbCtxTran.Rollback(); }
-                    catch (Exception) { }
-                }
+                    dbCtxTran.RollbackSiPendiente();
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");

@@ -286,16 +286,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // transaction is still null if the unit of work or BeginTransaction failed, so the
                 // rollback is skipped in that case.
                 if (transaction != null)
-                {
-                    try
-                    {
-                        transaction.Rollback();
-                    }
-                    catch (Exception)
-                    {
-                        // Leaving the using block disposed the transaction, which already rolled it back.
-                    }
-                }
+                    transaction.RollbackSiPendiente();
 
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");

@@ -243,12 +243,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                 // The transaction is rolled back only when it was actually opened. A failure while
                 // opening leaves it null.
                 if (transaction != null)
-                {
-                    // Disposing the transaction has already undone uncommitted work, so a
-                    // rollback that fails here must not replace the original exception.
-                    try { transaction.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaction.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

@@ -363,12 +363,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                {
-                    // Leaving the using block has already rolled the transaction back, so a
-                    // failure of this call is ignored and the original error is kept.
-                    try { transaccion.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaccion.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -498,12 +493,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                {
-                    // Leaving the using block has already rolled the transaction back, so a
-                    // failure of this call is ignored and the original error is kept.
-                    try { transaccion.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaccion.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -597,12 +587,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                {
-                    // Leaving the using block has already rolled the transaction back, so a
-                    // failure of this call is ignored and the original error is kept.
-                    try { transaccion.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaccion.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }
@@ -692,12 +677,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             catch (Exception ex)
             {
                 if (transaccion != null)
-                {
-                    // Leaving the using block has already rolled the transaction back, so a
-                    // failure of this call is ignored and the original error is kept.
-                    try { transaccion.Rollback(); }
-                    catch (Exception) { }
-                }
+                    transaccion.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(ex, "DAL");
                 throw new SelnoRixException(ex.Message, ex, "DAL");
             }

@@ -127,7 +127,7 @@ namespace CL.CyvaVio.HyperRenta.Data
             {
                 // Rollback runs before the policy logs the error, so nothing saved in the loops
                 // remains; the original exception is kept as the inner exception.
-                if (transaction != null && transaction.UnderlyingTransaction.Connection != null) transaction.Rollback();
+                if (transaction != null) transaction.RollbackSiPendiente();
                 ExceptionPolicy.HandleException(e, "DAL");
                 throw new SelnoRixException(e.Message, e, "DAL");
             }

@@ -165,12 +165,7 @@ namespace CL.CyvaVio.HyperRenta.Data.MotorCalculo
             {
                 ExceptionPolicy.HandleException(exception, "DAL");
                 if (dbOut != null)
-                {
-                    // Leaving the using block has already rolled the transaction back, so a
-                    // failure of this call is ignored and the original error is kept.
-                    try { dbOut.Rollback(); }
-                    catch (Exception) { }
-                }
+                    dbOut.RollbackSiPendiente();
                 throw new SelnoRixException(exception.Message, exception, "DAL");
             }
         }
