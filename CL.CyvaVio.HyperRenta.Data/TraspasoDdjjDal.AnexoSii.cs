@@ -44,41 +44,24 @@ namespace CL.CyvaVio.HyperRenta.Data
                         var objCompSociet = lstCompSociet.OrderByDescending(p => p.Cso_Fecha).FirstOrDefault();
                         foreach (var item in objCompSociet.ShrT_SocioAccionista)
                         {
-                            // Dividend rows are scanned in order, and the first row that decides
-                            // stops the scan. If that row has this shareholder's Sac_Id or a SacId
-                            // of 0, the shareholder is skipped. If it has another nonzero SacId
-                            // and the person appears in no dividend row, the shareholder is added.
-                            // An empty dividend list adds no one.
-                            foreach (var item1 in lstDividendo)
+                            // The shareholder is added when its person appears in no dividend
+                            // row, so anyone already receiving a dividend is never reported as
+                            // withdrawn, and an empty dividend list adds every shareholder.
+                            valida = 0;
+                            foreach (var item2 in lstDividendo)
                             {
-                                valida = 0;
-                                if (item.Sac_Id != item1.SacId && item1.SacId != 0)
-                                {
-                                    // The person check covers the whole dividend list, not just
-                                    // the current row, so anyone already receiving a dividend is
-                                    // never reported as withdrawn.
-                                    foreach (var item2 in lstDividendo)
-                                    {
-                                        if (item.Per_Id == item2.IdPersona)
-                                            valida = 1;
-                                    }
-                                    if (valida == 0)
-                                    {
-                                        Ddjj1948Dto accionista = new Ddjj1948Dto();
-                                        accionista.IdPersona = item.Per_Id;
-                                        accionista.FechaRetiro = item.ShrT_CompSociet.Cso_Fecha;
-                                        accionista.CantAcciones = item.Sac_CantAcciones;
-                                        accionista.TipoPropietario = item.Sac_TipoPropietario ?? "";
-                                        lstSocioAccionista.Add(accionista);
-                                        valida = 0;
-                                        // The break keeps a shareholder from being added once for
-                                        // each remaining dividend row.
-                                        break;
-                                    }
-                                }
-                                else
-                                    break;
-                            }                            
+                                if (item.Per_Id == item2.IdPersona)
+                                    valida = 1;
+                            }
+                            if (valida == 0)
+                            {
+                                Ddjj1948Dto accionista = new Ddjj1948Dto();
+                                accionista.IdPersona = item.Per_Id;
+                                accionista.FechaRetiro = item.ShrT_CompSociet.Cso_Fecha;
+                                accionista.CantAcciones = item.Sac_CantAcciones;
+                                accionista.TipoPropietario = item.Sac_TipoPropietario ?? "";
+                                lstSocioAccionista.Add(accionista);
+                            }
                         }
 
                         // The inner joins leave out shareholders with no matching person, or whose

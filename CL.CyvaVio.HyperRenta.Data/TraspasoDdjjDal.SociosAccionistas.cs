@@ -134,8 +134,8 @@ namespace CL.CyvaVio.HyperRenta.Data
         }
         /// <summary>
         /// Like ObtenerSocioAccionista1941, but leaves out partners whose person already appears in
-        /// lstDividendo. An empty lstDividendo yields an empty result, because the inner loop never
-        /// runs. A null list throws, and the exception is rethrown as SelnoRixException.
+        /// lstDividendo. An empty lstDividendo yields every partner. A null list throws, and the
+        /// exception is rethrown as SelnoRixException.
         /// </summary>
         public static List<Ddjj1941Dto> ObtenerSocioAccionista1941SnDiv(int idContrib, List<Ddjj1941Dto> lstDividendo)
         {
@@ -156,42 +156,24 @@ namespace CL.CyvaVio.HyperRenta.Data
                         var compMasReciente = ultCompOrgSoc.OrderByDescending(p => p.Cso_Fecha).FirstOrDefault();
                         foreach (var socAcc in compMasReciente.ShrT_SocioAccionista)
                         {
-                            // Only the first dividend entry decides the outcome. The if branch
-                            // either adds the partner and breaks, or finds the person and moves to
-                            // the next entry. The else branch breaks without adding.
-                            foreach (var dvd in lstDividendo)
-	                        {
-                                flag = 0;
-                                // If the first entry has SacId 0, or has the same Sac_Id as this
-                                // partner, the partner is skipped.
-                                if ((socAcc.Sac_Id != dvd.SacId) && dvd.SacId != 0)
-                                {
-                                    // This scans the whole dividend list by person, not by the
-                                    // current entry. A person with any dividend row is never
-                                    // added.
-                                    foreach (var ddjj in lstDividendo)
-                                    {
-                                        if (socAcc.Per_Id == ddjj.IdPersona) flag = 1;
-                                    }
-                                    if (flag == 0)
-                                    {
-                                        var ddjj1941 = new Ddjj1941Dto();
-                                        ddjj1941.IdPersona = socAcc.Per_Id;
-                                        // The date comes through the partner's own navigation
-                                        // property rather than from compMasReciente.
-                                        ddjj1941.FechaRetiro = socAcc.ShrT_CompSociet.Cso_Fecha;
-                                        ddjj1941.CantAcciones = socAcc.Sac_CantAcciones;
-                                        ddjj1941.TipoPropietario = socAcc.Sac_TipoPropietario ?? "";
-                                        lstDDjj1941.Add(ddjj1941);
-                                        flag = 0;
-                                        break;
-                                    }
-                                }
-                                else
-                                {
-                                    break;
-                                }
-	                        }
+                            // The partner is added when its person appears in no dividend entry,
+                            // so an empty dividend list adds every partner.
+                            flag = 0;
+                            foreach (var ddjj in lstDividendo)
+                            {
+                                if (socAcc.Per_Id == ddjj.IdPersona) flag = 1;
+                            }
+                            if (flag == 0)
+                            {
+                                var ddjj1941 = new Ddjj1941Dto();
+                                ddjj1941.IdPersona = socAcc.Per_Id;
+                                // The date comes through the partner's own navigation
+                                // property rather than from compMasReciente.
+                                ddjj1941.FechaRetiro = socAcc.ShrT_CompSociet.Cso_Fecha;
+                                ddjj1941.CantAcciones = socAcc.Sac_CantAcciones;
+                                ddjj1941.TipoPropietario = socAcc.Sac_TipoPropietario ?? "";
+                                lstDDjj1941.Add(ddjj1941);
+                            }
                         }
                         // Inner joins as above. Partners with no person or no owner-type match are
                         // dropped.
