@@ -909,7 +909,7 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                 // The extra rows are merged with Union. With no custom equality on the DTO, a row
                 // is only dropped when the very same instance is already in the list.
-                pjson = pjson.Union(ObtenerAnexo2B_RetirosDividendos(pjsonSaldoOk)).ToList();
+                pjson = pjson.Union(ObtenerAnexo2B_RetirosDividendos(pjson.Where(p => p.Grupo == -1).ToList())).ToList();
 
                 // Every group from 1 to 16 gets at least an empty row. This makes each one appear
                 // in the grouping below, so groups 1 to 15 always produce a total row, all zeros
