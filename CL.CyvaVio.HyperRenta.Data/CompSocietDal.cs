@@ -1689,8 +1689,8 @@ namespace CL.CyvaVio.HyperRenta.Data
         }
 
         /// <summary>
-        /// Distinct persons, optionally split by type. The juridical filter keeps types 1 to 3 and
-        /// the natural filter keeps all others. Any other option value returns everyone.
+        /// Distinct persons, optionally split by type. The natural filter keeps types 1 to 3 and
+        /// the juridical filter keeps all others. Any other option value returns everyone.
         /// </summary>
         public static List<CompSocietDto> ObtenerSocioAccionistasByFiltro(int idContrib, int OpcFiltroTipoPersona)
         {
@@ -1739,10 +1739,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                                               IdSocAcc = a.com.IdSocAcc
                                           }).ToList();
 
-                        if (OpcFiltroTipoPersona == (int)Enumerador.enuTipoPersona.PersJuridica)
+                        if (OpcFiltroTipoPersona == (int)Enumerador.enuTipoPersona.PersNatural)
                             resultadoDto = resultadoDto.Where(p => p.TipoPersona == 2 || p.TipoPersona == 1 || p.TipoPersona == 3).ToList();
 
-                        if (OpcFiltroTipoPersona == (int)Enumerador.enuTipoPersona.PersNatural)
+                        if (OpcFiltroTipoPersona == (int)Enumerador.enuTipoPersona.PersJuridica)
                             resultadoDto = resultadoDto.Where(p => p.TipoPersona != 2 && p.TipoPersona != 1 && p.TipoPersona != 3).ToList();
                     }
                 }
