@@ -95,7 +95,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                     distribucionRetiroAnexoDto.DtrCreditoImpTasaEx21LirNoImp = item.Dva_CreditoImpTasaEx21LirNoImp;
                     distribucionRetiroAnexoDto.DtrImputacionesRap = item.Dva_ImputacionesRap;
                     // The type tag is set only on dividend lines. Execution lines get GlsConcepto
-                    // instead, and that value is not passed through the join.
+                    // instead.
                     distribucionRetiroAnexoDto.GlsTipoTabla = "Dividendo";
                         // Both rates are read again for every dividend line. Execution lines never
                         // get them, so they keep the property defaults.
@@ -187,6 +187,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                                           DvRut = per.RutDv,
                                           Nombre = per.NombreBusqueda,
                                           DtrConcepto = com.DtrConcepto,
+                                          DtrMonto = com.DtrMonto,
+                                          GlsConcepto = com.GlsConcepto,
                                           DtrMontoHistorico = com.DtrMontoHistorico,
                                           DtrMontoActualizado = com.DtrMontoActualizado,
                                           DtrTotal = com.DtrTotal,
@@ -204,6 +206,10 @@ namespace CL.CyvaVio.HyperRenta.Data
                                           Dtr_RenExeIGC = com.Dtr_RenExeIGC,
                                           DtrAcum01SinDev = com.DtrAcum01SinDev,
                                           DtrAcum01ConDev = com.DtrAcum01ConDev,
+                                          DtrAcumNoRestSinDev01 = com.DtrAcumNoRestSinDev01,
+                                          DtrAcumNoRestConDev01 = com.DtrAcumNoRestConDev01,
+                                          DtrAcumRestSinDev01 = com.DtrAcumRestSinDev01,
+                                          DtrAcumRestConDev01 = com.DtrAcumRestConDev01,
                                           DtrAcum01CreditoIPE = com.DtrAcum01CreditoIPE,
                                           DtrAcum31ConDev = com.DtrAcum31ConDev,
                                           DtrAcum31SinDev = com.DtrAcum31SinDev,
