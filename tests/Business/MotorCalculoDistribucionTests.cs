@@ -125,5 +125,32 @@ namespace HyperRenta.Tests
             Assert.Empty(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 6, 30)));
             Assert.Equal(1.05m, Assert.Single(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 12, 31))).Valor);
         }
+
+        /// <summary>
+        /// Engine whose six composition registers are empty.
+        /// </summary>
+        private static MotorCalculoBaseBll MotorAjuste()
+        {
+            return new MotorCalculoBaseBll
+            {
+                composionAcumRetDiv = new ComposionRetDivAcumDto(),
+                composionAcumRetDivDdan = new ComposionRetDivAcumDto(),
+                composionAcumRetDivNoImp = new ComposionRetDivAcumDto(),
+                composionAcumRetDivRai = new ComposionRetDivAcumDto(),
+                composionAcumRetDivDdanAnio = new ComposionRetDivAcumDto(),
+                composionAcumRetDivRaiAnio = new ComposionRetDivAcumDto()
+            };
+        }
+
+        [Fact]
+        public void Ajuste_LasEjecucionesDeBienesEntranEnElTotal()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.Total = 1000;
+            var dividendos = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 600 } };
+            var ejecuciones = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 399 } };
+
+            Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difTotal);
+        }
     }
 }
