@@ -321,16 +321,15 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             {
                 result.difAcum01RestSinDevRai = composionAcumRetDivRai.AcumRestSinDev01 - Acum01RestSinDevRaiEjecuciones;
             }
-            // Field assignments in this block are not all Rai-suffixed. A write here lands on
-            // whichever field is named, and a later write to the same field replaces any value
-            // stored by an earlier block.
+            // Every assignment in this block writes a Rai-suffixed field, so it never replaces a
+            // value stored by the main register block above.
             if (composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones != 0)
             {
-                result.difAcum01RestConDev = composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones;
+                result.difAcum01RestConDevRai = composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones;
             }
             if (composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones != 0)
             {
-                result.difAcum01CreditoIPE = composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones;
+                result.difAcum01CreditoIPERai = composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones;
             }
             if (composionAcumRetDivRai.Acum31ConDev - Acum31ConDevRaiEjecuciones != 0)
             {

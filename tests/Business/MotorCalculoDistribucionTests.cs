@@ -152,5 +152,27 @@ namespace HyperRenta.Tests
 
             Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difTotal);
         }
+
+        [Fact]
+        public void Ajuste_LaDiferenciaDelRaiNoPisaLaDelRegistroPrincipal()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.AcumRestConDev01 = 5;
+            motor.composionAcumRetDiv.Acum01CreditoIPE = 40;
+            motor.composionAcumRetDivRai.AcumRestConDev01 = 700;
+            motor.composionAcumRetDivRai.Acum01CreditoIPE = 50;
+            var dividendos = new List<ComposicionRetDivDto>
+            {
+                new ComposicionRetDivDto { AcumRestConDev01 = 2, Acum01RestConDevRai = 690, Acum01CreditoIPE = 40, Acum01CreditoIPERai = 40 }
+            };
+            var ejecuciones = new List<ComposicionRetDivDto>();
+
+            var ajuste = motor.Ajuste(ref dividendos, ref ejecuciones);
+
+            Assert.Equal(3, ajuste.difAcum01RestConDev);
+            Assert.Equal(10, ajuste.difAcum01RestConDevRai);
+            Assert.Equal(0, ajuste.difAcum01CreditoIPE);
+            Assert.Equal(10, ajuste.difAcum01CreditoIPERai);
+        }
     }
 }
