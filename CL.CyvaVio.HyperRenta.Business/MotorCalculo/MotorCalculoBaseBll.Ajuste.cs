@@ -75,7 +75,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             var AcumNoRes2020ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevRai) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevRai) ?? 0;
             var Acum01RestSinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevRai) + listComEjecucionBienes.Sum(x => x.Acum01RestSinDevRai) ?? 0;
             var Acum01RestConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevRai) + listComEjecucionBienes.Sum(x => x.Acum01RestConDevRai) ?? 0;
-            var Acum01CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPE) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPE) ?? 0;
+            var Acum01CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPERai) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPERai) ?? 0;
             var Acum31SinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevRai) + listComEjecucionBienes.Sum(x => x.Acum31SinDevRai) ?? 0;
             var Acum31ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevRai) + listComEjecucionBienes.Sum(x => x.Acum31ConDevRai) ?? 0;
             var Acum31CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPERai) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPERai) ?? 0;

@@ -174,5 +174,17 @@ namespace HyperRenta.Tests
             Assert.Equal(0, ajuste.difAcum01CreditoIPE);
             Assert.Equal(10, ajuste.difAcum01CreditoIPERai);
         }
+
+        [Fact]
+        public void Ajuste_ElCreditoIpeDelRaiSeSumaDeSuPropiaColumna()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.Acum01CreditoIPE = 300;
+            motor.composionAcumRetDivRai.Acum01CreditoIPE = 500;
+            var dividendos = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Acum01CreditoIPE = 300, Acum01CreditoIPERai = 499 } };
+            var ejecuciones = new List<ComposicionRetDivDto>();
+
+            Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difAcum01CreditoIPERai);
+        }
     }
 }
