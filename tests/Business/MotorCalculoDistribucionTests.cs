@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
@@ -9,7 +11,8 @@ namespace HyperRenta.Tests
 {
     /// <summary>
     /// Calculation engine jobs that run from the registers alone: charging withdrawals (ISFUT and
-    /// ordinary) against the registers, the IPE credit caps and the credit rates.
+    /// ordinary) against the registers, the IPE credit caps, the credit rates and the
+    /// reconciliation of the compositions with the registers.
     /// </summary>
     public class MotorCalculoDistribucionTests
     {
@@ -185,6 +188,27 @@ namespace HyperRenta.Tests
             var ejecuciones = new List<ComposicionRetDivDto>();
 
             Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difAcum01CreditoIPERai);
+        }
+
+        [Fact]
+        public void AjusteOrquestador_LasEjecucionesDeBienesEntranEnElTotal()
+        {
+            // The constructor loads the taxpayer's data from the database; Ajuste reads only the
+            // RAP book and the three registers.
+            var orquestador = (OrquestadorBll)FormatterServices.GetUninitializedObject(typeof(OrquestadorBll));
+            orquestador.libroRapBll = new LibroRAPBll();
+            orquestador.composionAcumRetDiv = new ComposionRetDivAcumDto { Total = 1000 };
+            orquestador.composionAcumRetDivDdan = new ComposionRetDivAcumDto();
+            orquestador.composionAcumRetDivNoImp = new ComposionRetDivAcumDto();
+            var listas = new object[]
+            {
+                new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 600 } },
+                new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 399 } }
+            };
+
+            var ajuste = (AjusteDto)typeof(OrquestadorBll).GetMethod("Ajuste", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(orquestador, listas);
+
+            Assert.Equal(1, ajuste.difTotal);
         }
     }
 }
