@@ -24,102 +24,102 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             // as a computed zero.
             AjusteDto result = new AjusteDto();
 
-            // Each category total is summed once, up front, so the comparisons below reuse the
-            // same figure. Sum over nullable members skips null entries, and an empty list sums to
+            // Each category total adds the sums of both lists once, up front, so the comparisons
+            // below reuse the same figure. Sum over nullable members skips null entries, and an empty list sums to
             // zero, so rows without a value in a category do not break the total. For example,
             // rows holding 400, null and 350 give 750.
-            var TotalEjecuciones = listComRetDiv.Sum(x => x.Total) ?? listComEjecucionBienes.Sum(x => x.Total) ?? 0;
-            var conCredito01Ejecuciones = listComRetDiv.Sum(x => x.ConCredito01) ?? listComEjecucionBienes.Sum(x => x.ConCredito01) ?? 0;
-            var conCredito31Ejecuciones = listComRetDiv.Sum(x => x.ConCredito31) ?? listComEjecucionBienes.Sum(x => x.ConCredito31) ?? 0;
-            var conCreditoIDPCVoluntarioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntario) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntario) ?? 0;
-            var SinCreditoEjecuciones = listComRetDiv.Sum(x => x.SinCredito) ?? listComEjecucionBienes.Sum(x => x.SinCredito) ?? 0;
-            var RentasExentasEjecuciones = listComRetDiv.Sum(x => x.RentasExentas) ?? listComEjecucionBienes.Sum(x => x.RentasExentas) ?? 0;
-            var INREjecuciones = listComRetDiv.Sum(x => x.INR) ?? listComEjecucionBienes.Sum(x => x.INR) ?? 0;
-            var OtrasRentasEjecuciones = listComRetDiv.Sum(x => x.OtrasRentas) ?? listComEjecucionBienes.Sum(x => x.OtrasRentas) ?? 0;
-            var RentasRAPEjecuciones = listComRetDiv.Sum(x => x.RentasRAP) ?? listComEjecucionBienes.Sum(x => x.RentasRAP) ?? 0;
-            var RentasIsFutEjecuciones = listComRetDiv.Sum(x => x.RentasIsFut) ?? listComEjecucionBienes.Sum(x => x.RentasIsFut) ?? 0;
-            var RentasExcesoDistrDEjecuciones = listComRetDiv.Sum(x => x.RentasExcesoDistrD) ?? listComEjecucionBienes.Sum(x => x.RentasExcesoDistrD) ?? 0;
-            var RentasG31121983Ejecuciones = listComRetDiv.Sum(x => x.RentasG31121983) ?? listComEjecucionBienes.Sum(x => x.RentasG31121983) ?? 0;
-            var RentasCapPopuEjecuciones = listComRetDiv.Sum(x => x.RentasCapPopu) ?? listComEjecucionBienes.Sum(x => x.RentasCapPopu) ?? 0;
-            var AcumNoRestSinDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRestSinDev01) ?? listComEjecucionBienes.Sum(x => x.AcumNoRestSinDev01) ?? 0;
-            var AcumNoRestConDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRestConDev01) ?? listComEjecucionBienes.Sum(x => x.AcumNoRestConDev01) ?? 0;
-            var AcumNoRestSinDev2020NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDev) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDev) ?? 0;
-            var AcumNoRes2020ConDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDev) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDev) ?? 0;
-            var AcumRestSinDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumRestSinDev01) ?? listComEjecucionBienes.Sum(x => x.AcumRestSinDev01) ?? 0;
-            var AcumRestConDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumRestConDev01) ?? listComEjecucionBienes.Sum(x => x.AcumRestConDev01) ?? 0;
-            var Acum01CreditoIPENoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPE) ?? listComEjecucionBienes.Sum(x => x.Acum01CreditoIPE) ?? 0;
-            var Acum31SinDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDev) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDev) ?? 0;
-            var Acum31ConDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDev) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDev) ?? 0;
-            var Acum31CreditoIPENoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPE) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPE) ?? 0;
-            var ConCredito01DdanEjecuciones = listComRetDiv.Sum(x => x.ConCredito01Ddan) ?? listComEjecucionBienes.Sum(x => x.ConCredito01Ddan) ?? 0;
-            var ConCredito31DdanEjecuciones = listComRetDiv.Sum(x => x.ConCredito31Ddan) ?? listComEjecucionBienes.Sum(x => x.ConCredito31Ddan) ?? 0;
-            var ConCreditoIDPCVoluntarioDdanEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioDdan) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioDdan) ?? 0;
-            var SinCreditoDdanEjecuciones = listComRetDiv.Sum(x => x.SinCreditoDdan) ?? listComEjecucionBienes.Sum(x => x.SinCreditoDdan) ?? 0;
-            var Acum01NoRestSinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevDdan) ?? 0;
-            var Acum01NoRestConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevDdan) ?? 0;
-            var AcumNoRes2020SinDevDdanEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevDdan) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevDdan) ?? 0;
-            var AcumNoRes2020ConDevDdanEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevDdan) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevDdan) ?? 0;
-            var Acum01RestSinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum01RestSinDevDdan) ?? 0;
-            var Acum01RestConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum01RestConDevDdan) ?? 0;
-            var Acum01CreditoIPEDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPEDdan) ?? listComEjecucionBienes.Sum(x => x.Acum01CreditoIPEDdan) ?? 0;
-            var Acum31SinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDevDdan) ?? 0;
-            var Acum31ConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevDdan) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDevDdan) ?? 0;
-            var Acum31CreditoIPEDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPEDdan) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPEDdan) ?? 0;
-            var ConCredito01RaiEjecuciones = listComRetDiv.Sum(x => x.ConCredito01Rai) ?? listComEjecucionBienes.Sum(x => x.ConCredito01Rai) ?? 0;
-            var ConCredito31RaiEjecuciones = listComRetDiv.Sum(x => x.ConCredito31Rai) ?? listComEjecucionBienes.Sum(x => x.ConCredito31Rai) ?? 0;
-            var ConCreditoIDPCVoluntarioRaiEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioRai) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioRai) ?? 0;
-            var SinCreditoRaiEjecuciones = listComRetDiv.Sum(x => x.SinCreditoRai) ?? listComEjecucionBienes.Sum(x => x.SinCreditoRai) ?? 0;
-            var Acum01NoRestSinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevRai) ?? 0;
-            var Acum01NoRestConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevRai) ?? 0;
-            var AcumNoRes2020SinDevRaiEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevRai) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevRai) ?? 0;
-            var AcumNoRes2020ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevRai) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevRai) ?? 0;
-            var Acum01RestSinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum01RestSinDevRai) ?? 0;
-            var Acum01RestConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum01RestConDevRai) ?? 0;
-            var Acum01CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPE) ?? listComEjecucionBienes.Sum(x => x.Acum01CreditoIPE) ?? 0;
-            var Acum31SinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDevRai) ?? 0;
-            var Acum31ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevRai) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDevRai) ?? 0;
-            var Acum31CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPERai) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPERai) ?? 0;
-            var ConCredito01NoImpEjecuciones = listComRetDiv.Sum(x => x.ConCredito01NoImp) ?? listComEjecucionBienes.Sum(x => x.ConCredito01NoImp) ?? 0;
-            var ConCredito31NoImpEjecuciones = listComRetDiv.Sum(x => x.ConCredito31NoImp) ?? listComEjecucionBienes.Sum(x => x.ConCredito31NoImp) ?? 0;
-            var ConCreditoIDPCVoluntarioNoImpEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioNoImp) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioNoImp) ?? 0;
-            var SinCreditoNoImpEjecuciones = listComRetDiv.Sum(x => x.SinCreditoNoImp) ?? listComEjecucionBienes.Sum(x => x.SinCreditoNoImp) ?? 0;
-            var Acum01SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum01SinDevNoImp) ?? listComEjecucionBienes.Sum(x => x.Acum01SinDevNoImp) ?? 0;
-            var Acum01ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum01ConDevNoImp) ?? listComEjecucionBienes.Sum(x => x.Acum01ConDevNoImp) ?? 0;
-            var AcumNoRes2020SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevNoImp) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevNoImp) ?? 0;
-            var AcumNoRes2020ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevNoImp) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevNoImp) ?? 0;
-            var Acum31CreditoIPENoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPENoImp) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPENoImp) ?? 0;
-            var Acum31ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevNoImp) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDevNoImp) ?? 0;
-            var Acum31SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevNoImp) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDevNoImp) ?? 0;
+            var TotalEjecuciones = listComRetDiv.Sum(x => x.Total) + listComEjecucionBienes.Sum(x => x.Total) ?? 0;
+            var conCredito01Ejecuciones = listComRetDiv.Sum(x => x.ConCredito01) + listComEjecucionBienes.Sum(x => x.ConCredito01) ?? 0;
+            var conCredito31Ejecuciones = listComRetDiv.Sum(x => x.ConCredito31) + listComEjecucionBienes.Sum(x => x.ConCredito31) ?? 0;
+            var conCreditoIDPCVoluntarioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntario) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntario) ?? 0;
+            var SinCreditoEjecuciones = listComRetDiv.Sum(x => x.SinCredito) + listComEjecucionBienes.Sum(x => x.SinCredito) ?? 0;
+            var RentasExentasEjecuciones = listComRetDiv.Sum(x => x.RentasExentas) + listComEjecucionBienes.Sum(x => x.RentasExentas) ?? 0;
+            var INREjecuciones = listComRetDiv.Sum(x => x.INR) + listComEjecucionBienes.Sum(x => x.INR) ?? 0;
+            var OtrasRentasEjecuciones = listComRetDiv.Sum(x => x.OtrasRentas) + listComEjecucionBienes.Sum(x => x.OtrasRentas) ?? 0;
+            var RentasRAPEjecuciones = listComRetDiv.Sum(x => x.RentasRAP) + listComEjecucionBienes.Sum(x => x.RentasRAP) ?? 0;
+            var RentasIsFutEjecuciones = listComRetDiv.Sum(x => x.RentasIsFut) + listComEjecucionBienes.Sum(x => x.RentasIsFut) ?? 0;
+            var RentasExcesoDistrDEjecuciones = listComRetDiv.Sum(x => x.RentasExcesoDistrD) + listComEjecucionBienes.Sum(x => x.RentasExcesoDistrD) ?? 0;
+            var RentasG31121983Ejecuciones = listComRetDiv.Sum(x => x.RentasG31121983) + listComEjecucionBienes.Sum(x => x.RentasG31121983) ?? 0;
+            var RentasCapPopuEjecuciones = listComRetDiv.Sum(x => x.RentasCapPopu) + listComEjecucionBienes.Sum(x => x.RentasCapPopu) ?? 0;
+            var AcumNoRestSinDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRestSinDev01) + listComEjecucionBienes.Sum(x => x.AcumNoRestSinDev01) ?? 0;
+            var AcumNoRestConDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRestConDev01) + listComEjecucionBienes.Sum(x => x.AcumNoRestConDev01) ?? 0;
+            var AcumNoRestSinDev2020NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDev) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDev) ?? 0;
+            var AcumNoRes2020ConDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDev) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDev) ?? 0;
+            var AcumRestSinDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumRestSinDev01) + listComEjecucionBienes.Sum(x => x.AcumRestSinDev01) ?? 0;
+            var AcumRestConDev01NoRestConDevEjecuciones = listComRetDiv.Sum(x => x.AcumRestConDev01) + listComEjecucionBienes.Sum(x => x.AcumRestConDev01) ?? 0;
+            var Acum01CreditoIPENoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPE) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPE) ?? 0;
+            var Acum31SinDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDev) + listComEjecucionBienes.Sum(x => x.Acum31SinDev) ?? 0;
+            var Acum31ConDevNoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDev) + listComEjecucionBienes.Sum(x => x.Acum31ConDev) ?? 0;
+            var Acum31CreditoIPENoRestConDevEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPE) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPE) ?? 0;
+            var ConCredito01DdanEjecuciones = listComRetDiv.Sum(x => x.ConCredito01Ddan) + listComEjecucionBienes.Sum(x => x.ConCredito01Ddan) ?? 0;
+            var ConCredito31DdanEjecuciones = listComRetDiv.Sum(x => x.ConCredito31Ddan) + listComEjecucionBienes.Sum(x => x.ConCredito31Ddan) ?? 0;
+            var ConCreditoIDPCVoluntarioDdanEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioDdan) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioDdan) ?? 0;
+            var SinCreditoDdanEjecuciones = listComRetDiv.Sum(x => x.SinCreditoDdan) + listComEjecucionBienes.Sum(x => x.SinCreditoDdan) ?? 0;
+            var Acum01NoRestSinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevDdan) + listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevDdan) ?? 0;
+            var Acum01NoRestConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevDdan) + listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevDdan) ?? 0;
+            var AcumNoRes2020SinDevDdanEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevDdan) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevDdan) ?? 0;
+            var AcumNoRes2020ConDevDdanEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevDdan) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevDdan) ?? 0;
+            var Acum01RestSinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevDdan) + listComEjecucionBienes.Sum(x => x.Acum01RestSinDevDdan) ?? 0;
+            var Acum01RestConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevDdan) + listComEjecucionBienes.Sum(x => x.Acum01RestConDevDdan) ?? 0;
+            var Acum01CreditoIPEDdanEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPEDdan) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPEDdan) ?? 0;
+            var Acum31SinDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevDdan) + listComEjecucionBienes.Sum(x => x.Acum31SinDevDdan) ?? 0;
+            var Acum31ConDevDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevDdan) + listComEjecucionBienes.Sum(x => x.Acum31ConDevDdan) ?? 0;
+            var Acum31CreditoIPEDdanEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPEDdan) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPEDdan) ?? 0;
+            var ConCredito01RaiEjecuciones = listComRetDiv.Sum(x => x.ConCredito01Rai) + listComEjecucionBienes.Sum(x => x.ConCredito01Rai) ?? 0;
+            var ConCredito31RaiEjecuciones = listComRetDiv.Sum(x => x.ConCredito31Rai) + listComEjecucionBienes.Sum(x => x.ConCredito31Rai) ?? 0;
+            var ConCreditoIDPCVoluntarioRaiEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioRai) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioRai) ?? 0;
+            var SinCreditoRaiEjecuciones = listComRetDiv.Sum(x => x.SinCreditoRai) + listComEjecucionBienes.Sum(x => x.SinCreditoRai) ?? 0;
+            var Acum01NoRestSinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevRai) + listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevRai) ?? 0;
+            var Acum01NoRestConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevRai) + listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevRai) ?? 0;
+            var AcumNoRes2020SinDevRaiEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevRai) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevRai) ?? 0;
+            var AcumNoRes2020ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevRai) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevRai) ?? 0;
+            var Acum01RestSinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevRai) + listComEjecucionBienes.Sum(x => x.Acum01RestSinDevRai) ?? 0;
+            var Acum01RestConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevRai) + listComEjecucionBienes.Sum(x => x.Acum01RestConDevRai) ?? 0;
+            var Acum01CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPERai) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPERai) ?? 0;
+            var Acum31SinDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevRai) + listComEjecucionBienes.Sum(x => x.Acum31SinDevRai) ?? 0;
+            var Acum31ConDevRaiEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevRai) + listComEjecucionBienes.Sum(x => x.Acum31ConDevRai) ?? 0;
+            var Acum31CreditoIPERaiEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPERai) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPERai) ?? 0;
+            var ConCredito01NoImpEjecuciones = listComRetDiv.Sum(x => x.ConCredito01NoImp) + listComEjecucionBienes.Sum(x => x.ConCredito01NoImp) ?? 0;
+            var ConCredito31NoImpEjecuciones = listComRetDiv.Sum(x => x.ConCredito31NoImp) + listComEjecucionBienes.Sum(x => x.ConCredito31NoImp) ?? 0;
+            var ConCreditoIDPCVoluntarioNoImpEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioNoImp) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioNoImp) ?? 0;
+            var SinCreditoNoImpEjecuciones = listComRetDiv.Sum(x => x.SinCreditoNoImp) + listComEjecucionBienes.Sum(x => x.SinCreditoNoImp) ?? 0;
+            var Acum01SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum01SinDevNoImp) + listComEjecucionBienes.Sum(x => x.Acum01SinDevNoImp) ?? 0;
+            var Acum01ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum01ConDevNoImp) + listComEjecucionBienes.Sum(x => x.Acum01ConDevNoImp) ?? 0;
+            var AcumNoRes2020SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevNoImp) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevNoImp) ?? 0;
+            var AcumNoRes2020ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevNoImp) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevNoImp) ?? 0;
+            var Acum31CreditoIPENoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPENoImp) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPENoImp) ?? 0;
+            var Acum31ConDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevNoImp) + listComEjecucionBienes.Sum(x => x.Acum31ConDevNoImp) ?? 0;
+            var Acum31SinDevNoImpEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevNoImp) + listComEjecucionBienes.Sum(x => x.Acum31SinDevNoImp) ?? 0;
             // The "Anio" totals are kept separate from the plain Ddan and Rai totals above. Each
             // set is compared against its own register further down, so the two must not be mixed.
-            var ConCredito01DdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito01DdanAnio) ?? listComEjecucionBienes.Sum(x => x.ConCredito01DdanAnio) ?? 0;
-            var ConCredito31DdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito31DdanAnio) ?? listComEjecucionBienes.Sum(x => x.ConCredito31DdanAnio) ?? 0;
-            var ConCreditoIDPCVoluntarioDdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioDdanAnio) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioDdanAnio) ?? 0;
-            var SinCreditoDdanAnioEjecuciones = listComRetDiv.Sum(x => x.SinCreditoDdanAnio) ?? listComEjecucionBienes.Sum(x => x.SinCreditoDdanAnio) ?? 0;
-            var Acum01NoRestSinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevDdanAnio) ?? 0;
-            var Acum01NoRestConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevDdanAnio) ?? 0;
-            var AcumNoRes2020SinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevDdanAnio) ?? 0;
-            var AcumNoRes2020ConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevDdanAnio) ?? 0;
-            var Acum01RestSinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01RestSinDevDdanAnio) ?? 0;
-            var Acum01RestConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01RestConDevDdanAnio) ?? 0;
-            var Acum01CreditoIPEDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPEDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01CreditoIPEDdanAnio) ?? 0;
-            var Acum31SinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDevDdanAnio) ?? 0;
-            var Acum31ConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDevDdanAnio) ?? 0;
-            var Acum31CreditoIPEDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPEDdanAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPEDdanAnio) ?? 0;
-            var ConCredito01RaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito01RaiAnio) ?? listComEjecucionBienes.Sum(x => x.ConCredito01RaiAnio) ?? 0;
-            var ConCredito31RaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito31RaiAnio) ?? listComEjecucionBienes.Sum(x => x.ConCredito31RaiAnio) ?? 0;
-            var ConCreditoIDPCVoluntarioRaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioRaiAnio) ?? listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioRaiAnio) ?? 0;
-            var SinCreditoRaiAnioEjecuciones = listComRetDiv.Sum(x => x.SinCreditoRaiAnio) ?? listComEjecucionBienes.Sum(x => x.SinCreditoRaiAnio) ?? 0;
-            var Acum01NoRestSinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevRaiAnio) ?? 0;
-            var Acum01NoRestConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevRaiAnio) ?? 0;
-            var AcumNoRes2020SinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevRaiAnio) ?? 0;
-            var AcumNoRes2020ConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevRaiAnio) ?? 0;
-            var Acum01RestSinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01RestSinDevRaiAnio) ?? 0;
-            var Acum01RestConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01RestConDevRaiAnio) ?? 0;
-            var Acum01CreditoIPERaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPERaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum01CreditoIPERaiAnio) ?? 0;
-            var Acum31SinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31SinDevRaiAnio) ?? 0;
-            var Acum31ConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevRaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31ConDevRaiAnio) ?? 0;
-            var Acum31CreditoIPERaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPERaiAnio) ?? listComEjecucionBienes.Sum(x => x.Acum31CreditoIPERaiAnio) ?? 0;
+            var ConCredito01DdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito01DdanAnio) + listComEjecucionBienes.Sum(x => x.ConCredito01DdanAnio) ?? 0;
+            var ConCredito31DdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito31DdanAnio) + listComEjecucionBienes.Sum(x => x.ConCredito31DdanAnio) ?? 0;
+            var ConCreditoIDPCVoluntarioDdanAnioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioDdanAnio) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioDdanAnio) ?? 0;
+            var SinCreditoDdanAnioEjecuciones = listComRetDiv.Sum(x => x.SinCreditoDdanAnio) + listComEjecucionBienes.Sum(x => x.SinCreditoDdanAnio) ?? 0;
+            var Acum01NoRestSinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevDdanAnio) ?? 0;
+            var Acum01NoRestConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevDdanAnio) ?? 0;
+            var AcumNoRes2020SinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevDdanAnio) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevDdanAnio) ?? 0;
+            var AcumNoRes2020ConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevDdanAnio) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevDdanAnio) ?? 0;
+            var Acum01RestSinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum01RestSinDevDdanAnio) ?? 0;
+            var Acum01RestConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum01RestConDevDdanAnio) ?? 0;
+            var Acum01CreditoIPEDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPEDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPEDdanAnio) ?? 0;
+            var Acum31SinDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum31SinDevDdanAnio) ?? 0;
+            var Acum31ConDevDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum31ConDevDdanAnio) ?? 0;
+            var Acum31CreditoIPEDdanAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPEDdanAnio) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPEDdanAnio) ?? 0;
+            var ConCredito01RaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito01RaiAnio) + listComEjecucionBienes.Sum(x => x.ConCredito01RaiAnio) ?? 0;
+            var ConCredito31RaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCredito31RaiAnio) + listComEjecucionBienes.Sum(x => x.ConCredito31RaiAnio) ?? 0;
+            var ConCreditoIDPCVoluntarioRaiAnioEjecuciones = listComRetDiv.Sum(x => x.ConCreditoIDPCVoluntarioRaiAnio) + listComEjecucionBienes.Sum(x => x.ConCreditoIDPCVoluntarioRaiAnio) ?? 0;
+            var SinCreditoRaiAnioEjecuciones = listComRetDiv.Sum(x => x.SinCreditoRaiAnio) + listComEjecucionBienes.Sum(x => x.SinCreditoRaiAnio) ?? 0;
+            var Acum01NoRestSinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestSinDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum01NoRestSinDevRaiAnio) ?? 0;
+            var Acum01NoRestConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01NoRestConDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum01NoRestConDevRaiAnio) ?? 0;
+            var AcumNoRes2020SinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020SinDevRaiAnio) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020SinDevRaiAnio) ?? 0;
+            var AcumNoRes2020ConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.AcumNoRes2020ConDevRaiAnio) + listComEjecucionBienes.Sum(x => x.AcumNoRes2020ConDevRaiAnio) ?? 0;
+            var Acum01RestSinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestSinDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum01RestSinDevRaiAnio) ?? 0;
+            var Acum01RestConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01RestConDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum01RestConDevRaiAnio) ?? 0;
+            var Acum01CreditoIPERaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum01CreditoIPERaiAnio) + listComEjecucionBienes.Sum(x => x.Acum01CreditoIPERaiAnio) ?? 0;
+            var Acum31SinDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31SinDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum31SinDevRaiAnio) ?? 0;
+            var Acum31ConDevRaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31ConDevRaiAnio) + listComEjecucionBienes.Sum(x => x.Acum31ConDevRaiAnio) ?? 0;
+            var Acum31CreditoIPERaiAnioEjecuciones = listComRetDiv.Sum(x => x.Acum31CreditoIPERaiAnio) + listComEjecucionBienes.Sum(x => x.Acum31CreditoIPERaiAnio) ?? 0;
 
             // This block compares the main register, composionAcumRetDiv, with the totals computed
             // above. The difference is register minus executions. With a register balance of 1000
@@ -321,16 +321,15 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             {
                 result.difAcum01RestSinDevRai = composionAcumRetDivRai.AcumRestSinDev01 - Acum01RestSinDevRaiEjecuciones;
             }
-            // Field assignments in this block are not all Rai-suffixed. A write here lands on
-            // whichever field is named, and a later write to the same field replaces any value
-            // stored by an earlier block.
+            // Every assignment in this block writes a Rai-suffixed field, so it never replaces a
+            // value stored by the main register block above.
             if (composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones != 0)
             {
-                result.difAcum01RestConDev = composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones;
+                result.difAcum01RestConDevRai = composionAcumRetDivRai.AcumRestConDev01 - Acum01RestConDevRaiEjecuciones;
             }
             if (composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones != 0)
             {
-                result.difAcum01CreditoIPE = composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones;
+                result.difAcum01CreditoIPERai = composionAcumRetDivRai.Acum01CreditoIPE - Acum01CreditoIPERaiEjecuciones;
             }
             if (composionAcumRetDivRai.Acum31ConDev - Acum31ConDevRaiEjecuciones != 0)
             {

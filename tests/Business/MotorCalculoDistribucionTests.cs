@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
@@ -9,7 +11,8 @@ namespace HyperRenta.Tests
 {
     /// <summary>
     /// Calculation engine jobs that run from the registers alone: charging withdrawals (ISFUT and
-    /// ordinary) against the registers, the IPE credit caps and the credit rates.
+    /// ordinary) against the registers, the IPE credit caps, the credit rates and the
+    /// reconciliation of the compositions with the registers.
     /// </summary>
     public class MotorCalculoDistribucionTests
     {
@@ -124,6 +127,88 @@ namespace HyperRenta.Tests
 
             Assert.Empty(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 6, 30)));
             Assert.Equal(1.05m, Assert.Single(motor.VariacionIpc(new DateTime(2022, 3, 15), new DateTime(2022, 12, 31))).Valor);
+        }
+
+        /// <summary>
+        /// Engine whose six composition registers are empty.
+        /// </summary>
+        private static MotorCalculoBaseBll MotorAjuste()
+        {
+            return new MotorCalculoBaseBll
+            {
+                composionAcumRetDiv = new ComposionRetDivAcumDto(),
+                composionAcumRetDivDdan = new ComposionRetDivAcumDto(),
+                composionAcumRetDivNoImp = new ComposionRetDivAcumDto(),
+                composionAcumRetDivRai = new ComposionRetDivAcumDto(),
+                composionAcumRetDivDdanAnio = new ComposionRetDivAcumDto(),
+                composionAcumRetDivRaiAnio = new ComposionRetDivAcumDto()
+            };
+        }
+
+        [Fact]
+        public void Ajuste_LasEjecucionesDeBienesEntranEnElTotal()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.Total = 1000;
+            var dividendos = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 600 } };
+            var ejecuciones = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 399 } };
+
+            Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difTotal);
+        }
+
+        [Fact]
+        public void Ajuste_LaDiferenciaDelRaiNoPisaLaDelRegistroPrincipal()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.AcumRestConDev01 = 5;
+            motor.composionAcumRetDiv.Acum01CreditoIPE = 40;
+            motor.composionAcumRetDivRai.AcumRestConDev01 = 700;
+            motor.composionAcumRetDivRai.Acum01CreditoIPE = 50;
+            var dividendos = new List<ComposicionRetDivDto>
+            {
+                new ComposicionRetDivDto { AcumRestConDev01 = 2, Acum01RestConDevRai = 690, Acum01CreditoIPE = 40, Acum01CreditoIPERai = 40 }
+            };
+            var ejecuciones = new List<ComposicionRetDivDto>();
+
+            var ajuste = motor.Ajuste(ref dividendos, ref ejecuciones);
+
+            Assert.Equal(3, ajuste.difAcum01RestConDev);
+            Assert.Equal(10, ajuste.difAcum01RestConDevRai);
+            Assert.Equal(0, ajuste.difAcum01CreditoIPE);
+            Assert.Equal(10, ajuste.difAcum01CreditoIPERai);
+        }
+
+        [Fact]
+        public void Ajuste_ElCreditoIpeDelRaiSeSumaDeSuPropiaColumna()
+        {
+            var motor = MotorAjuste();
+            motor.composionAcumRetDiv.Acum01CreditoIPE = 300;
+            motor.composionAcumRetDivRai.Acum01CreditoIPE = 500;
+            var dividendos = new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Acum01CreditoIPE = 300, Acum01CreditoIPERai = 499 } };
+            var ejecuciones = new List<ComposicionRetDivDto>();
+
+            Assert.Equal(1, motor.Ajuste(ref dividendos, ref ejecuciones).difAcum01CreditoIPERai);
+        }
+
+        [Fact]
+        public void AjusteOrquestador_LasEjecucionesDeBienesEntranEnElTotal()
+        {
+            // The constructor loads the taxpayer's data from the database; Ajuste reads only the
+            // RAP book and the three registers.
+            var orquestador = (OrquestadorBll)FormatterServices.GetUninitializedObject(typeof(OrquestadorBll));
+            orquestador.libroRapBll = new LibroRAPBll();
+            orquestador.composionAcumRetDiv = new ComposionRetDivAcumDto { Total = 1000 };
+            orquestador.composionAcumRetDivDdan = new ComposionRetDivAcumDto();
+            orquestador.composionAcumRetDivNoImp = new ComposionRetDivAcumDto();
+            var listas = new object[]
+            {
+                new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 600 } },
+                new List<ComposicionRetDivDto> { new ComposicionRetDivDto { Total = 399 } }
+            };
+
+            var ajuste = (AjusteDto)typeof(OrquestadorBll).GetMethod("Ajuste", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(orquestador, listas);
+
+            Assert.Equal(1, ajuste.difTotal);
         }
     }
 }
