@@ -710,6 +710,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         itemDiff.Acum01ConDev = itemDiff.Acum01ConDev + ajste.difAcum01ConDev;
                         itemDiff.Acum31ConDev = itemDiff.Acum31ConDev + ajste.difAcum31ConDev;
                         itemDiff.Acum31SinDev = itemDiff.Acum31SinDev + ajste.difAcum31SinDev;
+                        itemDiff.Acum31CreditoIPE = itemDiff.Acum31CreditoIPE + ajste.difAcum31CreditoIPE;
 
                         itemDiff.CreditoImpTasaEx21Lir = itemDiff.CreditoImpTasaEx21Lir + ajste.difCreditoImpTasaEx21Lir;
 
@@ -791,7 +792,7 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         itemDiff.Acum31ConDevRaiAnio = itemDiff.Acum31ConDevRaiAnio + ajste.difAcum31ConDevRaiAnio;
                         itemDiff.Acum31SinDevRaiAnio = itemDiff.Acum31SinDevRaiAnio + ajste.difAcum31SinDevRaiAnio;
                         itemDiff.Acum31CreditoIPERaiAnio = itemDiff.Acum31CreditoIPERaiAnio + ajste.difAcum31CreditoIPERaiAnio;
-                        itemDiff.CreditoImpTasaEx21LirRaiAnio = itemDiff.CreditoImpTasaEx21LirRaiAnio + ajste.difAcum01NoRestConDev;
+                        itemDiff.CreditoImpTasaEx21LirRaiAnio = itemDiff.CreditoImpTasaEx21LirRaiAnio + ajste.difCreditoImpTasaEx21LirRaiAnio;
                     }
                 }
 
