@@ -362,12 +362,12 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                         // The factors must be recalculated before the caps, because
                         // CalculaCreditoIpeTopes reads the factors this call sets.
                         CalculoCreditoIpe();
-                        CalculaCreditoIpeTopes(montoGasto);
+                        CalculaCreditoIpeTopes(montoGasto * -1);
                         if (montoGasto * -1 > 0)
                         {
                             // The charge is limited by the balance with the right to a refund. The
                             // credit is then limited by the credit 31 IPE balance and by Tope2.
-                            decimal resultTope_01 = Math.Min((Convert.ToDecimal(montoGasto) + Convert.ToDecimal(TasaCreditoIpeV1.Tope2)) * TasaEfectiva, libroSacBll.SaldoAcum31ConDerechoDev);
+                            decimal resultTope_01 = Math.Min((Convert.ToDecimal(montoGasto * -1) + Convert.ToDecimal(TasaCreditoIpeV1.Tope2)) * TasaEfectiva, libroSacBll.SaldoAcum31ConDerechoDev);
                             decimal resultTope_02 = TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0 ? Math.Min(Math.Min(Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC * TasaCreditoIpeV2.FactorSacAntiguoIPE, saldoSacCredito31Ipe), TasaCreditoIpeV1.Tope2) : 0;
                             long calMontoStut2 = 0;
                             // Both checks protect the divisions that follow from a zero divisor.
@@ -375,13 +375,13 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             {
                                 if (TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0)
                                 {
-                                    calMontoStut2 = Convert.ToInt64(Math.Round(Math.Min(montoGasto, Math.Max(((Convert.ToDecimal(resultTope_01) / TasaEfectiva) - resultTope_02), Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC))));
+                                    calMontoStut2 = Convert.ToInt64(Math.Round(Math.Min(montoGasto * -1, Math.Max(((Convert.ToDecimal(resultTope_01) / TasaEfectiva) - resultTope_02), Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC))));
                                 }
                             }
                             long calMoviAcum31ConDev = Convert.ToInt64(Math.Round(resultTope_01));
                             long calMoviCredito31Ipe = Convert.ToInt64(Math.Round(resultTope_02));
 
-                            montoGasto = iterGasto * -1;  //montoStut movimiento
+                            montoGasto += calMontoStut2;  //montoStut movimiento
                             moviAcum31ConDev += calMoviAcum31ConDev;
                             moviSacDevolver31Ipe += calMoviCredito31Ipe;
                            
@@ -395,20 +395,20 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
                             // The second pass limits the credit to Tope2 minus the credit already
                             // used in the first pass, so together the two passes cannot go over
                             // Tope2.
-                            decimal resultTope_01 = Math.Min((Convert.ToDecimal(montoGasto) + (Convert.ToDecimal(TasaCreditoIpeV1.Tope2) - montoTotalSac)) * TasaEfectiva, libroSacBll.SaldoCredito31Ipe);
-                            decimal resultTope_02 = Math.Min(Math.Min(Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC * TasaCreditoIpeV2.FactorSacAntiguoIPE, libroSacBll.SaldoCredito31Ipe), TasaCreditoIpeV1.Tope2);
+                            decimal resultTope_01 = Math.Min((Convert.ToDecimal(montoGasto * -1) + (Convert.ToDecimal(TasaCreditoIpeV1.Tope2) - montoTotalSac)) * TasaEfectiva, libroSacBll.SaldoCredito31Ipe);
+                            decimal resultTope_02 = TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0 ? Math.Min(Math.Min(Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC * TasaCreditoIpeV2.FactorSacAntiguoIPE, libroSacBll.SaldoCredito31Ipe), TasaCreditoIpeV1.Tope2) : 0;
                             long calMontoStut2 = 0;
                             if (TasaEfectiva > 0)
                             {
                                 if (TasaCreditoIpeV2.FactorSacAntiguoIDPC > 0)
                                 {
-                                    calMontoStut2 = Convert.ToInt64(Math.Round(Math.Min(Convert.ToInt64(montoGasto), Math.Max((Convert.ToDecimal(resultTope_01) / TasaEfectiva) - libroSacBll.SaldoCredito31Ipe, Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC))));
+                                    calMontoStut2 = Convert.ToInt64(Math.Round(Math.Min(montoGasto * -1, Math.Max((Convert.ToDecimal(resultTope_01) / TasaEfectiva) - libroSacBll.SaldoCredito31Ipe, Convert.ToDecimal(resultTope_01) / TasaCreditoIpeV2.FactorSacAntiguoIDPC))));
                                 }
                             }
                             long calMoviAcum31ConDev = Convert.ToInt64(Math.Round(resultTope_01));
                             long calMoviCredito31Ipe = Convert.ToInt64(Math.Round(resultTope_02));
 
-                            montoGasto = iterGasto * -1;  //montoStut movimiento
+                            montoGasto += calMontoStut2;  //montoStut movimiento
                             moviAcum31SinDev += calMoviAcum31ConDev;
                             moviSacDevolver31Ipe += calMoviCredito31Ipe;
                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using CL.CyvaVio.HyperRenta.Business.MotorCalculo;
 using CL.CyvaVio.HyperRenta.Entity;
 using CL.CyvaVio.HyperRenta.Entity.MotorCalculo;
@@ -112,6 +113,35 @@ namespace HyperRenta.Tests
             Assert.Equal(0.413623m, motor.TasaCreditoIpeV1.FactorSacAntiguoIDPCIPE);
             Assert.Equal(0.300534m, motor.TasaCreditoIpeV2.FactorSacAntiguoIDPC);
             Assert.Equal(0.11308984m, motor.TasaCreditoIpeV2.FactorSacAntiguoIPE);
+        }
+
+        [Fact]
+        public void DistribuirGastosProvisionados_ElTopeDelCredito31DescuentaElStutYPasaElRestoAlSinDerecho()
+        {
+            // The orchestrator loads from the database in its constructor, so it is built empty.
+            var motor = (OrquestadorBll)FormatterServices.GetUninitializedObject(typeof(OrquestadorBll));
+            motor.libroStutBll = new LibroSTUTBll();
+            motor.libroSacBll = new LibroSACBll();
+            motor.saldosInicialesData = (SaldosInicialesData)FormatterServices.GetUninitializedObject(typeof(SaldosInicialesData));
+            motor.gastosProvisionadosData = (GastosProvisionadosData)FormatterServices.GetUninitializedObject(typeof(GastosProvisionadosData));
+            motor.gastosProvisionadosData.ListGastosProv = new List<GastosNoAfectosProvisionadosDto>
+            {
+                new GastosNoAfectosProvisionadosDto { Gna_Id = 2, AnnioProv = 2015, FechaPago = Corte, MontoPagadoAct = 1000 }
+            };
+            motor.TasaEfectiva = 0.25m;
+            motor.TasaCreditoIpeV1 = new TasaCreditoIPE { TasaSacAntiguoIPE = 0.1m };
+            motor.TasaCreditoIpeV2 = new TasaCreditoIPE();
+            motor.libroStutBll.AgregarValor("B_1.1.1.1", 1000);
+            motor.libroSacBll.AgregarValorSac("B_1.1.1.1", new SacDto { Acum31ConDerechoDev = 100, Acum31SinDerechoDev = 200, Credito31Ipe = 1000 });
+
+            motor.DistribuirGastosProvisionados();
+
+            // 100 with refund right covers 350 of the expense; the other 650 go to the balance
+            // without it, and the IPE credit stays within its cap of 143.
+            Assert.Equal(0, motor.libroStutBll.Saldo);
+            Assert.Equal(0, motor.libroSacBll.SaldoAcum31ConDerechoDev);
+            Assert.Equal(14, motor.libroSacBll.SaldoAcum31SinDerechoDev);
+            Assert.Equal(857, motor.libroSacBll.SaldoCredito31Ipe);
         }
 
         [Fact]
