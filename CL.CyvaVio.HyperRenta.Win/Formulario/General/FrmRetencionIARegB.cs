@@ -217,8 +217,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.General
         private void button1_Click(object sender, EventArgs e)
         {
             RetencionIARegBBll.EliminarRetF50();
-            CargarBorradorRetF50();
             _ingManual = false;
+            CargarBorradorRetF50();
         }
 
         /// <summary>
