@@ -1435,9 +1435,9 @@ namespace CL.CyvaVio.HyperRenta.Win
                     Business.MicrosoftAccess.MaTraspasoF22Bll.CargarF22Recuadro22();
 
                     VarContextoDto empresaRetiro = Business.VariableContextoBll.ObtenerVariableContexto(15, false);
-                    // Box 23 is loaded only when context variable 15, cast to int, equals
-                    // EmpresaRetiroProp.
-                    if ((int)empresaRetiro.ValorMonto.Value == (int)Constantes.EmpresaRetiro.EmpresaRetiroProp)
+                    // Box 23 is loaded only when context variable 15 equals EmpresaRetiroProp. A
+                    // missing variable or amount leaves it out, as the default 0 does.
+                    if (empresaRetiro?.ValorMonto == (int)Constantes.EmpresaRetiro.EmpresaRetiroProp)
                         Business.MicrosoftAccess.MaTraspasoF22Bll.CargarF22Recuadro23();
 
                 }
