@@ -25,9 +25,9 @@ namespace CL.CyvaVio.HyperRenta.Business.MotorCalculo
             AjusteDto result = new AjusteDto();
 
             // Each category total adds the sums of both lists once, up front, so the comparisons
-            // below reuse the same figure. Sum over nullable members skips null entries, and an empty list sums to
-            // zero, so rows without a value in a category do not break the total. For example,
-            // rows holding 400, null and 350 give 750.
+            // below reuse the same figure. Sum over nullable members skips null entries, and an
+            // empty list sums to zero, so rows without a value in a category do not break the
+            // total. For example, rows holding 400, null and 350 give 750.
             var TotalEjecuciones = listComRetDiv.Sum(x => x.Total) + listComEjecucionBienes.Sum(x => x.Total) ?? 0;
             var conCredito01Ejecuciones = listComRetDiv.Sum(x => x.ConCredito01) + listComEjecucionBienes.Sum(x => x.ConCredito01) ?? 0;
             var conCredito31Ejecuciones = listComRetDiv.Sum(x => x.ConCredito31) + listComEjecucionBienes.Sum(x => x.ConCredito31) ?? 0;
