@@ -304,10 +304,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                             {
                                 foreach (var itemAux in listaReja)
                                 {
-                                    // One term is read from the parent row, so it is added once
-                                    // for each adjustment of that parent. The other three terms
-                                    // come from the adjustment row.
-                                    valor = valor + itemAux.Rjd_NutilidaAfectaBruta.GetValueOrDefault() + itemAux.Rjd_NutilidadExentaBruta.GetValueOrDefault() + item.Dlc_DblMontoRebajaRasIrNois.GetValueOrDefault() + itemAux.Rjd_DblMontoRebajaRasIrNais.GetValueOrDefault();
+                                    // All four terms come from the adjustment row.
+                                    valor = valor + itemAux.Rjd_NutilidaAfectaBruta.GetValueOrDefault() + itemAux.Rjd_NutilidadExentaBruta.GetValueOrDefault() + itemAux.Rjd_DblMontoRebajaRasIrNois.GetValueOrDefault() + itemAux.Rjd_DblMontoRebajaRasIrNais.GetValueOrDefault();
                                 }
                             }
                         }
@@ -387,11 +385,9 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         foreach (var row in _lstest)
                         {
-                            // Lifted addition makes the sum null if any row's amount is null.
-                            // Convert.ToInt64 turns that null into 0, which resets the total at
-                            // that row. For example, 10, null and 5 gives 5. An empty result is
-                            // already handled by the Any check.
-                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum);
+                            // A null amount adds 0, so it leaves the running sum as it is. An
+                            // empty result is already handled by the Any check.
+                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum.GetValueOrDefault());
                         }
 
                         var cls = new DeterRentaLiquidaAnexoDto();
@@ -432,9 +428,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         foreach (var row in _lstest)
                         {
-                            // A null amount resets the running sum to 0 through Convert.ToInt64,
-                            // exactly as above.
-                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum);
+                            // A null amount adds 0, as above.
+                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum.GetValueOrDefault());
                         }
 
                         var cls = new DeterRentaLiquidaAnexoDto();
@@ -475,9 +470,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         foreach (var row in _lstest)
                         {
-                            // A null amount resets the running sum to 0, as in the sibling
-                            // methods.
-                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum);
+                            // A null amount adds 0, as in the sibling methods.
+                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum.GetValueOrDefault());
                         }
 
                         var cls = new DeterRentaLiquidaAnexoDto();
@@ -516,9 +510,8 @@ namespace CL.CyvaVio.HyperRenta.Data
                     {
                         foreach (var row in _lstest)
                         {
-                            // A null amount resets the running sum to 0, as in the sibling
-                            // methods.
-                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum);
+                            // A null amount adds 0, as in the sibling methods.
+                            mayor = Convert.ToInt64(mayor + row.Eco_MonTotAcum.GetValueOrDefault());
                         }
 
                         var cls = new DeterRentaLiquidaAnexoDto();
