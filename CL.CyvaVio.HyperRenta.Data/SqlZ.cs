@@ -254,9 +254,9 @@ namespace CL.CyvaVio.HyperRenta.Data
         public static bool ValueExists(string tbl, string col, string val)
         {
             AddPar(col, val);
-            // Needs a scalar function dbo.fnMch in the target database, so this only works on the
-            // server engine. tbl and col are concatenated into the SQL text.
-            var row = ExcQry("SELECT CAST(1 AS BIT) mch FROM " + tbl + " WHERE dbo.fnMch(" + col + ", @" + col + ") = 1").GetRow();
+            // A plain comparison, which the server and the compact engine both run. tbl and col are
+            // concatenated into the SQL text.
+            var row = ExcQry("SELECT CAST(1 AS BIT) mch FROM " + tbl + " WHERE " + col + " = @" + col).GetRow();
             return (row != null && row.GetBln("mch"));
         }
 

@@ -2011,14 +2011,6 @@ CREATE TABLE [dbo].[ShrT_TerminoGiroBDetalle] (
     [STUT] BIGINT NULL
 );
 
--- SqlZ.ValueExists: 1 when the column value equals the searched text.
-EXEC (N'CREATE FUNCTION [dbo].[fnMch] (@valor NVARCHAR(4000), @buscado NVARCHAR(4000))
-RETURNS BIT
-AS
-BEGIN
-    RETURN CASE WHEN @valor = @buscado THEN 1 ELSE 0 END;
-END');
-
 -- Rows read before the user enters anything.
 -- Program.EntornoTrabajoContribuyente reads one first-category rate (Tas_Tipo 1) of commercial
 -- year 2022 for each of the regimes 1 (14 A), 2 (14 D3), 3 (14 D8) and 7 (14 G); the rates are
