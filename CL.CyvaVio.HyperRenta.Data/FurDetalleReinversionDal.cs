@@ -1318,6 +1318,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             // Only the amounts are updated. Company, modality, concept, year,
                             // RUTs, certificate and receipt date stay as first saved.
                             reinvTotales.Rdt_DblMontoRetiroIngNoRtaAis = detalleTotales.Rdt_DblMontoRetiroIngNoRtaAis;
+                            long accionesAnteriores = reinvTotales.Rdt_DblAccionesCompradas.GetValueOrDefault();
                             reinvTotales.Rdt_DblAccionesCompradas = detalleTotales.Rdt_DblAccionesCompradas;
                             reinvTotales.Rdt_DblMontoRtaAfectaIgc = detalleTotales.Rdt_DblMontoRtaAfectaIgc;
                             reinvTotales.Rdt_DblMontoRtaExentaIgc = detalleTotales.Rdt_DblMontoRtaExentaIgc;
@@ -1337,8 +1338,9 @@ namespace CL.CyvaVio.HyperRenta.Data
 
                             unitOfWork.Save();
 
-                            // The share balance follows the new count. When no row exists yet, one
-                            // is created for a non-zero count; a zero count with no row needs none.
+                            // The share balance moves by the change in the count, so shares already
+                            // sold stay off it. When no row exists yet, one is created for a non-zero
+                            // count and starts from the count; a zero count with no row needs none.
                             ShrT_FurAccionesCompradasSdo acciones = unitOfWork.ShrT_FurAccionesCompradasSdo.GetAll()
                             .Where(p => p.Rdt_IdDetalleTotales == detalleTotales.Rdt_IdDetalleTotales).SingleOrDefault();
                             if (acciones == null && detalleTotales.Rdt_DblAccionesCompradas != 0)
@@ -1349,7 +1351,7 @@ namespace CL.CyvaVio.HyperRenta.Data
                             }
                             if (acciones != null)
                             {
-                                acciones.Asd_TotalSaldoAcciones = detalleTotales.Rdt_DblAccionesCompradas;
+                                acciones.Asd_TotalSaldoAcciones = (acciones.Asd_TotalSaldoAcciones ?? accionesAnteriores) + detalleTotales.Rdt_DblAccionesCompradas.GetValueOrDefault() - accionesAnteriores;
                                 unitOfWork.Save();
                             }
                         }
@@ -2005,11 +2007,11 @@ namespace CL.CyvaVio.HyperRenta.Data
                             else
                                 malibu.DblExcesoRetiros = 0;
 
-                            // This matches non-income balances by their own key against the exempt
-                            // balance id. When several match, the last one read supplies both
-                            // non-income amounts.
+                            // As in ObtieneDetalleExento, non-income balances are matched by their own
+                            // key against the balance's exempt row id. When several match, the last
+                            // one read supplies both non-income amounts.
                             IEnumerable<ShrT_FurReinversionDetalleSdoNoRenta> tmpLista2 = unitOfWork.ShrT_FurReinversionDetalleSdoNoRenta.GetAll()
-                                .Where(p => p.Sdd_IdDetalleNoRenta == IdExento);
+                                .Where(p => p.Sdd_IdDetalleNoRenta == item.Rda_IdDetalleExento);
 
 
                             if (tmpLista2.Any())
