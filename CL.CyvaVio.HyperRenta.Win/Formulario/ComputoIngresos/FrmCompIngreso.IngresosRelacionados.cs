@@ -379,7 +379,7 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                     {
                         // The previous year's AT1 becomes this year's AT2 and its AT2 becomes AT3,
                         // and AT1 starts at 0. For example, Giro of 100 and 50 becomes 0, 100 and
-                        // 50. The percentages are not shifted.
+                        // 50. The percentages move with their amounts.
                         foreach (var item in listIngRelacionadosAnterior)
                         {
                             // The DTOs are changed in place, and only the returned copy in memory
@@ -388,6 +388,8 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                             item.IngRelAT3IngRenta = item.IngRelAT2IngRenta;
                             item.IngRelAT2IngGiro = item.IngRelAT1IngGiro;
                             item.IngRelAT2IngRenta = item.IngRelAT1IngRenta;
+                            item.IngRelAT3PorcPar = item.IngRelAT2PorcPar;
+                            item.IngRelAT2PorcPar = item.IngRelAT1PorcPar;
                             item.IngRelAT1IngGiro = 0;
                             item.IngRelAT1IngRenta = 0;
                         }
@@ -400,12 +402,13 @@ namespace CL.CyvaVio.HyperRenta.Win.Formulario.ComputoIngresos
                         var listIngRelacionadosAnterior2 = listIngDet.Where(o => o.IngRelATIngreso == (PropATIngreso - 2)).ToList();
                         if (listIngRelacionadosAnterior2 != null && listIngRelacionadosAnterior2.Count > 0)
                         {
-                            // Rows from two years back keep only one amount as AT3, and both AT1
-                            // and AT2 are cleared.
+                            // Rows from two years back keep only one amount, with its percentage,
+                            // as AT3, and both AT1 and AT2 amounts are cleared.
                             foreach (var item in listIngRelacionadosAnterior2)
                             {
                                 item.IngRelAT3IngGiro = item.IngRelAT1IngGiro;
                                 item.IngRelAT3IngRenta = item.IngRelAT1IngRenta;
+                                item.IngRelAT3PorcPar = item.IngRelAT1PorcPar;
                                 item.IngRelAT2IngGiro = 0;
                                 item.IngRelAT2IngRenta = 0;
                                 item.IngRelAT1IngGiro = 0;
